@@ -1,0 +1,19 @@
+using GartaTra.QuasaNex.ViewModels.Simulator.Payment;
+using GartaTra.Domain.Models.Simulator;
+using GartaTra.UI.Pages;
+
+namespace GartaTra.QuasaNex.Views.Simulator.Payment;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class PaymentCarSchemePage : PageRootEltenor
+{
+    /// <summary>
+    /// Parameterless constructor, so the page can be instantiated from XAML or by the DI container.
+    /// </summary>
+    public PaymentCarSchemePage()
+    {
+        // Builds the XAML-defined header, loan type selector and back action; bindings resolve
+        // afterward.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,10 @@
+namespace GartaTra.Legacy.Enums
+{
+    public enum ExpireColorCode
+    {
+        Green,
+        Yellow,
+        Red
+    }
+
+}

@@ -1,0 +1,13 @@
+namespace GartaTra.UI.Resources.Styles {
+    
+    
+    /// <summary>
+    /// BorderStyles
+    /// </summary>
+    public partial class BorderStyles : global::Microsoft.Maui.Controls.ResourceDictionary {
+        
+        public BorderStyles() {
+            this.InitializeComponent();
+        }
+    }
+}
