@@ -14,8 +14,9 @@ namespace GartaTra.Domain
             var server = Environment.GetEnvironmentVariable(Variable);
             if (string.IsNullOrWhiteSpace(server) || !Uri.TryCreate(url, UriKind.Absolute, out var uri))
                 return url;
-            var target = new Uri(server);
-            return new UriBuilder(uri) { Scheme = target.Scheme, Host = target.Host, Port = target.Port }.Uri.ToString();
+            var rest = url.Substring(url.IndexOf("://", StringComparison.Ordinal) + 3);
+            var slash = rest.IndexOf('/');
+            return server.TrimEnd('/') + (slash < 0 ? "" : rest.Substring(slash));
         }
     }
 }
