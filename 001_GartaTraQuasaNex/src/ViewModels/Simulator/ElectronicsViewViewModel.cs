@@ -170,7 +170,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
                 case ElectronicsType.Laptops:
                     result = AppResources.LaptopsTitle;
                     break;
-                case ElectronicsType.Pones:
+                case ElectronicsType.Phones:
                     result = AppResources.PhonesTitle;
                     break;
                 case ElectronicsType.Tablets:

@@ -224,8 +224,8 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
 
         AddedCP = false;
 
-        // The model must hold at least four items, and Smartphone, Refrigerator and PC types need
-        // more (up to index 5 for PC). Otherwise indexing throws.
+        // The model must hold at least four items, and Tablets, Screens and Laptops types need
+        // more (up to index 5 for Laptops). Otherwise indexing throws.
         List<string> parameterModels = [
             _model.ItemsInformation[0].PropertyItem,
             _model.ItemsInformation[1].PropertyItem,
@@ -233,20 +233,20 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
             _model.ItemsInformation[3].PropertyItem
         ];
 
-        // Tablet and WashingMachine report only the four shared specs to analytics.
+        // Phones and Consoles report only the four shared specs to analytics.
         switch (_model.ElectronicsType)
         {
-            case Domain.Enums.Simulator.ElectronicsType.Smartphone:
-            case Domain.Enums.Simulator.ElectronicsType.Refrigerator:
+            case Domain.Enums.Simulator.ElectronicsType.Tablets:
+            case Domain.Enums.Simulator.ElectronicsType.Screens:
                 parameterModels.Add(_model.ItemsInformation[4].PropertyItem);
                 parameterModels.Add(_model.ItemsInformation[4].PropertyItem);
                 break;
-            case Domain.Enums.Simulator.ElectronicsType.PC:
+            case Domain.Enums.Simulator.ElectronicsType.Laptops:
                 parameterModels.Add(_model.ItemsInformation[4].PropertyItem);
                 parameterModels.Add(_model.ItemsInformation[5].PropertyItem);
                 break;
-            case Domain.Enums.Simulator.ElectronicsType.Tablet:
-            case Domain.Enums.Simulator.ElectronicsType.WashingMachine:
+            case Domain.Enums.Simulator.ElectronicsType.Phones:
+            case Domain.Enums.Simulator.ElectronicsType.Consoles:
             default:
                 break;
         }

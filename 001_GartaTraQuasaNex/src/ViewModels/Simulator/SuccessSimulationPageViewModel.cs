@@ -15,7 +15,6 @@ using System.Collections.ObjectModel;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.Domain.Interfaces.ViewModels.Simulator;
 using GartaTra.Domain.Interfaces.ViewModels;
-using GartaTra.Domain.Parameters.Simulator;
 using GartaTra.Domain.Enums.Simulator;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.ApplicationModel;
@@ -276,15 +275,15 @@ public partial class SuccessSimulationPageViewModel : BasePageViewModel, ISucces
             };
             switch (Model.ElectronicsType)
             {
-                case ElectronicsType.Smartphones:
-                case ElectronicsType.Batteries:
-                    // Requires at least five entries in ItemsInformation for Smartphones and
-                    // Batteries; with fewer, this throws ArgumentOutOfRangeException.
+                case ElectronicsType.Tablets:
+                case ElectronicsType.Screens:
+                    // Requires at least five entries in ItemsInformation for Tablets and
+                    // Screens; with fewer, this throws ArgumentOutOfRangeException.
                     analyticsParameters.Add(Model.ItemsInformation[4].PropertyItem);
                     analyticsParameters.Add(Model.ItemsInformation[4].PropertyItem);
                     break;
-                case ElectronicsType.PortableVideoGames:
-                    // Requires at least six entries for PortableVideoGames. Other electronics
+                case ElectronicsType.Laptops:
+                    // Requires at least six entries for Laptops. Other electronics
                     // types send only the four common specs.
                     analyticsParameters.Add(Model.ItemsInformation[4].PropertyItem);
                     analyticsParameters.Add(Model.ItemsInformation[5].PropertyItem);

@@ -71,7 +71,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator.Electronics
 			// for any missing choice. CatalogId is the version's Id.
 			var parameters = new Dictionary<string, object>
 			{
-				{ "ScreenType", ElectronicsType.Console },
+				{ "ScreenType", ElectronicsType.Consoles },
 				{ "Parameters", new List<string> { FirstItemSelected?.Name ?? string.Empty, SecondItemSelected?.Name ?? string.Empty, ThirdItemSelected?.Name ?? string.Empty, FourthItemSelected?.Name ?? string.Empty} },
 				{ "CatalogId", ThirdItemSelected?.Id ?? string.Empty},
 				{"Category",  this.Abbreviation }

@@ -172,18 +172,18 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
     }
 
     /// <summary>
-    /// The step that completes a simulation depends on ScreenType: sixth for Phone, fifth for Audio
-    /// and Washer, fourth for Laptops and TV. Any other type never enables the command.
+    /// The step that completes a simulation depends on ScreenType: sixth for Laptops, fifth for
+    /// Screens and Tablets, fourth for Phones and Consoles. Any other type never enables the command.
     /// </summary>
     public bool CanOpenSimulation()
     {
         return ScreenType switch
         {
-            ElectronicsType.Phone => !Equals(SixthItemSelected, null),
-            ElectronicsType.Audio => !Equals(FifthItemSelected, null),
-            ElectronicsType.Laptops => !Equals(FourthItemSelected, null),
-            ElectronicsType.TV => !Equals(FourthItemSelected, null),
-            ElectronicsType.Washer => !Equals(FifthItemSelected, null),
+            ElectronicsType.Laptops => !Equals(SixthItemSelected, null),
+            ElectronicsType.Screens => !Equals(FifthItemSelected, null),
+            ElectronicsType.Phones => !Equals(FourthItemSelected, null),
+            ElectronicsType.Consoles => !Equals(FourthItemSelected, null),
+            ElectronicsType.Tablets => !Equals(FifthItemSelected, null),
             _ => false
         };
     }
@@ -300,7 +300,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
     }
 
     /// <summary>
-    /// Laptops and TV stop at the fourth step, so only Audio, Washer and Phone load a fifth list
+    /// Phones and Consoles stop at the fourth step, so only Screens, Tablets and Laptops load a fifth list
     /// here.
     /// </summary>
     partial void OnFourthItemSelectedChanged(CatalogData? value)
@@ -311,15 +311,15 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
         {
             FifthItemSelected = null;
             IsFifthPropertyVisible = false;
-            if ((ScreenType == ElectronicsType.Audio) || (ScreenType == ElectronicsType.Washer) ||
-                (ScreenType == ElectronicsType.Phone))
+            if ((ScreenType == ElectronicsType.Screens) || (ScreenType == ElectronicsType.Tablets) ||
+                (ScreenType == ElectronicsType.Laptops))
                 await SetListPicker(5);
             OpenSimulationCommand.NotifyCanExecuteChanged();
         });
     }
 
     /// <summary>
-    /// Only Phone goes on to a sixth step; for other types this just refreshes the command state.
+    /// Only Laptops go on to a sixth step; for other types this just refreshes the command state.
     /// </summary>
     partial void OnFifthItemSelectedChanged(CatalogData? value)
     {
@@ -327,7 +327,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             return;
         MainThread.BeginInvokeOnMainThread(async () =>
         {
-            if ((ScreenType == ElectronicsType.Phone))
+            if ((ScreenType == ElectronicsType.Laptops))
                 await SetListPicker(6);
             OpenSimulationCommand.NotifyCanExecuteChanged();
         });
@@ -508,7 +508,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
 
     /// <summary>
     /// Builds analytics parameters from the current selections, with an empty string for each
-    /// unselected step. spec_5 is sent only for Audio, Washer and Phone, and spec_6 only for Phone.
+    /// unselected step. spec_5 is sent only for Screens, Tablets and Laptops, and spec_6 only for Laptops.
     /// </summary>
     private Dictionary<string, object> GetParams(string clientId)
     {
@@ -522,10 +522,10 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             { "spec_4", FourthItemSelected?.Name ?? string.Empty },
             { "screen_name", Title ?? string.Empty },
         };
-        if (ScreenType is ElectronicsType.Audio or ElectronicsType.Washer
-            or ElectronicsType.Phone)
+        if (ScreenType is ElectronicsType.Screens or ElectronicsType.Tablets
+            or ElectronicsType.Laptops)
         {
-            if (ScreenType is ElectronicsType.Phone)
+            if (ScreenType is ElectronicsType.Laptops)
                 parameters.Add("spec_6", SixthItemSelected?.Name ?? string.Empty);
             parameters.Add("spec_5", FifthItemSelected?.Name ?? string.Empty);
         }
@@ -549,11 +549,11 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             await MainThread.InvokeOnMainThreadAsync(() => { ClearLists(value); });
             request = await GetElectronicService(value);
             // The final step of each screen type is loaded only for its call to
-            // GetElectronicService; its result is never put into a list, so Phone stops at 6,
-            // Audio and Washer at 5, Laptops and TV at 4, matching CanOpenSimulation.
-            if ((ScreenType == ElectronicsType.Phone && value == 6) ||
-                ((ScreenType == ElectronicsType.Audio || ScreenType == ElectronicsType.Washer) && value == 5) || 
-                ((ScreenType == ElectronicsType.Laptops || ScreenType == ElectronicsType.TV) && value == 4))
+            // GetElectronicService; its result is never put into a list, so Laptops stop at 6,
+            // Screens and Tablets at 5, Phones and Consoles at 4, matching CanOpenSimulation.
+            if ((ScreenType == ElectronicsType.Laptops && value == 6) ||
+                ((ScreenType == ElectronicsType.Screens || ScreenType == ElectronicsType.Tablets) && value == 5) || 
+                ((ScreenType == ElectronicsType.Phones || ScreenType == ElectronicsType.Consoles) && value == 4))
                 return;
             // An error response or an empty registry list marks the step as failed and shows the
             // catalog error under that picker; a null response with no error falls through and

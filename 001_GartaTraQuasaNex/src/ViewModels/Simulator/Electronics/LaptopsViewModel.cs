@@ -73,7 +73,7 @@ public class LaptopsViewModel(INavigationService navigationService,
         // stays fixed. CatalogId comes from step 5, the last list loaded from the service.
         var parameters = new Dictionary<string, object>
         {
-            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Laptop},
+            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Laptops},
             {"Parameters" , new List<string>
                             {
                                 FirstItemSelected?.Name ?? String.Empty,

@@ -66,7 +66,7 @@ public class PhonesViewModel(INavigationService navigationService,
         // from step 3, the last list loaded from the service.
         var parameters = new Dictionary<string, object>
         {
-            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Phone},
+            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Phones},
             {"Parameters" , new List<string>
                             {
                                 FirstItemSelected?.Name ?? String.Empty,

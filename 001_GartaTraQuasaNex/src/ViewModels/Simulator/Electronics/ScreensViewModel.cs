@@ -69,7 +69,7 @@ public class ScreensViewModel(INavigationService navigationService,
         // from step 4, the last list loaded from the service.
         var parameters = new Dictionary<string, object>
         {
-            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Screen},
+            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Screens},
             {"Parameters" , new List<string>
                             {
                                 FirstItemSelected?.Name ?? String.Empty,
