@@ -1,0 +1,9 @@
+namespace GartaTra.Domain.Interfaces.ViewModels.Home
+{
+    /// <summary>
+    /// Promotions list.
+    /// </summary>
+    public interface IPromotionsPageViewModel
+    {
+    }
+}
