@@ -14,6 +14,7 @@ using GartaTra.Legacy.Services.Contracts;
 using GartaTra.UI.Popups;
 using Mopups.Services;
 using Strings = GartaTra.QuasaNex.Resources.Strings;
+using Condition = GartaTra.Domain.Models.Simulator.Condition;
 
 namespace GartaTra.QuasaNex.ViewModels.Simulator;
 

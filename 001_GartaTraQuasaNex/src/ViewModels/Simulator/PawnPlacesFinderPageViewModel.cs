@@ -7,6 +7,7 @@ using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Extensions;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.UseCases;
+using GartaTra.Domain.Interfaces.ViewModels;
 using GartaTra.Domain.Interfaces.ViewModels.Simulator;
 using GartaTra.Domain.Models.Simulator;
 using GartaTra.Domain.Parameters;

@@ -1,3 +1,5 @@
+using GartaTra.Domain.Interfaces.ViewModels.Simulator.Electronics;
+
 namespace GartaTra.QuasaNex.ViewModels.Simulator.Electronics;
 
 public class PhonesViewModel(INavigationService navigationService,
