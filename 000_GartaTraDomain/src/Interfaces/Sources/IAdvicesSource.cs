@@ -1,0 +1,9 @@
+using GartaTra.Domain.Interfaces.Network.WordPress;
+
+namespace GartaTra.Domain.Interfaces.Sources
+{
+    public interface IAdvicesSource
+    {
+        IWordPressApi WordPressApi { get; }
+    }
+}

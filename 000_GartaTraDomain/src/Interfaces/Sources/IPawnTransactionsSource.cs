@@ -1,0 +1,9 @@
+using GartaTra.Domain.Interfaces.Network.PawnTransactions;
+
+namespace GartaTra.Domain.Interfaces.Sources
+{
+    public interface IPawnTransactionsSource
+    {
+        IPawnTransactionsApi PawnTransactionsApi { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using GartaTra.Domain.Interfaces.Network.WordPress;
+
+namespace GartaTra.Domain.Interfaces.Sources
+{
+    public interface IPromotionsSource
+    {
+        IWordPressApi WordPressApi { get; }
+    }
+}
