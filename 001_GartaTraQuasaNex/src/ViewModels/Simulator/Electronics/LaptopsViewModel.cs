@@ -1,3 +1,5 @@
+using GartaTra.Domain.Interfaces.ViewModels.Simulator.Electronics;
+
 namespace GartaTra.QuasaNex.ViewModels.Simulator.Electronics;
 
 public class LaptopsViewModel(INavigationService navigationService,
@@ -73,7 +75,7 @@ public class LaptopsViewModel(INavigationService navigationService,
         // stays fixed. CatalogId comes from step 5, the last list loaded from the service.
         var parameters = new Dictionary<string, object>
         {
-            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Laptop},
+            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Laptops},
             {"Parameters" , new List<string>
                             {
                                 FirstItemSelected?.Name ?? String.Empty,
