@@ -20,7 +20,7 @@ namespace GartaTra.Data.Network.Auth
             var getAppToken = RestService.For<IEltenorOauth>(
                 new HttpClient(new HttpLoggingHandler())
                 {
-                    BaseAddress = new Uri("https://customer-management.example:8089")
+                    BaseAddress = new Uri(GartaTra.Domain.ServerUrl.Of("https://customer-management.example:8089"))
                 });
 
             var response = await getAppToken.GetAppToken(new TokenRequest

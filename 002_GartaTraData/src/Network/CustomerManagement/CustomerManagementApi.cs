@@ -16,7 +16,7 @@ namespace GartaTra.Data.Network.CustomerManagement
     /// </summary>
     public class CustomerManagementApi : BaseApi<ICustomerManagementApiDefinitions>, ICustomerManagementApi
     {
-        protected override string UrlBase() => "https://customer-management.example:8089";
+        protected override string UrlBase() => GartaTra.Domain.ServerUrl.Of("https://customer-management.example:8089");
 
         protected override int ValueRetryCount() => 2;
 
