@@ -99,7 +99,7 @@ namespace GartaTra.QuasaNex
             // made elsewhere shows after returning there.
             if (args.Current.Location.OriginalString.Contains("UserInformation"))
             {
-                string? userName = await SecureStorage.GetAsync(SecureStorageKeys.UserName.ToString());
+                string? userName = await SecureStorage.GetAsync(SecureStorageKeys.Username.ToString());
 
                 // A missing stored name clears the label rather than leaving an earlier user's
                 // name.

@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Core.Platform;
 using CommunityToolkit.Maui.Extensions;
 using GartaTra.Data.Services.Pawns;
-using GartaTra.Domain.Enums.PaymentgMethods;
 using GartaTra.Domain.Enums.Pawns;
 using GartaTra.Legacy.Models;
 using System;

@@ -333,11 +333,11 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
 
                 var (successNDC, vallueNoCredential) = await _userSessionUseCases.GetNoCredential();
                 var idClient = await _userSessionUseCases.GetIdClient();
-                if (successNDC && idClient.Success)
+                if (successNDC && idClient.status)
                 {
                     var tokenRegister = await DependencyService
                         .Get<IApiManager>()
-                        .TokenRegistration(idClient.Value, tokenFirebase, tokenAzure, vallueNoCredential);
+                        .TokenRegistration(idClient.value, tokenFirebase, tokenAzure, vallueNoCredential);
 
                     // The session flag is set only when the backend returned data, so a failed
                     // registration is retried on the next Load.

@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.ApplicationModel;
 using GartaTra.QuasaNex.Extensions;
-using GartaTra.Domain.Analytics;
 using GartaTra.Domain.Enums;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;
@@ -17,7 +16,6 @@ using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.UI.Popups;
 using GartaTra.Legacy.Services.Contracts;
 using System.Linq;
-using GartaTra.Domain.Interfaces.Http;
 using GartaTra.Legacy.Services.Repository.Socket;
 using Version = GartaTra.Domain.Models.Simulator.Version;
 

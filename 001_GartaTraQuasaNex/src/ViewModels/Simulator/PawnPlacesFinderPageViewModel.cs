@@ -102,8 +102,8 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
                     {
                         if (_model is not null)
                         {
-                            string name = _userSessionUseCases.GetUsername().Result.username;
-                            string email = _userSessionUseCases.GetEmail().Result.email;
+                            string name = _userSessionUseCases.GetUsername().Result.value;
+                            string email = _userSessionUseCases.GetEmail().Result.value;
 
                             // The email is sent only in the PDF flow and only when the session has
                             // both a name and an email. Otherwise the command finishes silently.

@@ -10,7 +10,6 @@ using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.UseCases;
 using GartaTra.Domain.Interfaces.ViewModels;
 using GartaTra.Domain.Interfaces.ViewModels.Simulator;
-using GartaTra.Domain.Models.Originacion;
 using GartaTra.Domain.Models.Simulator;
 using GartaTra.Domain.Models.Simulator.Contracts;
 using GartaTra.Legacy.Services.Contracts;
@@ -718,9 +717,9 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
         {
             Title = "Simulador de " + TypeName;
             var result = await _userSessionUseCases.GetUsername();
-            if (result.IsSuccess && !string.IsNullOrEmpty(result.Username))
+            if (result.status && !string.IsNullOrEmpty(result.value))
             {
-                StepTitle = "¡Hola, " + result.Username + "!";
+                StepTitle = "¡Hola, " + result.value + "!";
             }
         });
     }

@@ -1,7 +1,6 @@
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels.Account;
-using GartaTra.Domain.Models.Dtos;
 using GartaTra.UI.Pages;
 
 namespace GartaTra.QuasaNex.Views.Account;

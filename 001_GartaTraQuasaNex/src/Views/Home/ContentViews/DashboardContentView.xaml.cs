@@ -1,6 +1,5 @@
 using GartaTra.QuasaNex.ViewModels.Home;
 using GartaTra.Domain.Enums.Pawns;
-using GartaTra.Domain.Enums.Transaction;
 using GartaTra.Domain.Models.Firebase.RemoteConfig;
 using GartaTra.Domain.Models.Firebase.RemoteConfig.Pages;
 using GartaTra.Domain.Models.Network.Response;

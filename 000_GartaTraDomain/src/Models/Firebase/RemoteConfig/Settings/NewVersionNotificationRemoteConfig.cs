@@ -28,9 +28,9 @@ namespace GartaTra.Domain.Models.Firebase.RemoteConfig.Settings
         public class InAppNotification
         {
             /// <summary>
-            /// Days between two showings of the notice; without it the notice is not shown.
+            /// Days between two showings of the notice.
             /// </summary>
-            public int? DisplayAfterDays { get; set; }
+            public int DisplayAfterDays { get; set; }
 
             public LabelRemoteConfig Title { get; set; }
 
