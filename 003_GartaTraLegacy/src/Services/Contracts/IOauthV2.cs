@@ -1,5 +1,4 @@
 using GartaTra.Legacy.Services.Models;
-using GartaTra.Legacy.Services.Models.Releases;
 using Refit;
 using System.Collections.Generic;
 using System.Net.Http;

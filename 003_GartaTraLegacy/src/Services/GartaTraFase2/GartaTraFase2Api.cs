@@ -36,7 +36,7 @@ namespace GartaTra.Legacy.Services.GartaTraFase2
 
         protected override string UrlBase()
         {
-            return "https://cards-phase2.services.example";
+            return GartaTra.Domain.ServerUrl.Of("https://cards-phase2.services.example");
         }
 
         /// <summary>
@@ -56,17 +56,17 @@ namespace GartaTra.Legacy.Services.GartaTraFase2
         /// ExecuteRequest returns a tuple holding either the parsed body or the parsed error, each
         /// nullable.
         /// </summary>
-        public Task<(CardGartaTraFase2? CardGartaTraFase2, ErrorRequestGartaTraFase2? ErrorRequestGartaTraFase2)> CreateCard(CardDetailGartaTraFase2 card)
+        public Task<(CardGartaTraFase2?, ErrorRequestGartaTraFase2?)> CreateCard(CardDetailGartaTraFase2 card)
         {
             return ExecuteRequest<CardGartaTraFase2, ErrorRequestGartaTraFase2>(Definitions.CreateCard(card));
         }
 
-        public Task<(CardGartaTraFase2? CardGartaTraFase2, ErrorRequestGartaTraFase2? ErrorRequestGartaTraFase2)> DeleteCard(string id)
+        public Task<(CardGartaTraFase2?, ErrorRequestGartaTraFase2?)> DeleteCard(string id)
         {
             return ExecuteRequest<CardGartaTraFase2, ErrorRequestGartaTraFase2>(Definitions.DeleteCard(id));
         }
 
-        public Task<(CardsGartaTraFase2? CardsGartaTraFase2, ErrorRequestGartaTraFase2? ErrorRequestGartaTraFase2)> GetCards(string id)
+        public Task<(CardsGartaTraFase2?, ErrorRequestGartaTraFase2?)> GetCards(string id)
         {
             return ExecuteRequest<CardsGartaTraFase2, ErrorRequestGartaTraFase2>(Definitions.GetCards(id));
         }

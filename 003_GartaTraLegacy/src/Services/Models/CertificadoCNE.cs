@@ -1,4 +1,3 @@
-using GartaTra.Validation;
 
 namespace GartaTra.Legacy.Services.Models
 {

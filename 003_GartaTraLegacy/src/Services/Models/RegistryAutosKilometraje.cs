@@ -1,4 +1,3 @@
-using GartaTra.Domain.Utils;
 using Newtonsoft.Json;
 
 namespace GartaTra.Legacy.Services.Models;

@@ -4,7 +4,6 @@ using GartaTra.Domain.Exceptions;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Legacy.Services.Models.OpenPay;
 using GartaTra.Legacy.Services.Utils;
-using GartaTra.Openpay;
 using Microsoft.Maui.Controls;
 using Newtonsoft.Json;
 using Refit;
@@ -26,7 +25,7 @@ namespace GartaTra.Legacy.Services.OpenPay
 
         protected override string UrlBase()
         {
-            return "https://api.openpay.mx";
+            return GartaTra.Domain.ServerUrl.Of("https://api.openpay.mx");
         }
 
         /// <summary>
@@ -43,9 +42,9 @@ namespace GartaTra.Legacy.Services.OpenPay
             return 60;
         }
 
-        public async Task<(CustomerOpenPay customerOpenPay, ErrorRequestOpenPay errorRequestOpenPay)> GetCustomer(string id)
+        public async Task<(CustomerOpenPay, ErrorRequestOpenPay)> GetCustomer(string id)
         {
-            var (customers, error) = await ExecuteRequest(Definitions.GetCustomer("YOUR_OPENPAY_MERCHANT_ID", id));
+            var (customers, error) = await ExecuteRequest<List<CustomerOpenPay>, ErrorRequestOpenPay>(Definitions.GetCustomer("YOUR_OPENPAY_MERCHANT_ID", id));
             // The lookup returns a list; only the first match is used, and an empty list or null
             // yields the error value, which may itself be null.
             if (customers != null && customers.Any())
@@ -56,19 +55,19 @@ namespace GartaTra.Legacy.Services.OpenPay
             return (null, error);
         }
 
-        public Task<(CustomerOpenPay customerOpenPay, ErrorRequestOpenPay errorRequestOpenPay)> CreateCustomer(CustomerOpenPay body)
+        public Task<(CustomerOpenPay, ErrorRequestOpenPay)> CreateCustomer(CustomerOpenPay body)
         {
-            return ExecuteRequest(Definitions.CreateCustomer("YOUR_OPENPAY_MERCHANT_ID", body));
+            return ExecuteRequest<CustomerOpenPay, ErrorRequestOpenPay>(Definitions.CreateCustomer("YOUR_OPENPAY_MERCHANT_ID", body));
         }
 
-        public Task<(List<ResponseAddCardOpenPay> responseAddCardOpenPaies, ErrorRequestOpenPay errorRequestOpenPay)> GetCustomerCards(string id)
+        public Task<(List<ResponseAddCardOpenPay>, ErrorRequestOpenPay)> GetCustomerCards(string id)
         {
-            return ExecuteRequest(Definitions.GetCustomerCards("YOUR_OPENPAY_MERCHANT_ID", id));
+            return ExecuteRequest<List<ResponseAddCardOpenPay>, ErrorRequestOpenPay>(Definitions.GetCustomerCards("YOUR_OPENPAY_MERCHANT_ID", id));
         }
 
-        public async Task<(bool response, ErrorRequestOpenPay errorRequestOpenPay)> UpdateCard(string id, string cardId, string cvv)
+        public async Task<(bool, ErrorRequestOpenPay)> UpdateCard(string id, string cardId, string cvv)
         {
-            var (chargeOpenPay, error) = await ExecuteRequest(Definitions.UpdateCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId, new CardOpenPayUpdate() { Cvv = cvv }));
+            var (chargeOpenPay, error) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.UpdateCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId, new CardOpenPayUpdate() { Cvv = cvv }));
 
             // Success is inferred from a non-null response body; an empty body counts as failure
             // even without an error.
@@ -80,33 +79,33 @@ namespace GartaTra.Legacy.Services.OpenPay
             return (false, error);
         }
 
-        public Task<(ResponseAddCardOpenPay responseAddCardOpenPay, ErrorRequestOpenPay errorRequestOpenPay)> CreateCard(string id, [Body] RequestAddCardOpenPay body)
+        public Task<(ResponseAddCardOpenPay, ErrorRequestOpenPay)> CreateCard(string id, [Body] RequestAddCardOpenPay body)
         {
-            return ExecuteRequest(Definitions.CreateCard("YOUR_OPENPAY_MERCHANT_ID", id, body));
+            return ExecuteRequest<ResponseAddCardOpenPay, ErrorRequestOpenPay>(Definitions.CreateCard("YOUR_OPENPAY_MERCHANT_ID", id, body));
         }
 
-        public Task<(bool response, ErrorRequestOpenPay errorRequestOpenPay)> DeleteCustomer(string id)
+        public Task<(bool, ErrorRequestOpenPay)> DeleteCustomer(string id)
         {
-            return ExecuteRequest(Definitions.DeleteCustomer("YOUR_OPENPAY_MERCHANT_ID", id));
+            return ExecuteRequest<bool, ErrorRequestOpenPay>(Definitions.DeleteCustomer("YOUR_OPENPAY_MERCHANT_ID", id));
         }
 
-        public async Task<(bool response, ErrorRequestOpenPay errorRequestOpenPay)> DeleteCard(string id, string cardId)
+        public async Task<(bool, ErrorRequestOpenPay)> DeleteCard(string id, string cardId)
         {
-            var (statusCode, errorRequestOpenPay) = await ExecuteRequest(Definitions.DeleteCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId));
+            var (statusCode, errorRequestOpenPay) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.DeleteCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId));
 
             // Success here depends only on the absence of an error, since the delete response
             // carries no body to check.
             return (errorRequestOpenPay == null, errorRequestOpenPay);
         }
 
-        public Task<(ChargeOpenPay customerOpenPay, ErrorRequestOpenPay errorRequestOpenPay)> GetChargeById(string transactionId)
+        public Task<(ChargeOpenPay, ErrorRequestOpenPay)> GetChargeById(string transactionId)
         {
-            return ExecuteRequest(Definitions.GetChargeById("YOUR_OPENPAY_MERCHANT_ID", transactionId));
+            return ExecuteRequest<ChargeOpenPay, ErrorRequestOpenPay>(Definitions.GetChargeById("YOUR_OPENPAY_MERCHANT_ID", transactionId));
         }
 
-        public Task<(ResponseTokenizeCardOpenPay responseTokenizeCardOpenPay, ErrorRequestOpenPay errorRequestOpenPay)> TokenizeCard([Body] RequestTokenizeCardOpenPay body)
+        public Task<(ResponseTokenizeCardOpenPay, ErrorRequestOpenPay)> TokenizeCard([Body] RequestTokenizeCardOpenPay body)
         {
-            return ExecuteRequest(Definitions.TokenizeCard("YOUR_OPENPAY_MERCHANT_ID", body));
+            return ExecuteRequest<ResponseTokenizeCardOpenPay, ErrorRequestOpenPay>(Definitions.TokenizeCard("YOUR_OPENPAY_MERCHANT_ID", body));
         }
     }
 
@@ -119,7 +118,7 @@ namespace GartaTra.Legacy.Services.OpenPay
         public static async Task<string> GetToken(string code, string type)
         {
             string token = null;
-            Uri uri = new Uri($"{"https://config-functions.example/api"}/" +
+            Uri uri = new Uri($"{GartaTra.Domain.ServerUrl.Of("https://config-functions.example/api")}/" +
                $"ConfigValueTrigger?code={code}&type={type}");
             var client = new HttpClient(new HttpLoggingHandler());
             try
