@@ -24,9 +24,12 @@ public class PaymentCardUseCases : IPaymentCardUseCases
     private static IUserSessionUseCases UserSession =>
         IPlatformApplication.Current?.Services.GetService<IUserSessionUseCases>();
 
+    private static async Task<(bool, string)> GetIdClient() =>
+        UserSession is { } userSession ? await userSession.GetIdClient() : (false, null);
+
     public async Task<(bool, List<CardDetailGartaTraFase2>, string)> GetCards()
     {
-        var (hasClient, idClient) = await UserSession.GetIdClient();
+        var (hasClient, idClient) = await GetIdClient();
         if (!hasClient)
             return (false, null, null);
 
@@ -39,7 +42,7 @@ public class PaymentCardUseCases : IPaymentCardUseCases
 
     public async Task<(bool, string, string)> GetIdCustomer()
     {
-        var (hasClient, idClient) = await UserSession.GetIdClient();
+        var (hasClient, idClient) = await GetIdClient();
         if (!hasClient)
             return (false, null, null);
 
@@ -93,7 +96,7 @@ public class PaymentCardUseCases : IPaymentCardUseCases
         if (card?.Id is null)
             return (false, default, error?.DescriptionCustomer);
 
-        var (_, idClient) = await UserSession.GetIdClient();
+        var (_, idClient) = await GetIdClient();
         var (saved, savedError) = await _gartaTraFase2Api.CreateCard(new CardDetailGartaTraFase2
         {
             IdOpenpay = card.Id,
@@ -167,7 +170,7 @@ public class PaymentCardUseCases : IPaymentCardUseCases
         if (found.Item1)
             return found;
 
-        var profile = await UserSession.GetCompleteUserInfo();
+        var profile = UserSession is { } userSession ? await userSession.GetCompleteUserInfo() : null;
         if (string.IsNullOrEmpty(profile?.IdClient))
             return found;
 
