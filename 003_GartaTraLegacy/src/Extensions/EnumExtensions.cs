@@ -2,10 +2,11 @@ using GartaTra.Legacy.Enums;
 using GartaTra.Legacy.Models;
 using GartaTra.Validation.Extensions;
 using System.ComponentModel;
-using Domain = GartaTra.Domain.Enums;
 
 namespace GartaTra.Legacy.Extensions
 {
+    using Domain = GartaTra.Domain.Enums;
+
     ///<summary>
     ///EnumerationExtension class.
     ///</summary>
