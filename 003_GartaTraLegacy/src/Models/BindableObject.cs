@@ -1,12 +1,16 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
 
 namespace GartaTra.Legacy.Models
 {
     /// <summary>
     /// MAUI bindable object with the SetProperty helper the legacy models call: the field changes
-    /// and PropertyChanged is raised only when the value differs.
+    /// and PropertyChanged is raised only when the value differs. Only members marked
+    /// [JsonProperty] go into JSON, so a model such as a saved card goes on the wire without MAUI's
+    /// own Dispatcher and BindingContext.
     /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class BindableObject : Microsoft.Maui.Controls.BindableObject
     {
         protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)

@@ -27,8 +27,9 @@ public class PawnRepository
     /// <summary>
     /// One page of the client's pawns of this balance type, with the service's pagination, or an
     /// empty list and the error text. Each pawn gets the balance type and the request's GUID, and
-    /// each of its operations the amount the reply gives for that operation, which also caps the
-    /// amount payments (CalculateMaxAmount).
+    /// each of its operations the amount the reply lists under its name (an amount payment has
+    /// none: the client types it, capped by the redemption amount, CalculateMaxAmount); the
+    /// operations are then loaded.
     /// </summary>
     public async Task<(List<PartidasModel> Pawns, string Error, Pagination Pagination)> GetListPawns(BalanceType balanceType, int numberRecords, int page)
     {
@@ -57,10 +58,8 @@ public class PawnRepository
                 var amounts = response.Partidas.Partida.First(partida => partida.Prenda.Folio == pawn.Folio).Operaciones?.Operacion;
                 foreach (var operation in pawn.AvailableOperations.Concat(pawn.Operations).Where(operation => !operation.IsLoaded))
                 {
-                    if (amounts?.FirstOrDefault(amount => amount.TipoOperacion == operation.Type) is not { } amount)
-                        continue;
-
-                    operation.Amount = amount.Monto;
+                    if (amounts?.FirstOrDefault(amount => amount.TipoOperacion == operation.Type) is { } amount)
+                        operation.Amount = amount.Monto;
                     operation.IsLoaded = true;
                 }
 
