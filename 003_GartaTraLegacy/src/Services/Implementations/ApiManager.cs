@@ -42,7 +42,7 @@ public class ApiManager : BaseApi<IEltenorApi>, IApiManager
     public ApiManager()
     {
         var settings = new RefitSettings(new NewtonsoftJsonContentSerializer());
-        var gateway = new Uri(ServerUrl.Of(GatewayUrl));
+        var gateway = new Uri(UrlBase());
         var services = new Uri(ServerUrl.Of(ServicesUrl));
 
         _oauth = RestService.For<IOauthV2>(new HttpClient(new HttpLoggingHandler()) { BaseAddress = gateway }, settings);
@@ -55,7 +55,7 @@ public class ApiManager : BaseApi<IEltenorApi>, IApiManager
         _ofertas = RestService.For<IMsOfertas>(Client(services), settings);
     }
 
-    protected override string UrlBase() => GatewayUrl;
+    protected override string UrlBase() => ServerUrl.Of(GatewayUrl);
 
     protected override int ValueRetryCount() => 2;
 
