@@ -39,7 +39,7 @@ public class PawnRepository
 
         try
         {
-            var userSession = IPlatformApplication.Current?.Services.GetService<IUserSessionUseCases>();
+            var userSession = Application.Current?.Handler?.MauiContext?.Services.GetService<IUserSessionUseCases>();
             var (hasClient, idClient) = userSession is null ? (false, null) : await userSession.GetIdClient();
             if (!hasClient || !int.TryParse(idClient, out var clientId))
                 return (new List<PartidasModel>(), null, null);

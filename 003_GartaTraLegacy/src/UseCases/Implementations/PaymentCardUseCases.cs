@@ -22,7 +22,7 @@ public class PaymentCardUseCases : IPaymentCardUseCases
     private readonly IGartaTraFase2Api _gartaTraFase2Api = new GartaTraFase2Api();
 
     private static IUserSessionUseCases UserSession =>
-        IPlatformApplication.Current?.Services.GetService<IUserSessionUseCases>();
+        Application.Current?.Handler?.MauiContext?.Services.GetService<IUserSessionUseCases>();
 
     private static async Task<(bool, string)> GetIdClient() =>
         UserSession is { } userSession ? await userSession.GetIdClient() : (false, null);
