@@ -1,0 +1,36 @@
+using GartaTra.Host;
+using GartaTra.StandInServer;
+using Microsoft.AspNetCore.Builder;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GartaTra.Tests;
+
+/// <summary>
+/// The app as a user meets it: the stand-in server on a free loopback port, GARTATRA_SERVER pointing
+/// at it, and the app started by the host in a fresh data folder.
+/// </summary>
+public sealed class Phone : IDisposable
+{
+    public WebApplication Server { get; }
+    public AppHost App { get; }
+    public StringWriter Output { get; } = new();
+    readonly string _data = Directory.CreateTempSubdirectory("gartatra-test").FullName;
+
+    public Phone()
+    {
+        Server = StandIn.Create(["--urls", "http://127.0.0.1:0"]);
+        Server.StartAsync().GetAwaiter().GetResult();
+        Environment.SetEnvironmentVariable("GARTATRA_SERVER", Server.Address());
+        App = AppHost.Start(_data, TextWriter.Synchronized(Output));
+    }
+
+    public Store Store => Server.Store();
+
+    public void Dispose()
+    {
+        App.Dispose();
+        Server.StopAsync().GetAwaiter().GetResult();
+        Directory.Delete(_data, true);
+    }
+}
