@@ -1,6 +1,8 @@
+#if ANDROID
 using Android.Text;
 using AndroidX.AppCompat.Widget;
 using Java.Lang;
+#endif
 
 namespace GartaTra.UI.Entries;
 
@@ -23,13 +25,18 @@ public class EntryPlainerEltenor : Entry
 
     public EntryPlainerEltenor()
     {
+#if ANDROID
         HandlerChanged += EntryPlainerEltenor_HandlerChanged;
+#else
+        TextChanged += EntryPlainerEltenor_TextChanged;
+#endif
     }
 
     #endregion
 
     #region Methods
 
+#if ANDROID
     /// <summary>
     /// The filter is attached only when a handler appears, because the native view does not exist
     /// earlier; IsOnlyDigits set after that point has no effect.
@@ -46,8 +53,21 @@ public class EntryPlainerEltenor : Entry
         }
     }
 
+#else
+    /// <summary>
+    /// Without the native filter, a change that inserts a dot or comma is undone as a whole, as
+    /// the Android filter rejects it.
+    /// </summary>
+    private void EntryPlainerEltenor_TextChanged(object sender, TextChangedEventArgs e)
+    {
+        if (IsOnlyDigits && e.NewTextValue is { } text && (text.Count(c => c is '.' or ',') > (e.OldTextValue ?? "").Count(c => c is '.' or ',')))
+            Text = e.OldTextValue;
+    }
+#endif
+
     #endregion
 
+#if ANDROID
     #region Classes
 
     public class NoDotAndCommaInputFilter : Java.Lang.Object, IInputFilter
@@ -71,4 +91,5 @@ public class EntryPlainerEltenor : Entry
     }
 
     #endregion
+#endif
 }
