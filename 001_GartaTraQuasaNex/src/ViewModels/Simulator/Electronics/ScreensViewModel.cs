@@ -1,3 +1,5 @@
+using GartaTra.Domain.Interfaces.ViewModels.Simulator.Electronics;
+
 namespace GartaTra.QuasaNex.ViewModels.Simulator.Electronics;
 
 public class ScreensViewModel(INavigationService navigationService,
@@ -69,7 +71,7 @@ public class ScreensViewModel(INavigationService navigationService,
         // from step 4, the last list loaded from the service.
         var parameters = new Dictionary<string, object>
         {
-            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Screen},
+            {"ScreenType", Domain.Enums.Simulator.ElectronicsType.Screens},
             {"Parameters" , new List<string>
                             {
                                 FirstItemSelected?.Name ?? String.Empty,
