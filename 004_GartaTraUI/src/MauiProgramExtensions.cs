@@ -7,11 +7,13 @@ using Microsoft.Maui.Hosting;
 using Mopups.Hosting;
 using GartaTra.UI.CaptureView;
 using GartaTra.UI.Entries;
+#if ANDROID
 using GartaTra.UI.Handlers.CaptureView;
 using GartaTra.UI.Handlers.Inputs;
 using GartaTra.UI.Handlers.Labels;
 using GartaTra.UI.Handlers.Plainer;
 using GartaTra.UI.Handlers.Touchables;
+#endif
 using GartaTra.UI.Inputs;
 using GartaTra.UI.Labels;
 using GartaTra.UI.Touchables;
@@ -66,17 +68,23 @@ public static class MauiProgramExtensions
     /// </summary>
     public static IMauiHandlersCollection AddGartaTraUiHandlers(this IMauiHandlersCollection collection)
     {
+#if ANDROID
         return collection
                 .AddHandler(typeof(TouchableEltenor), typeof(TouchableEltenorHandler))
                 .AddHandler(typeof(LabelEltenor), typeof(LabelEltenorHandler))
                 .AddHandler(typeof(CaptureViewEltenor), typeof(CaptureViewEltenorHandler))
                 .AddHandler(typeof(EntryPlainerEltenor), typeof(EntryPlainerEltenorHandler))
                 .AddHandler(typeof(BaseMaterialPickerEltenor), typeof(MaterialPickerEltenorHandler));
+#else
+        return collection;
+#endif
     }
 }
+#if ANDROID
 /// <summary>
 /// An empty subclass that exposes the Android resource designer type under this namespace.
 /// </summary>
 public class Resource : _Microsoft.Android.Resource.Designer.Resource
 {
 }
+#endif

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using Microsoft.Maui.Controls;
 using GartaTra.Domain.Enums.Pawns;
-using GartaTra.Domain.Utils.Common.Extensions;
 using GartaTra.Legacy.Models;
 
 namespace GartaTra.UI.Converters

@@ -52,6 +52,8 @@ public class BasePasswordEntryEltenor : BaseEntryEltenor
     public BasePasswordEntryEltenor() : base()
     {
         VisualStateManager.GoToState(this, "Normal");
+        // The inner entry takes IsPassword when it is placed, so the field begins masked.
+        IsPassword = true;
 
         UpdateIconPasswordCommand = new Command(() =>
         {

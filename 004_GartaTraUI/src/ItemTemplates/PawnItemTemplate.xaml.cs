@@ -32,7 +32,7 @@ namespace GartaTra.UI.ItemTemplates
 
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            var balance = this.BindingContext as Legacy.Models.PartidasModel;
+            var balance = this.BindingContext as GartaTra.Legacy.Models.PartidasModel;
 
             // Only payment, interest and storage lines with at least one operation expand in
             // place. Every other line goes to SelectedCommand. The binding context must be a

@@ -25,9 +25,9 @@ public class BackAndTitleNavigationToolbar : NavigationToolbarBaseEltenor
         ColumnDefinitions.Add(new ColumnDefinition { Width = 56 });
             
         BackButton = GetBackButton;
-        Add(BackButton, 0, 0);
+        this.Add(BackButton, 0, 0);
 
         TitleLabel = GetTitleLabel;
-        Add(TitleLabel, 1, 0);
+        this.Add(TitleLabel, 1, 0);
     }
 }

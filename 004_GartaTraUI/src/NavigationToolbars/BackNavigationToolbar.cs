@@ -22,6 +22,6 @@ public class BackNavigationToolbar : NavigationToolbarBaseEltenor
         ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
             
         BackButton = GetBackButton;
-        Add(BackButton, 0, 0);
+        this.Add(BackButton, 0, 0);
     }
 }

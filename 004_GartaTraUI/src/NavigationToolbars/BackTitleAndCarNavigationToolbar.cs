@@ -33,10 +33,10 @@ public class BackTitleAndCarNavigationToolbar : NavigationToolbarBaseEltenor
         ColumnDefinitions.Add(new ColumnDefinition { Width = DeviceInfo.Current.Platform == DevicePlatform.iOS ? 64 : 66 });
 
         BackButton = GetBackButton;
-        Add(BackButton, 0, 0);
+        this.Add(BackButton, 0, 0);
 
         TitleLabel = GetTitleLabel;
-        Add(TitleLabel, 1, 0);
+        this.Add(TitleLabel, 1, 0);
 
         ShoppingBangButton = GetShoppingBangButton;
 
@@ -50,7 +50,7 @@ public class BackTitleAndCarNavigationToolbar : NavigationToolbarBaseEltenor
                     });
                 });
 
-        Add(ShoppingBangButton, 2, 0);
+        this.Add(ShoppingBangButton, 2, 0);
 
         // Seeded from the cart's current count, so the badge is correct before any cart-change
         // message arrives.
@@ -82,7 +82,7 @@ public class BackTitleAndCarNavigationToolbar : NavigationToolbarBaseEltenor
             CascadeInputTransparent = true
         };
 
-        Add(_frame, 2, 0);
+        this.Add(_frame, 2, 0);
 
         CheckShoppinCarStatus();
 

@@ -30,7 +30,7 @@ public class MainNavigationToolbar : NavigationToolbarBaseEltenor
         ColumnDefinitions.Add(new ColumnDefinition {Width = DeviceInfo.Current.Platform == DevicePlatform.iOS ? 64 : 66 });
 
         // Without a column argument the logo lands in column 0, row 0.
-        Add(GetLogo);
+        this.Add(GetLogo);
 
         ShoppingBangButton = GetShoppingBangButton;
 
@@ -44,7 +44,7 @@ public class MainNavigationToolbar : NavigationToolbarBaseEltenor
                     });
                 });
 
-        Add(ShoppingBangButton, 1, 0);
+        this.Add(ShoppingBangButton, 1, 0);
 
         // Starts from the cart's current item count. After that, only incoming messages change it.
         _count = new Label()
@@ -75,7 +75,7 @@ public class MainNavigationToolbar : NavigationToolbarBaseEltenor
             CascadeInputTransparent = true            
         };
 
-        Add(_frame, 1, 0);
+        this.Add(_frame, 1, 0);
 
         CheckShoppinCarStatus();
 

@@ -43,7 +43,7 @@ namespace GartaTra.UI.NavigationToolbars
             this.Add(TitleLabel, 1, 0);
 
             ShoppingBangButton = GetShoppingBangButton;
-            ShoppingBangButton.Command = new Command(async () => await MainThread.InvokeOnMainThreadAsync(async () => await SimpleShell.SimpleShell.Current.GoToAsync("Checkout")));
+            ShoppingBangButton.Command = new Command(async () => await MainThread.InvokeOnMainThreadAsync(async () => await SimpleToolkit.SimpleShell.SimpleShell.Current.GoToAsync("Checkout")));
             this.Add(ShoppingBangButton, 2, 0);
             // The badge starts from the cart's current item count, so it is correct before any
             // count message arrives.

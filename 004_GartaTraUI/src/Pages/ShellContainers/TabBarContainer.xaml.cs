@@ -6,7 +6,6 @@ using SimpleToolkit.SimpleShell;
 
 namespace GartaTra.UI.Pages.ShellContainers;
 
-[XamlFilePath("Pages\\ShellContainers\\TabBarContainer.xaml")]
 public partial class TabBarContainer : TabBarContainerBaseEltenor
 {
     public TabBarContainer()
