@@ -52,6 +52,8 @@ public class NavigationService : INavigationService
 
     public Task GoTo(PageType pageType, IParameters parameters = null)
     {
+        RegisterActivity();
+
         var query = new Dictionary<string, object>();
         if (parameters is not null)
             query[ParametersKey] = parameters;
@@ -59,7 +61,17 @@ public class NavigationService : INavigationService
         return Shell.Current.GoToAsync(RouteOf(pageType), query);
     }
 
-    public Task GoBack() => Shell.Current.GoToAsync("..");
+    public Task GoBack()
+    {
+        RegisterActivity();
+        return Shell.Current.GoToAsync("..");
+    }
+
+    /// <summary>
+    /// Navigating is the user's activity, which keeps the signed-in session alive.
+    /// </summary>
+    private static void RegisterActivity() =>
+        (DependencyService.Get<IUserSessionMonitorService>() as UserSessionMonitorService)?.RegisterActivity();
 
     public Task ShowPopup(Page popup) => MopupService.Instance.PushAsync((PopupPage)popup);
 }

@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.Input;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels;
+using GartaTra.QuasaNex.Helpers;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.ViewModels.Base;
 
