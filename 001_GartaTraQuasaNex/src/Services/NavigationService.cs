@@ -1,6 +1,7 @@
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels;
+using GartaTra.QuasaNex.ViewModels;
 using Mopups.Pages;
 using Mopups.Services;
 
@@ -8,13 +9,11 @@ namespace GartaTra.QuasaNex.Services;
 
 /// <summary>
 /// Opens pages through the routes AppShell registers, named by PageType. The parameters travel in
-/// the shell's query under ParametersKey, which hands them to the page's view model
+/// the shell's query under BasePageViewModel.ParametersKey, which hands them to the page's view model
 /// (IQueryAttributable, see BasePageViewModel).
 /// </summary>
 public class NavigationService : INavigationService
 {
-    public const string ParametersKey = "Parameters";
-
     private const string Home = "///Main/HomeTab/DashboardPage";
 
     /// <summary>
@@ -56,7 +55,7 @@ public class NavigationService : INavigationService
 
         var query = new Dictionary<string, object>();
         if (parameters is not null)
-            query[ParametersKey] = parameters;
+            query[BasePageViewModel.ParametersKey] = parameters;
 
         return Shell.Current.GoToAsync(RouteOf(pageType), query);
     }

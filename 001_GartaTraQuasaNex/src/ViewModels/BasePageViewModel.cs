@@ -17,6 +17,11 @@ namespace GartaTra.QuasaNex.ViewModels;
 /// </summary>
 public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
 {
+    /// <summary>
+    /// The shell query key that carries the navigation parameters.
+    /// </summary>
+    public const string ParametersKey = "Parameters";
+
     private bool _parametersApplied;
 
     public INavigationService NavigationService { get; }
@@ -82,7 +87,7 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
 
     public void ApplyQueryAttributes(IDictionary<string, object> query)
     {
-        if (!query.TryGetValue(Services.NavigationService.ParametersKey, out var value) || value is not IParameters parameters)
+        if (!query.TryGetValue(ParametersKey, out var value) || value is not IParameters parameters)
             return;
 
         if (!_parametersApplied)
