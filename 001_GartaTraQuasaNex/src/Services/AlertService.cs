@@ -71,8 +71,8 @@ public class AlertService : ObservableObject, IAlertService
     {
       Title = title,
       Text = message,
-      AlertType = AlertType.Danger,
-      AlertPosition = AlertPosition.BOTTOM
+      AlertType = AlertType.Error,
+      AlertPosition = AlertPosition.Bottom
     };
 
     alert.Style = (Style)alert.Resources["PrimaryAlertStyle"];
@@ -90,7 +90,7 @@ public class AlertService : ObservableObject, IAlertService
     var snackBarEltenor = new SnackBarEltenor
     {
       Text = message,
-      AlertPosition = AlertPosition.FULL_BOTTOM
+      AlertPosition = AlertPosition.Bottom
     };
 
     snackBarEltenor.Style = (Style)snackBarEltenor.Resources["PrimarySnackBarStyle"];

@@ -1,7 +1,6 @@
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels;
-using GartaTra.QuasaNex.ViewModels;
 using Mopups.Pages;
 using Mopups.Services;
 
@@ -9,11 +8,13 @@ namespace GartaTra.QuasaNex.Services;
 
 /// <summary>
 /// Opens pages through the routes AppShell registers, named by PageType. The parameters travel in
-/// the shell's query under BasePageViewModel.ParametersKey, which hands them to the page's view model
-/// (IQueryAttributable, see BasePageViewModel).
+/// the shell's query, where the page (PageBaseEltenor) takes them and hands them to its view model
+/// (OnApplyFirstParameters, then OnApplyParameters).
 /// </summary>
 public class NavigationService : INavigationService
 {
+    private const string ParametersKey = "Parameters";
+
     private const string Home = "///Main/HomeTab/DashboardPage";
 
     /// <summary>
@@ -55,7 +56,7 @@ public class NavigationService : INavigationService
 
         var query = new Dictionary<string, object>();
         if (parameters is not null)
-            query[BasePageViewModel.ParametersKey] = parameters;
+            query[ParametersKey] = parameters;
 
         return Shell.Current.GoToAsync(RouteOf(pageType), query);
     }

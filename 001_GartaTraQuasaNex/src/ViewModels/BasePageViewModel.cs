@@ -5,24 +5,23 @@ using GartaTra.Domain.Interfaces.ViewModels;
 using GartaTra.QuasaNex.Helpers;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.ViewModels.Base;
+using GartaTra.UI.Alerts;
+using GartaTra.UI.Enums;
+using GartaTra.UI.Pages;
+using GartaTra.UI.Resources.Strings;
 
 namespace GartaTra.QuasaNex.ViewModels;
 
 /// <summary>
 /// Base of every page's view model: the page's services, its navigation events, running a task
 /// with loading and error handling, alerts, analytics and remote config.
-/// Parameters given to NavigationService.GoTo arrive through the shell's query
-/// (IQueryAttributable): OnApplyFirstParameters on the first arrival, then OnApplyParameters on
-/// every arrival.
+/// The page (PageBaseEltenor) hands it its navigation (INavigationAware): OnNavigatedTo on every
+/// appearance, and the parameters given to NavigationService.GoTo, first to OnApplyFirstParameters,
+/// later to OnApplyParameters.
 /// </summary>
-public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
+public partial class BasePageViewModel : BaseViewModel, INavigationAware
 {
-    /// <summary>
-    /// The shell query key that carries the navigation parameters.
-    /// </summary>
-    public const string ParametersKey = "Parameters";
-
-    private bool _parametersApplied;
+    private AlertEltenor _errorAlert;
 
     public INavigationService NavigationService { get; }
 
@@ -65,38 +64,22 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
 
     #region Navigation
     /// <summary>
-    /// Called each time the page is shown.
+    /// Called by the page each time it appears.
     /// </summary>
     public virtual void OnNavigatedTo()
     {
     }
 
     /// <summary>
-    /// The parameters of the first navigation to this view model.
+    /// The parameters the page was opened with; they also reach OnApplyParameters.
     /// </summary>
-    public virtual void OnApplyFirstParameters(IParameters parameters)
-    {
-    }
+    public virtual void OnApplyFirstParameters(IParameters parameters) => OnApplyParameters(parameters);
 
     /// <summary>
     /// The parameters of every navigation to this view model, the first included.
     /// </summary>
     public virtual void OnApplyParameters(IParameters parameters)
     {
-    }
-
-    public void ApplyQueryAttributes(IDictionary<string, object> query)
-    {
-        if (!query.TryGetValue(ParametersKey, out var value) || value is not IParameters parameters)
-            return;
-
-        if (!_parametersApplied)
-        {
-            _parametersApplied = true;
-            OnApplyFirstParameters(parameters);
-        }
-
-        OnApplyParameters(parameters);
     }
 
     /// <summary>
@@ -118,7 +101,7 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
     /// alert with alertMessage (the generic message when null). finallyAction: run after an
     /// exception, to leave the screen in a usable place.
     /// </summary>
-    public async Task ExecuteTaskSafely(Func<Task> task, bool isBusy = true, bool showLoading = true, bool showAlertError = true,
+    protected async Task ExecuteTaskSafely(Func<Task> task, bool isBusy = true, bool showLoading = true, bool showAlertError = true,
         string alertMessage = null, Func<Task> finallyAction = null)
     {
         if (isBusy)
@@ -154,7 +137,7 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
         }
     }
 
-    public Task ExecuteTaskSafely(Action action, bool isBusy = true, bool showLoading = true, bool showAlertError = true,
+    protected Task ExecuteTaskSafely(Action action, bool isBusy = true, bool showLoading = true, bool showAlertError = true,
         string alertMessage = null, Func<Task> finallyAction = null) =>
         ExecuteTaskSafely(() => { action(); return Task.CompletedTask; }, isBusy, showLoading, showAlertError, alertMessage, finallyAction);
     #endregion
@@ -170,10 +153,12 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
     }
 
     /// <summary>
-    /// Readies the error alert HandleAlertError shows.
+    /// Builds this view model's error banner, shown at the bottom of the page by HandleAlertError.
     /// </summary>
     protected void InitializeErrorAlert()
     {
+        _errorAlert = new AlertEltenor { Title = AppStrings.ErrorMessage, AlertType = AlertType.Error, AlertPosition = AlertPosition.Bottom };
+        _errorAlert.Style = (Style)_errorAlert.Resources["PrimaryAlertStyle"];
     }
 
     /// <summary>
@@ -185,20 +170,31 @@ public partial class BasePageViewModel : BaseViewModel, IQueryAttributable
             return;
 
         Application.Current?.Dispatcher.Dispatch(async () =>
-            await AlertService.ShowAlertError(AppResources.ErrorAlertTitle, message));
+        {
+            if (_errorAlert is not null && AlertService is Services.AlertService alerts)
+            {
+                _errorAlert.Text = message;
+                using (await alerts.ShowAlert(_errorAlert))
+                    alerts.DismissAlert();
+            }
+            else
+            {
+                await AlertService.ShowAlertError(AppStrings.ErrorMessage, message);
+            }
+        });
     }
     #endregion
 
     #region Analytics
     protected static IFirebaseAnalyticsService Analytics => DependencyService.Get<IFirebaseAnalyticsService>();
 
-    public void ReportAnalytics(string eventName, Dictionary<string, object> parameters) =>
+    protected void ReportAnalytics(string eventName, Dictionary<string, object> parameters) =>
         Analytics?.LogEvent(eventName, parameters);
 
     /// <summary>
     /// An event whose parameter parameterName holds a list of items.
     /// </summary>
-    public void ReportAnalytics(string eventName, string parameterName, IDictionary<string, object>[] items) =>
+    protected void ReportAnalytics(string eventName, string parameterName, IDictionary<string, object>[] items) =>
         Analytics?.LogEvent(eventName, parameterName, items.Select(item => new Dictionary<string, object>(item)).ToArray());
 
     /// <summary>

@@ -127,7 +127,6 @@ namespace GartaTra.QuasaNex.Resources.Strings
         public static string ErrorEnterDigitsCVVCode => ResourceManager.GetString("ErrorEnterDigitsCVVCode", resourceCulture);
         public static string ErrorEnterDigitsOnly => ResourceManager.GetString("ErrorEnterDigitsOnly", resourceCulture);
         public static string ErrorThereMustBeThreeDigitsEnter => ResourceManager.GetString("ErrorThereMustBeThreeDigitsEnter", resourceCulture);
-        public static string ErrorAlertTitle => ResourceManager.GetString("ErrorAlertTitle", resourceCulture);
         public static string ExitTitle => ResourceManager.GetString("ExitTitle", resourceCulture);
         public static string FamilyTitle => ResourceManager.GetString("FamilyTitle", resourceCulture);
         public static string ForgotMyPasswordButtonTitle => ResourceManager.GetString("ForgotMyPasswordButtonTitle", resourceCulture);
