@@ -1,19 +1,15 @@
 using CommunityToolkit.Maui.Core.Platform;
 using CommunityToolkit.Maui.Extensions;
-using GartaTra.Data.Services.Pawns;
 using GartaTra.Domain.Enums.Pawns;
 using GartaTra.Legacy.Models;
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Intrinsics.X86;
 using System.Threading.Tasks;
-using GartaTra.Data.SQLite;
-using GartaTra.Legacy.Fragment;
 using SQLite;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using GartaTra.Legacy.Services;
-using GartaTra.QuasaNex.Views.Common;
 
 namespace GartaTra.QuasaNex.Services;
 

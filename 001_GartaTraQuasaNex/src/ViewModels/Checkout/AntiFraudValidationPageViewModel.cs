@@ -13,7 +13,7 @@ namespace GartaTra.QuasaNex.ViewModels.Checkout
     /// Shows the bank's 3-D Secure page from UrlCallback and opens the success page once the web
     /// view reaches the portal.
     /// </summary>
-    public class AntiFraudValidationPageViewModel(
+    public partial class AntiFraudValidationPageViewModel(
         IAlertService alertService,
         ILoadingService loadingService,
         INavigationService navigationService) : BasePageViewModel(alertService, loadingService, navigationService), IAntiFraudValidationPageViewModel

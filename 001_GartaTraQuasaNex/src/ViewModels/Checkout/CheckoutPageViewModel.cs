@@ -16,7 +16,7 @@ namespace GartaTra.QuasaNex.ViewModels.Checkout
     /// Cart screen: lists the selected pawn tickets with the cart total, removes tickets and moves
     /// on to payment, logging each step to analytics.
     /// </summary>
-    public class CheckoutPageViewModel(
+    public partial class CheckoutPageViewModel(
         IAlertService alertService,
         ILoadingService loadingService,
         INavigationService navigationService) : BasePageViewModel(alertService, loadingService, navigationService), ICheckoutPageViewModel

@@ -21,7 +21,6 @@ using GartaTra.Domain.Models.Network.Response;
 using GartaTra.Legacy.Helpers;
 using GartaTra.Legacy.Models;
 using GartaTra.Legacy.Models.Notifications;
-using GartaTra.Legacy.Preferences;
 using GartaTra.Legacy.Repositories;
 using GartaTra.Legacy.Services;
 using GartaTra.Legacy.Services.Contracts;
@@ -341,7 +340,7 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
 
                     // The session flag is set only when the backend returned data, so a failed
                     // registration is retried on the next Load.
-                    if (tokenRegister.Data is not null)
+                    if (tokenRegister.tokenRegistryResponse is not null)
                         _userSessionUseCases.SetStartLoadStatus(StartLoadSession.Notifications, true);
 
                     // ItIsRegisteredAH is written only after the hub answers 200 OK, so a failed

@@ -16,7 +16,6 @@ using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.UI.Popups;
 using GartaTra.Legacy.Services.Contracts;
 using System.Linq;
-using GartaTra.Legacy.Services.Repository.Socket;
 using Version = GartaTra.Domain.Models.Simulator.Version;
 
 namespace GartaTra.QuasaNex.ViewModels.Simulator;

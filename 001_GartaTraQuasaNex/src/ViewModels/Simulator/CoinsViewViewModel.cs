@@ -5,7 +5,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using GartaTra.QuasaNex.Extensions;
 using GartaTra.QuasaNex.Resources.Strings;
-using GartaTra.QuasaNex.ViewModels.Extendable.Base;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels.Simulator;

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using GartaTra.QuasaNex.Extensions;
-using GartaTra.QuasaNex.ViewModels.Check;
 using GartaTra.QuasaNex.Views.Simulator.Modals;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;

@@ -42,7 +42,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator.Electronics
 			FourthPropertyTitle = AppResources.ItemConditionTitle;
 		}
 
-		public override async Task<(ElectronicsSimulatorPropertiesData? Response, Legacy.Models.GenericErrorResponse? ErrorResponse)> GetElectronicService(int value)
+		public override async Task<(ElectronicsSimulatorPropertiesData? Result, Legacy.Models.GenericErrorResponse? Error)> GetElectronicService(int value)
 		{
 			switch (value)
 			{

@@ -11,7 +11,6 @@ using GartaTra.Legacy.Models;
 using GartaTra.Legacy.Services.Contracts;
 using GartaTra.Legacy.Services.Models.Originacion;
 using GartaTra.UI.Popups;
-using OfflineAnalytics;
 using Mopups.Services;
 using GartaTra.QuasaNex.Views.Simulator.Modals;
 
@@ -586,7 +585,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
     /// Subclasses fetch the options for step value. The base returns no response and no error, so
     /// every step loads as empty without an error.
     /// </summary>
-    public virtual Task<(ElectronicsSimulatorPropertiesData? response, GenericErrorResponse? error)>
+    public virtual Task<(ElectronicsSimulatorPropertiesData? Result, GenericErrorResponse? Error)>
         GetElectronicService(int value)
     {
         return Task.FromResult<(ElectronicsSimulatorPropertiesData? response, GenericErrorResponse? error)>((null, null));

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using GartaTra.QuasaNex.Extensions;
 using GartaTra.QuasaNex.Resources.Strings;
-using GartaTra.QuasaNex.Utils;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Enums.Simulator;
 using GartaTra.Domain.Interfaces.Services;

@@ -12,6 +12,7 @@ using GartaTra.Domain.Models.Simulator;
 using GartaTra.Domain.Models.Simulator.Contracts;
 using GartaTra.Domain.Parameters;
 using GartaTra.Legacy.Services.Contracts;
+using GartaTra.Legacy.Services.Models;
 using GartaTra.UI.Popups;
 using System.Collections.ObjectModel;
 public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPaymentCarSchemePageViewModel
