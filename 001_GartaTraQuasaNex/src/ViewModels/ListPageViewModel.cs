@@ -1,0 +1,57 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using GartaTra.Domain.Interfaces.Services;
+using GartaTra.QuasaNex.Resources.Strings;
+using GartaTra.Validation.Extensions;
+
+namespace GartaTra.QuasaNex.ViewModels;
+
+/// <summary>
+/// Base of the screens that show one list: the items, the refreshing state, the error shown in the
+/// empty view with its retry, and the title shown over a non-empty list.
+/// </summary>
+public abstract partial class ListPageViewModel<T> : BasePageViewModel
+{
+    [ObservableProperty] private ObservableCollectionExt<T> _items = [];
+    [ObservableProperty] private bool _isRefreshing;
+    [ObservableProperty] private bool _hasError;
+    [ObservableProperty] private string _errorMessage = string.Empty;
+    [ObservableProperty] private bool _showTitle;
+
+    protected ListPageViewModel(IAlertService alertService, ILoadingService loadingService, INavigationService navigationService)
+        : base(alertService, loadingService, navigationService)
+    {
+    }
+
+    /// <summary>
+    /// The list's items, or false and the message to show.
+    /// </summary>
+    protected abstract Task<(bool Success, IEnumerable<T> Items, string ErrorMessage)> GetItems();
+
+    [RelayCommand]
+    protected Task Load() => ExecuteTaskSafely(async () =>
+    {
+        IsRefreshing = true;
+        try
+        {
+            var (success, items, errorMessage) = await GetItems();
+            HasError = !success;
+            ErrorMessage = success ? string.Empty : string.IsNullOrEmpty(errorMessage) ? AppResources.GenericAlertMessage : errorMessage;
+            Items.Reset(items ?? []);
+            ShowTitle = Items.Count > 0;
+        }
+        catch
+        {
+            HasError = true;
+            ErrorMessage = AppResources.GenericAlertMessage;
+            throw;
+        }
+        finally
+        {
+            IsRefreshing = false;
+        }
+    }, false, false, false);
+
+    [RelayCommand]
+    private Task Reload() => Load();
+}
