@@ -1,8 +1,8 @@
+using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.QuasaNex.Resources.Strings;
-using GartaTra.Validation.Extensions;
 
 namespace GartaTra.QuasaNex.ViewModels;
 
@@ -12,7 +12,7 @@ namespace GartaTra.QuasaNex.ViewModels;
 /// </summary>
 public abstract partial class ListPageViewModel<T> : BasePageViewModel
 {
-    [ObservableProperty] private ObservableCollectionExt<T> _items = [];
+    [ObservableProperty] private ObservableCollection<T> _items = [];
     [ObservableProperty] private bool _isRefreshing;
     [ObservableProperty] private bool _hasError;
     [ObservableProperty] private string _errorMessage = string.Empty;
@@ -37,7 +37,7 @@ public abstract partial class ListPageViewModel<T> : BasePageViewModel
             var (success, items, errorMessage) = await GetItems();
             HasError = !success;
             ErrorMessage = success ? string.Empty : string.IsNullOrEmpty(errorMessage) ? AppResources.GenericAlertMessage : errorMessage;
-            Items.Reset(items ?? []);
+            Items = new ObservableCollection<T>(items ?? []);
             ShowTitle = Items.Count > 0;
         }
         catch

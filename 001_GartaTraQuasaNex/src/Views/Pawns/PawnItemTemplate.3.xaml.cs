@@ -13,6 +13,18 @@ public partial class PawnItemTemplate : Grid
 {
     private sealed partial class de
     {
+        private readonly INameScope _scope23, _scope4, _scope0;
+        private readonly object[] parentValues;
+
+        /// <summary>
+        /// Rows look their names up in the template's scope and their resources in the template.
+        /// </summary>
+        public de(PawnItemTemplate root)
+        {
+            _scope0 = NameScope.GetNameScope(root);
+            parentValues = [root];
+        }
+
         /// <summary>
         /// Builds one row of the pawn list: a radio button with the payment name, its amount on the
         /// right, and an amount entry below that shows only while the row is checked.

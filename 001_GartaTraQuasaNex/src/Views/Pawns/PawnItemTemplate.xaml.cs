@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Input;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -9,6 +10,43 @@ namespace GartaTra.QuasaNex.Views.Pawns;
 
 public partial class PawnItemTemplate : Grid
 {
+  public static readonly BindableProperty SelectedCommandProperty =
+    BindableProperty.Create(nameof(SelectedCommand), typeof(ICommand), typeof(PawnItemTemplate));
+
+  /// <summary>
+  /// Run with the pawn when its detail is asked for.
+  /// </summary>
+  public ICommand SelectedCommand
+  {
+    get => (ICommand) GetValue(SelectedCommandProperty);
+    set => SetValue(SelectedCommandProperty, value);
+  }
+
+  public static readonly BindableProperty AddRemoveOperationCommandProperty =
+    BindableProperty.Create(nameof(AddRemoveOperationCommand), typeof(ICommand), typeof(PawnItemTemplate));
+
+  /// <summary>
+  /// Run with the pawn each time one of its operations is ticked or its amount changes.
+  /// </summary>
+  public ICommand AddRemoveOperationCommand
+  {
+    get => (ICommand) GetValue(AddRemoveOperationCommandProperty);
+    set => SetValue(AddRemoveOperationCommandProperty, value);
+  }
+
+  public PawnItemTemplate()
+  {
+    InitializeComponent();
+
+    // The operation radios take the look built by LoadDataTemplate; each operation row is built
+    // by de.LoadDataTemplate.
+    Resources["SquareRadioButtonStyle"] = new Style(typeof(RadioButton))
+    {
+      Setters = { new Setter { Property = RadioButton.ControlTemplateProperty, Value = new ControlTemplate(LoadDataTemplate) } }
+    };
+    BindableLayout.SetItemTemplate(operations, new DataTemplate(new de(this).LoadDataTemplate));
+  }
+
   private object LoadDataTemplate()
   {
     // The fixed 30-unit icon column keeps the text aligned across options whatever the glyph

@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using GartaTra.Domain.Interfaces.ViewModels.Simulator.Payment;
 using GartaTra.QuasaNex.ViewModels.Simulator.Payment;
 using GartaTra.Domain.Models.Simulator;
 using GartaTra.UI.Pages;
@@ -15,5 +17,6 @@ public partial class PaymentCarSchemePage : PageRootEltenor
         // Builds the XAML-defined header, loan type selector and back action; bindings resolve
         // afterward.
         InitializeComponent();
+        BindingContext = IPlatformApplication.Current?.Services.GetService<IPaymentCarSchemePageViewModel>();
     }
 }
