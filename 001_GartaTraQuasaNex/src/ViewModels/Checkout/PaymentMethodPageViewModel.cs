@@ -192,10 +192,10 @@ public partial class PaymentMethodPageViewModel : BasePageViewModel, IPaymentMet
     {
         Page popup = option switch
         {
-            PaymentOption.BancanetService => new BancanetRegisterServicePopup { Action = OpenBancanet },
-            PaymentOption.BancanetServicePayment => new BancanetPayPopup { Action = OpenBancanet },
-            PaymentOption.AppCitibanamexService => new AppRegisterServicePopup { Action = OpenAppCitibanamex },
-            PaymentOption.AppCitibanamexServicePayment => new AppPayPopup { Action = OpenAppCitibanamex },
+            PaymentOption.BancanetRegister => new BancanetRegisterServicePopup { Action = OpenBancanet },
+            PaymentOption.BancanetPay => new BancanetPayPopup { Action = OpenBancanet },
+            PaymentOption.AppCitibanamexRegister => new AppRegisterServicePopup { Action = OpenAppCitibanamex },
+            PaymentOption.AppCitibanamexPay => new AppPayPopup { Action = OpenAppCitibanamex },
             _ => null
         };
 
