@@ -1,8 +1,6 @@
 using CommunityToolkit.Maui.Converters;
 using Maui.Tabs.Plugin;
-using GartaTra.QuasaNex.ViewModels.Global;
 using GartaTra.QuasaNex.ViewModels.Profile;
-using GartaTra.QuasaNex.Views.Global;
 using GartaTra.UI.Buttons;
 using GartaTra.UI.ItemTemplates;
 using GartaTra.UI.Labels;

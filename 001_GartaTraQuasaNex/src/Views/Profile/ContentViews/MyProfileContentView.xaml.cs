@@ -1,5 +1,3 @@
-using GartaTra.QuasaNex.SharedMaui.Components;
-
 namespace GartaTra.QuasaNex.Views.Profile.ContentViews;
 
 public partial class MyProfileContentView : ContentView
