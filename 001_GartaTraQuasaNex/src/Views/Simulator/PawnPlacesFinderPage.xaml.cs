@@ -57,7 +57,7 @@ public partial class PawnPlacesFinderPage : PageRootEltenor
 
     protected override async Task SettingFirebaseRemoteConfig()
     {
-        var settings = await this.GetSettingsRemoteConfig<SimulatorViewsRemoteConfig>();
+        var settings = await GetSettingsRemoteConfig<SimulatorViewsRemoteConfig>();
 
         if (settings is not null && settings.EltenorSchedulesModal is not null)
         {

@@ -1,6 +1,10 @@
 using CommunityToolkit.Maui.Behaviors;
+using GartaTra.Domain.Interfaces.ViewModels.Simulator;
+using GartaTra.Domain.Models.Firebase.RemoteConfig.Modals;
+using GartaTra.QuasaNex.ViewModels.Simulator;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.UI.Buttons;
+using GartaTra.UI.Extensions;
 using GartaTra.UI.Labels;
 using GartaTra.UI.NavigationToolbars;
 using GartaTra.UI.Pages;
@@ -13,6 +17,50 @@ namespace GartaTra.QuasaNex.Views.Simulator;
 
 public partial class SuccessSimulationPage : PageRootEltenor
 {
+    ScrollView mainView;
+    LabelEltenor contentRemindLbl, contentBodyLbl, contentBody2Lbl;
+    ButtonEltenor buttonOne, buttonTwo;
+
+    public SuccessSimulationPage(ISuccessSimulationPageViewModel successSimulationPageViewModel)
+    {
+        InitializeComponent();
+        BindingContext = successSimulationPageViewModel;
+        _ = SettingFirebaseRemoteConfig();
+    }
+
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        (BindingContext as SuccessSimulationPageViewModel)?.SetAlertContent(Content);
+    }
+
+    /// <summary>
+    /// Hides the two buttons once the page scrolls past 50 units, as the other simulator pages do.
+    /// </summary>
+    void ScrollViewScrolled(object sender, ScrolledEventArgs e)
+    {
+        if (mainView.ContentSize.Height == 0 || mainView.ContentSize.Width == 0)
+            return;
+
+        var visible = e.ScrollY <= 50;
+        buttonOne.IsVisible = buttonTwo.IsVisible = visible;
+        buttonOne.HeightRequest = buttonTwo.HeightRequest = visible ? 48 : 0;
+    }
+
+    /// <summary>
+    /// The reminder takes the branch schedules' texts, as in the branch finder.
+    /// </summary>
+    protected override async Task SettingFirebaseRemoteConfig()
+    {
+        var modal = (await GetSettingsRemoteConfig<SimulatorViewsRemoteConfig>())?.EltenorSchedulesModal;
+        if (modal?.Title is not null && modal.ContentOne is not null && modal.ContentTwo is not null)
+        {
+            contentRemindLbl.SetRemoteConfig(modal.Title);
+            contentBodyLbl.SetRemoteConfig(modal.ContentOne);
+            contentBody2Lbl.SetRemoteConfig(modal.ContentTwo);
+        }
+    }
+
     /// <summary>
     /// Builds the whole page in code; the attribute tells the compiler every listed field is
     /// assigned here, so callers need no null checks after this runs.
