@@ -4,6 +4,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using GartaTra.UI.Labels;
+using BindableObject = Microsoft.Maui.Controls.BindableObject;
 
 
 namespace GartaTra.QuasaNex.Views.Pawns;
