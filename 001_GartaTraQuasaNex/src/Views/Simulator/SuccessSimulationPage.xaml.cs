@@ -344,7 +344,7 @@ public partial class SuccessSimulationPage : PageRootEltenor
             HeightRequest = 48,
             Style = (Style)GetStaticResource("TransparentButtonStyle"),
             BackgroundColor = (Color)GetStaticResource("White"),
-            Stroke = (Brush)GetStaticResource("PrimaryHue"),
+            Stroke = (Color)GetStaticResource("PrimaryHue"),
             StrokeThickness = 1,
         };
         buttonTwo.SetBinding(IsVisibleProperty, "HideButton");
