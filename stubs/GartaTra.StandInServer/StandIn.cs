@@ -35,10 +35,10 @@ public static class StandIn
         OpenPay.Map(app);
         Fase2.Map(app);
         Cloud.Map(app);
+        CustomerManagement.Map(app);
+        PawnTransactions.Map(app);
+        WordPress.Map(app);
         TestOnly.Map(app);
-        // Still to come, with the clients that name their routes: customer management and its
-        // OAuth (clients.json), pawn transactions (pawns' movements, receipts.json) and WordPress
-        // content (content.json: promotions, helps, advices).
         app.MapFallback((HttpRequest request) =>
             J.Status(404, new { error = "NotServed", message = $"The stand-in server has no route for {request.Method} {request.Path}." }));
         return app;

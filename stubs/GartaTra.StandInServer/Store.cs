@@ -13,7 +13,7 @@ public class Store
     /// <summary>Runtime records, each keyed by its id.</summary>
     public readonly Dictionary<string, JsonObject> Transactions = new(), OxxoReferences = new(), Codes = new(),
         Journeys = new(), DeviceTokens = new(), Hub = new(), OpenPayCustomers = new(), OpenPayCards = new(),
-        OpenPayTokens = new(), Charges = new(), Fase2Cards = new();
+        OpenPayTokens = new(), Charges = new(), Fase2Cards = new(), AppTokens = new();
 
     /// <summary>Every SMS and e-mail the servers would have sent, in order.</summary>
     public readonly List<JsonObject> Messages = new();
