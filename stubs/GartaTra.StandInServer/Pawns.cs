@@ -14,24 +14,13 @@ public static class Pawns
         [Endorsement] = "Refrendo", [Discharge] = "Desempeño", [Payment] = "Abono", [LateEndorsement] = "Refrendo Extemporáneo",
     };
 
-    /// <summary>The five states a pawn list is asked for, in the order of criterioBoleta 1 to 5.</summary>
-    public static readonly string[] States = { "ACTIVA", "POR_VENCER", "COMERCIALIZACION", "DEMASIA", "VENCIDA" };
+    /// <summary>The state each criterioBoleta asks for: the app sends its BalanceType's number (Active,
+    /// Due, Expired, ToExpire, ExtemporaneousEndorsement, Merchant, Excess).</summary>
+    private static readonly string[] Criteria = { "ACTIVA", "POR_VENCER", "VENCIDA", "POR_VENCER", "VENCIDA", "COMERCIALIZACION", "DEMASIA" };
 
-    private static readonly Dictionary<string, string> Aliases = new(StringComparer.OrdinalIgnoreCase)
-    {
-        ["Active"] = "ACTIVA", ["Valid"] = "ACTIVA", ["Vigente"] = "ACTIVA", ["ToExpire"] = "POR_VENCER", ["Due"] = "POR_VENCER",
-        ["Merchant"] = "COMERCIALIZACION", ["Excess"] = "DEMASIA", ["Expired"] = "VENCIDA",
-    };
-
-    /// <summary>The state a criterioBoleta asks for: 1 to 5, a state or its English name; null or
-    /// 0 means all; "" means none is known.</summary>
-    public static string Criterion(string criterion)
-    {
-        if (string.IsNullOrEmpty(criterion) || criterion == "0") return null;
-        if (int.TryParse(criterion, out var n)) return n is >= 1 and <= 5 ? States[n - 1] : "";
-        if (Aliases.TryGetValue(criterion, out var state)) return state;
-        return States.FirstOrDefault(s => s.Equals(criterion, StringComparison.OrdinalIgnoreCase)) ?? "";
-    }
+    /// <summary>The state a criterioBoleta asks for, or "" when it names none.</summary>
+    public static string Criterion(string criterion) =>
+        int.TryParse(criterion, out var n) && n >= 0 && n < Criteria.Length ? Criteria[n] : "";
 
     public static string State(JsonObject pawn)
     {

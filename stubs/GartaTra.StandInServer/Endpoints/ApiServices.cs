@@ -27,7 +27,7 @@ public static class ApiServices
             var body = await J.Body(request) as JsonObject;
             lock (s)
             {
-                var id = body.S("idCliente", "clientId", "clientid");
+                var id = body.S("idCliente");
                 if (s.Client(id) == null) return Eltenor.Error(404, "El cliente no existe.");
                 s.DeviceTokens[id] = (JsonObject)body.Copy();
                 return J.Ok(new { code = "200", status = "OK", message = "Token registrado." });

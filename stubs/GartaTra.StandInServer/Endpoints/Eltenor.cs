@@ -35,7 +35,7 @@ public static class Eltenor
                 var state = Pawns.Criterion(body?["criterios"].S("criterioBoleta"));
                 if (state == "") return Error(400, "El criterio de boleta no es válido.");
                 var pawns = s.Pawns.Objects()
-                    .Where(p => p.S("idCliente") == idCliente && Pawns.State(p) != "DESEMPENADA" && (state == null || Pawns.State(p) == state))
+                    .Where(p => p.S("idCliente") == idCliente && Pawns.State(p) == state)
                     .OrderBy(p => p.S("folio")).ToList();
                 var size = body["paginacion"].I("tamanoPagina");
                 if (size <= 0) size = 10;
@@ -168,7 +168,7 @@ public static class Eltenor
             var body = await J.Body(request);
             lock (s)
             {
-                var user = s.User(body.S("correo", "email", "usuario"));
+                var user = s.User(body.S("correo"));
                 if (user == null) return Error(404, "El correo no está registrado.");
                 var phone = s.Client(user.S("idCliente")).S("telefono");
                 s.Send("SMS", phone, $"Tu código para cambiar tu contraseña de GartaTra es {NewCode(s, user.S("idCliente"))}.");
@@ -185,11 +185,11 @@ public static class Eltenor
             var body = await J.Body(request);
             lock (s)
             {
-                var user = s.User(body.S("correo", "email", "usuario"));
+                var user = s.User(body.S("correo"));
                 if (user == null) return Error(404, "El correo no está registrado.");
-                var password = body.S("contrasena", "password", "nuevaContrasena");
+                var password = body.S("contrasena");
                 if (password == null || password.Length < 8) return Error(400, "La contraseña debe tener al menos 8 caracteres.");
-                var code = ValidCode(s, body.S("codigo", "token", "codigoVerificacion"));
+                var code = ValidCode(s, body.S("token"));
                 if (code == null || code.S("idCliente") != user.S("idCliente")) return Error(400, "El código no es válido o ya venció.");
                 code["usado"] = true;
                 user["password"] = password;
@@ -206,7 +206,7 @@ public static class Eltenor
             var body = await J.Body(request);
             lock (s)
             {
-                var text = body.S("codigo", "token", "codigoVerificacion");
+                var text = body.S("codigoVerificacion");
                 if (text == null) return Error(400, "Falta el código.");
                 var code = ValidCode(s, text);
                 if (code != null && body.S("idCliente") is { } id && id != code.S("idCliente")) code = null;
@@ -224,8 +224,8 @@ public static class Eltenor
             var body = await J.Body(request);
             lock (s)
             {
-                var credential = body.S("credencial", "numeroCredencial", "tarjetaMonte");
-                var phone = body.S("telefono", "numeroTelefono");
+                var credential = body.S("tarjetaMonte");
+                var phone = body.S("telefono");
                 var client = s.Clients.Objects().FirstOrDefault(c => credential != null ? c.S("tarjetaMonte") == credential : c.S("telefono") == phone);
                 if (client == null) return Error(404, "No encontramos un cliente con esos datos.");
                 if (phone != null && phone != client.S("telefono")) return Error(400, "El teléfono no corresponde al cliente.");
@@ -236,11 +236,11 @@ public static class Eltenor
         app.MapPost("/ELTENOR/Utileria/Mensajeria/v2/enviarSMS", async (HttpRequest request, Store s) =>
         {
             var body = await J.Body(request);
-            var phone = body.S("numeroTelefono", "telefono");
-            var code = body.S("codigo", "codigoVerificacion");
+            var phone = body.S("numeroTelefono");
+            var code = body.S("codigo");
             if (phone == null || code == null) return Error(400, "Faltan el teléfono o el código.");
             lock (s)
-                s.Send("SMS", phone, body.B("recuperacion") || body.B("isRecoverPassword")
+                s.Send("SMS", phone, body.B("recuperarContrasena")
                     ? $"Tu código para cambiar tu contraseña de GartaTra es {code}."
                     : $"Tu código de verificación de GartaTra es {code}.");
             return J.Ok(new { codigo = 0, descripcion = "SMS enviado.", respuesta = "OK" });
@@ -251,9 +251,10 @@ public static class Eltenor
             var body = await J.Body(request);
             lock (s)
             {
-                var user = s.User(body.S("correo", "email", "usuario"));
+                var user = s.User(body.S("correo"));
                 if (user == null) return Error(404, "El correo no está registrado.");
-                return J.Ok(new { cliente = s.Client(user.S("idCliente")).Copy(), respuesta = new { codigo = "0", mensaje = "OK" } });
+                var c = s.Client(user.S("idCliente"));
+                return J.Ok(new { cliente = new { idCliente = c.S("idCliente"), tarjetaMonte = c.S("tarjetaMonte"), telefonoCelular = c.S("telefono") }, respuesta = new { codigo = "0", mensaje = "OK" } });
             }
         });
     }
