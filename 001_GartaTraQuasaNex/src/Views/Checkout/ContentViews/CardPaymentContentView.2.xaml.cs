@@ -1,4 +1,5 @@
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using GartaTra.UI.ItemTemplates;
 
 namespace GartaTra.QuasaNex.Views.Checkout.ContentViews

@@ -232,9 +232,9 @@ public partial class CardPaymentContentView : ContentView
         Grid.SetRow(cardsList, 1);
         Grid.SetColumnSpan(cardsList, 2);
         // Items come from CustomerCards on the inherited BindingContext, and each one is built by
-        // LoadCardTemplate.
+        // CreateSelectionCardTemplate.
         cardsList.SetBinding(BindableLayout.ItemsSourceProperty, "CustomerCards");
-        BindableLayout.SetItemTemplate(cardsList, new DataTemplate(LoadCardTemplate));
+        BindableLayout.SetItemTemplate(cardsList, CreateSelectionCardTemplate());
 
         var emptyLayout = new VerticalStackLayout
         {

@@ -6,6 +6,7 @@ using GartaTra.QuasaNex.ViewModels.Checkout;
 using GartaTra.UI.Entries;
 using GartaTra.UI.Inputs;
 using GartaTra.UI.Labels;
+using BindableObject = Microsoft.Maui.Controls.BindableObject;
 using GartaTra.UI.Resources.Styles;
 using GartaTra.UI.Views.Banners;
 using GartaTra.UI.Views.General;
@@ -15,6 +16,8 @@ public partial class NewPaymentMethodContentView : ContentView
     private CheckBox checkManifest;
     private CheckBox checkSave;
     private BannerMessage autoSaveMessage;
+
+    private NewPaymentMethodPageViewModel ViewModel => (NewPaymentMethodPageViewModel)BindingContext;
 
     public NewPaymentMethodContentView()
     {

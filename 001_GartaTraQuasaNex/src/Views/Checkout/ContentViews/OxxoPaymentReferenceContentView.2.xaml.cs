@@ -19,6 +19,10 @@ namespace GartaTra.QuasaNex.Views.Checkout.ContentViews;
 /// </summary>
 public partial class OxxoPaymentReferenceContentView
 {
+    private CaptureViewEltenor captureView;
+    private BarcodeGeneratorView barcodeView;
+    private ButtonEltenor captureButton;
+
     [System.CodeDom.Compiler.GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
     [global::System.Diagnostics.CodeAnalysis.MemberNotNull("captureView")]
     [global::System.Diagnostics.CodeAnalysis.MemberNotNull("barcodeView")]
@@ -245,7 +249,7 @@ public partial class OxxoPaymentReferenceContentView
         Grid.SetRow(pawnsList, 0);
         Grid.SetColumnSpan(pawnsList, 2);
         pawnsList.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("PawnsPaymentOxxo"));
-        var pawnsTemplate = new DataTemplate(new PawnPaymentTemplateLoader { root = this }.LoadDataTemplate);
+        var pawnsTemplate = CreatePaymentItemTemplate();
         BindableLayout.SetItemTemplate(pawnsList, pawnsTemplate);
         summaryStack.Children.Add(pawnsList);
 

@@ -40,9 +40,9 @@ public partial class OxxoPaymentReferenceContentView : ContentView
             if (success && _navigationService != null)
             {
                 await _navigationService.ShowPopup(new AlertPopup(
-                    isSuccess: true,
+                    success: true,
                     title: "¡Captura Realizada con éxito!",
-                    description: "¡Bien hecho! La captura de pantalla está disponible y se ha guardado en tu galería de fotos."));
+                    message: "¡Bien hecho! La captura de pantalla está disponible y se ha guardado en tu galería de fotos."));
             }
             else if (_alertService != null)
             {

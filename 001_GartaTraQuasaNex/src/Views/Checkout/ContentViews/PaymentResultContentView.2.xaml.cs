@@ -4,6 +4,7 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
 using GartaTra.UI.Buttons;
 using GartaTra.UI.Labels;
+using BindableObject = Microsoft.Maui.Controls.BindableObject;
 using GartaTra.UI.Resources.Styles;
 using GartaTra.UI.Touchables;
 using GartaTra.UI.Views.General;
@@ -12,6 +13,10 @@ namespace GartaTra.QuasaNex.Views.Checkout.ContentViews
 {
     public partial class PaymentResultContentView : ContentView
     {
+        private LabelEltenor _title, _paymentWasSuccessful, _amountPaid, _folioOperation, _emailPayment;
+        private ContentView _body, _notice;
+        private ButtonEltenor _downloadVoucherAlter, _seePawns;
+
         /// <summary>
         /// Resources must be assigned before any panel is built, because every FindStaticResource
         /// call made while building reads this dictionary first.
@@ -65,7 +70,7 @@ namespace GartaTra.QuasaNex.Views.Checkout.ContentViews
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center
             };
-            _title.Triggers.Add(CreateTextTrigger("IsPaymentDeclined", "Pago en proceso de validación"));
+            _title.Triggers.Add(CreateTextTrigger("IsPendingPayment", "Pago en proceso de validación"));
             _title.Triggers.Add(CreateTextTrigger("IsSuccessfulPayment", "Pago realizado"));
             _title.Triggers.Add(CreateTextTrigger("IsPaymentDeclined", "Problema en el proceso de pago"));
             header.Children.Add(_title);
