@@ -1,8 +1,6 @@
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels.Home;
-using GartaTra.UI.Constants;
 using GartaTra.UI.Pages;
-using GartaTra.UI.Services;
 
 namespace GartaTra.QuasaNex.Views.Home;
 public partial class PromotionsPage : PageTabEltenor
