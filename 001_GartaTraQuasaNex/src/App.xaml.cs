@@ -1,4 +1,3 @@
-using GartaTra.QuasaNex.Pages;
 using GartaTra.QuasaNex.Services;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;

@@ -1,6 +1,5 @@
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels.Home;
-using GartaTra.UI.Constants;
 using GartaTra.UI.Pages;
 
 namespace GartaTra.QuasaNex.Views.Home;
