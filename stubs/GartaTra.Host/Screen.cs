@@ -321,8 +321,12 @@ public sealed partial class AppHost
 
     static void TypeInto(Element element, string text)
     {
-        var input = element as InputView ?? Descendants(element).OfType<InputView>().FirstOrDefault(v => v.IsVisible)
-            ?? throw new HostException("there is nothing to type into");
+        // A field's title names it: the entry is the nearest one in the title's control.
+        InputView input = null;
+        for (var at = element; input == null && at != null && at is not Page; at = at.Parent)
+            input = at as InputView ?? Descendants(at).OfType<InputView>().FirstOrDefault(v => v.IsVisible);
+        if (input == null)
+            throw new HostException("there is nothing to type into");
         if (!input.IsEnabled || input.IsReadOnly)
             throw new HostException("the entry is read-only");
         var view = (IView)input;
