@@ -27,6 +27,16 @@ public sealed class Phone : IDisposable
 
     public Store Store => Server.Store();
 
+    /// <summary>Signs in on the Login page as a user does and waits for the dashboard.</summary>
+    public void SignIn(string email = "laura.mendez@correo.example", string password = "Empeno2024!")
+    {
+        App.WaitFor("page LoginPage");
+        App.Type("Correo electrónico", email);
+        App.Type("entry", password);
+        App.Tap("Iniciar sesión");
+        App.WaitFor("page DashboardPage");
+    }
+
     public void Dispose()
     {
         App.Dispose();
