@@ -149,6 +149,13 @@ public sealed partial class AppHost : IDisposable
     /// <summary>The phone's back button.</summary>
     public void Back() => Act(GoBack);
 
+    /// <summary>The user opens the app again from the background.</summary>
+    public void Resume() => Act(() =>
+    {
+        ((IWindow)_window).Resumed();
+        ((IWindow)_window).Activated();
+    });
+
     /// <summary>Waits, at most timeout, until the screen shows text; returns the screen.</summary>
     public string WaitFor(string text, TimeSpan? timeout = null)
     {
@@ -198,8 +205,9 @@ public sealed partial class AppHost : IDisposable
                     case "pick": Pick(first, rest); break;
                     case "go": Go(first); break;
                     case "back": Back(); break;
+                    case "resume": Resume(); break;
                     case "quit": return;
-                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, quit");
+                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, resume, quit");
                 }
             }
             catch (HostException e)
@@ -227,7 +235,13 @@ public sealed partial class AppHost : IDisposable
         return space < 0 ? (command, args, "") : (command, args[..space], args[(space + 1)..].Trim());
     }
 
-    public void Dispose() => _loop.Stop();
+    /// <summary>The app ends, and with it the popups it left open (Mopups keeps them process-wide).</summary>
+    public void Dispose()
+    {
+        if (PopupNavigation(out var navigation) is System.Type type)
+            _loop.Invoke(() => Popups().Select(popup => type.GetMethod("RemovePageAsync").Invoke(navigation, [popup, false])).ToList());
+        _loop.Stop();
+    }
 }
 
 /// <summary>What a command could not do, told to whoever typed it.</summary>

@@ -382,6 +382,10 @@ public sealed partial class AppHost
         }
         var page = _window.Navigation.ModalStack.LastOrDefault() ?? _window.Page;
         if (!page.SendBackButtonPressed())
+        {
             Print("[phone] back: the app goes to the background");
+            ((IWindow)_window).Deactivated();
+            ((IWindow)_window).Stopped();
+        }
     }
 }

@@ -17,11 +17,13 @@ public sealed class Phone : IDisposable
     public StringWriter Output { get; } = new();
     readonly string _data = Directory.CreateTempSubdirectory("gartatra-test").FullName;
 
-    public Phone()
+    /// <param name="beforeStart">Changes the server's state or the phone's data folder before the app starts.</param>
+    public Phone(Action<Store, string> beforeStart = null)
     {
         Server = StandIn.Create(["--urls", "http://127.0.0.1:0"]);
         Server.StartAsync().GetAwaiter().GetResult();
         Environment.SetEnvironmentVariable("GARTATRA_SERVER", Server.Address());
+        beforeStart?.Invoke(Store, _data);
         App = AppHost.Start(_data, TextWriter.Synchronized(Output));
     }
 

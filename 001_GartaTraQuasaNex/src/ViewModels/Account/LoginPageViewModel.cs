@@ -62,7 +62,27 @@ public partial class LoginPageViewModel : BasePageViewModel, ILoginPageViewModel
         Password = Validator.Build<string>().IsRequired("Ingresa tu contraseña.");
     }
 
-    public override void OnNavigatedTo() => LoadRememberedEmail();
+    public override void OnNavigatedTo()
+    {
+        LoadRememberedEmail();
+        ShowOnboarding();
+    }
+
+    private static bool _onboardingShown;
+
+    /// <summary>
+    /// OnboardingModal's caller is not in the repo. Its slides are among the texts that announce a
+    /// new version (NewVersionNotificationRemoteConfig), so it shows once, on the first start after
+    /// an update; a first install gets no version notice, as in AppUpdateCheckerService.
+    /// </summary>
+    private Task ShowOnboarding()
+    {
+        var versionTracking = VersionTracking.Default;
+        if (_onboardingShown || !versionTracking.IsFirstLaunchForCurrentVersion || versionTracking.IsFirstLaunchEver)
+            return Task.CompletedTask;
+        _onboardingShown = true;
+        return MainThread.InvokeOnMainThreadAsync(() => NavigationService.ShowPopup(new OnboardingModal()));
+    }
 
     private Task LoadRememberedEmail() => ExecuteTaskSafely(async () =>
     {
