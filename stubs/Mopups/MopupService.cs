@@ -1,7 +1,8 @@
 // Stands in for Mopups.Services.MopupService: a real popup stack. A pushed page becomes a logical
 // child of the app's first window, so it finds its window, resources and services, and it gets
 // its Appearing; a popped or removed page gets its Disappearing and leaves the window. Nothing is
-// animated, so `animate` changes nothing.
+// animated, so `animate` changes nothing. The app's LoadingService reuses one popup for every
+// Show and removes it only while it is on the stack, so pushing a page already open leaves it open.
 using Mopups.Interfaces;
 using Mopups.Pages;
 
@@ -19,7 +20,7 @@ public class MopupService : IPopupNavigation
     {
         ArgumentNullException.ThrowIfNull(page);
         if (stack.Contains(page))
-            throw new InvalidOperationException("The page is already in the popup stack.");
+            return Task.CompletedTask;
         stack.Add(page);
         Application.Current?.Windows.FirstOrDefault()?.AddLogicalChild(page);
         page.SendAppearing();
