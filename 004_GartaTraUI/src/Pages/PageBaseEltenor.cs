@@ -83,6 +83,10 @@ public class PageBaseEltenor : ContentPage, IPage, IQueryAttributable
             Window.SubscribeToSafeAreaChanges(OnSafeAreaChanged);
         }
 
+        // The page shown hosts the alerts of the shared alert service.
+        if (AlertService is not null)
+            AlertService.Content = _layout;
+
         (BindingContext as INavigationAware)?.OnNavigatedTo();
     }
 
