@@ -67,6 +67,16 @@ public class BackgroundTests
         phone.App.WaitFor("popup NewVersionRequiredModal");
     }
 
+    [Fact]
+    public void TheDashboardChecksForARequiredVersion()
+    {
+        using var phone = new Phone();
+        phone.App.WaitFor("Actualiza tu app");
+        Published(phone.Store)["IsRequired"] = true;
+        phone.SignIn();
+        phone.App.WaitFor("popup NewVersionRequiredModal");
+    }
+
     /// <summary>What the app's own stand-ins for analytics and crash reporting print while act runs.</summary>
     static string Printed(Action act)
     {
