@@ -1,4 +1,5 @@
 using System.Globalization;
+using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Domain.Interfaces.UseCases;
 using GartaTra.Legacy.Enums;
 using GartaTra.Legacy.Models.GartaTraFase2;
@@ -20,6 +21,23 @@ internal static class PaymentTransactionRequestFactory
     private const string RedirectUrl = "https://portal.example/";
 
     /// <summary>
+    /// The device's Bayonet token, read from the page's web view; without an answer in a few
+    /// seconds the payment goes on without it.
+    /// </summary>
+    private static async Task<string> GetFingerprint(Func<Task<string>> getBayonetFingerprint)
+    {
+        try
+        {
+            return getBayonetFingerprint is null ? null : await getBayonetFingerprint().WaitAsync(TimeSpan.FromSeconds(5));
+        }
+        catch (Exception exception)
+        {
+            DependencyService.Get<IFirebaseCrashReporting>()?.Report(exception);
+            return null;
+        }
+    }
+
+    /// <summary>
     /// source is the saved card's OpenPay id or a new card's token; cardBin is only known for a
     /// new card.
     /// </summary>
@@ -29,7 +47,7 @@ internal static class PaymentTransactionRequestFactory
         var shoppingCar = DependencyService.Get<IShoppingCar>();
         var paymentCardUseCases = DependencyService.Get<IPaymentCardUseCases>();
         var profile = await userSessionUseCases.GetCompleteUserInfo();
-        var fingerprint = getBayonetFingerprint is null ? null : await getBayonetFingerprint();
+        var fingerprint = await GetFingerprint(getBayonetFingerprint);
         var items = shoppingCar.ShopList.ToList();
         var idClient = int.TryParse(profile.IdClient, out var id) ? id : 0;
 
