@@ -134,6 +134,7 @@ public sealed partial class AppHost
         DatePicker date => ("date", string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", date.Date)),
         TimePicker time => ("time", string.Format(CultureInfo.InvariantCulture, "{0:hh\\:mm}", time.Time)),
         Switch toggle => ("switch", toggle.IsToggled ? "on" : "off"),
+        WebView web => ("web", (web.Source as UrlWebViewSource)?.Url),
         CheckBox check => ("check", check.IsChecked ? "on" : "off"),
         ActivityIndicator { IsRunning: true } => ("busy", null),
         ItemsView or ListView => ("list", null),
