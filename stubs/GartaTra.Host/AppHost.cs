@@ -67,6 +67,8 @@ public sealed partial class AppHost : IDisposable
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
 
         App = createApp();
+        // The platform's start (Android's MainActivity) readies the device's push registration.
+        DependencyService.Get<GartaTra.QuasaNex.Implementations.Notifications.NotificationRegistrationService>()?.RegisterDevice();
         var context = new MauiContext(new PhoneServices(App.Services, new()
         {
             ["Microsoft.Maui.Controls.DisplayAlert"] = new Func<Page, AlertArguments, Task<bool>>(ShowAlert),

@@ -376,7 +376,7 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
         try
         {
             string authorization = PushNotificationHelper.CreateTokenAzureHubNotification();
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://notificationhub-prod.example/notificationhub-prod" + destinationUrl);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(GartaTra.Domain.ServerUrl.Of("https://notificationhub-prod.example/notificationhub-prod" + destinationUrl));
             byte[] bytes = Encoding.ASCII.GetBytes(requestXml);
             request.ContentType = "application/atom+xml";
             request.Headers["Authorization"] = authorization;
