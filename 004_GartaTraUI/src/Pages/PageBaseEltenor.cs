@@ -83,6 +83,10 @@ public class PageBaseEltenor : ContentPage, IPage, IQueryAttributable
             Window.SubscribeToSafeAreaChanges(OnSafeAreaChanged);
         }
 
+        // The page's layout is where its alerts and snack bars show.
+        if (AlertService is not null)
+            AlertService.Content = _layout;
+
         (BindingContext as INavigationAware)?.OnNavigatedTo();
     }
 
