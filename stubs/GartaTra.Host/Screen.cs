@@ -167,22 +167,28 @@ public sealed partial class AppHost
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
         var views = new Dictionary<object, View>();
-        for (var i = 0; i < items.Count; i++)
+        // A grouped list shows each group's header (drawn from the group) above the group's items.
+        var grouped = list is GroupableItemsView { IsGrouped: true } groupable ? groupable : null;
+        var rows = grouped == null ? items.Select(item => (item, Header: false))
+            : items.SelectMany(group => ((IEnumerable)group).Cast<object>().Select(item => (item, Header: false)).Prepend((group, Header: true)));
+        var i = 0;
+        foreach (var (item, header) in rows)
         {
-            if (!old.TryGetValue(items[i], out var view))
-                view = ItemView(list, items[i]);
-            views[items[i]] = view;
-            _itemRoots[view] = (list, items[i], i);
-            _shown.Add(new(view, "item", null, (i + 1).ToString(CultureInfo.InvariantCulture), depth));
+            if (!old.TryGetValue(item, out var view))
+                view = ItemView(list, item, header ? grouped.GroupHeaderTemplate : list.ItemTemplate);
+            views[item] = view;
+            if (!header)
+                _itemRoots[view] = (list, item, i++);
+            _shown.Add(new(view, header ? "group" : "item", null, header ? null : i.ToString(CultureInfo.InvariantCulture), depth));
             Walk(view, depth + 1);
         }
         _itemViews.AddOrUpdate(list, views);
     }
 
-    /// <summary>An item drawn through the list's ItemTemplate, as the platform would draw it.</summary>
-    static View ItemView(ItemsView list, object item)
+    /// <summary>An item drawn through the list's template, as the platform would draw it.</summary>
+    static View ItemView(ItemsView list, object item, DataTemplate itemTemplate)
     {
-        var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+        var template = itemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : itemTemplate;
         var content = template?.CreateContent();
         var view = content as View ?? (content as ViewCell)?.View ?? new Label { Text = item.ToString() };
         view.BindingContext = item;
