@@ -44,7 +44,7 @@ public partial class HelpPageViewModel : ListPageViewModel<Helps>, IHelpPageView
 
         ReportAnalyticsClickButton("select_help", help.Title);
         return MainThread.InvokeOnMainThreadAsync(() => NavigationService.ShowPopup(
-            new AlertPopup("\ue949", Color.FromArgb("#007FAA"), AppResources.HelpInfoTitle, new FormattedString { Spans = { new Span { Text = help.Title } } })));
+            new AlertPopup("\ue949", Color.FromArgb("#007FAA"), help.Title, new FormattedString { Spans = { new Span { Text = help.Content } } })));
     }
 
     [RelayCommand]

@@ -9,5 +9,8 @@ namespace GartaTra.Domain.Models.Network.Response
     {
         [JsonProperty("title")]
         public string Title { get; set; }
+
+        [JsonProperty("content")]
+        public string Content { get; set; }
     }
 }
