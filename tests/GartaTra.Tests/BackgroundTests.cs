@@ -118,13 +118,15 @@ public class BackgroundTests
     }
 
     [Fact]
-    public void SignInIsReportedToAnalytics()
+    public void SignInIsReportedToAnalyticsAndTheDashboardShowsItsRemoteTexts()
     {
         var printed = Printed(() =>
         {
             using var phone = new Phone();
             phone.SignIn();
+            phone.App.WaitFor("Este es el resumen de tus empeños.");
         });
         Assert.Contains("[analytics] login {platform=Android, screen_name=LOGIN}", printed);
+        Assert.Contains("[analytics] screen_view {platform=Android, screen_name=TOP_TAP_EMPENOS}", printed);
     }
 }
