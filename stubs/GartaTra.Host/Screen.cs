@@ -167,26 +167,40 @@ public sealed partial class AppHost
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
         var views = new Dictionary<object, View>();
-        for (var i = 0; i < items.Count; i++)
+        View Draw(object item, DataTemplate template) =>
+            views[item] = old.TryGetValue(item, out var view) ? view : ItemView(list, item, template);
+        // A grouped list draws each group's header, then the group's items.
+        var grouped = list is GroupableItemsView { IsGrouped: true } groupable ? groupable : null;
+        var rows = grouped is null ? items : items.SelectMany(group => (group as IEnumerable)?.Cast<object>() ?? []).ToList();
+        var headers = grouped is null ? [] : items.ToDictionary(group => (group as IEnumerable)?.Cast<object>().FirstOrDefault() ?? group, ReferenceEqualityComparer.Instance);
+        for (var i = 0; i < rows.Count; i++)
         {
-            if (!old.TryGetValue(items[i], out var view))
-                view = ItemView(list, items[i]);
-            views[items[i]] = view;
-            _itemRoots[view] = (list, items[i], i);
+            if (headers.TryGetValue(rows[i], out var group) && grouped.GroupHeaderTemplate is DataTemplate header)
+            {
+                _shown.Add(new(list, "group", null, null, depth));
+                Walk(Draw(group, header), depth + 1);
+            }
+            var view = Draw(rows[i], list.ItemTemplate);
+            _itemRoots[view] = (list, rows[i], i);
             _shown.Add(new(view, "item", null, (i + 1).ToString(CultureInfo.InvariantCulture), depth));
             Walk(view, depth + 1);
         }
+        foreach (var gone in old.Values.Except(views.Values))
+            list.RemoveLogicalChild(gone);
         _itemViews.AddOrUpdate(list, views);
     }
 
-    /// <summary>An item drawn through the list's ItemTemplate, as the platform would draw it.</summary>
-    static View ItemView(ItemsView list, object item)
+    /// <summary>
+    /// An item drawn through the list's ItemTemplate, as the platform would draw it: a logical child
+    /// of the list, so radio groups and name lookups reach it from the page.
+    /// </summary>
+    static View ItemView(ItemsView list, object item, DataTemplate template)
     {
-        var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+        template = template is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : template;
         var content = template?.CreateContent();
         var view = content as View ?? (content as ViewCell)?.View ?? new Label { Text = item.ToString() };
         view.BindingContext = item;
-        view.Parent = list;
+        list.AddLogicalChild(view);
         return view;
     }
 
