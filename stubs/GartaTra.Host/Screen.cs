@@ -362,9 +362,9 @@ public sealed partial class AppHost
                 Activate(row.Element, item);
                 break;
             default:
-                // A field's title names it: the picker is the nearest one in the title's control.
+                // A field's title names it: the picker is the nearest one after the title in the title's control.
                 for (var at = shown.Element.Parent; at != null && at is not Page; at = at.Parent)
-                    if (Descendants(at).OfType<Picker>().FirstOrDefault(v => v.IsVisible) is Picker titled)
+                    if (Descendants(at).SkipWhile(v => v != shown.Element).OfType<Picker>().FirstOrDefault(v => v.IsVisible) is Picker titled)
                     {
                         PickIn(shown with { Element = titled }, item);
                         return;
