@@ -27,7 +27,10 @@ public class LoadingService : ILoadingService
     return MainThread.InvokeOnMainThreadAsync<IDisposable>(async () =>
     {
       IsLoading = true;
-      await MopupService.Instance.PushAsync(_currentPage, true);
+      // A task started while another's loading is still up (a page that loads on appearing, opened
+      // from one that loads) shares the popup already on the stack.
+      if (!MopupService.Instance.PopupStack.Contains(_currentPage))
+        await MopupService.Instance.PushAsync(_currentPage, true);
       return this;
     });
   }
