@@ -17,8 +17,8 @@ using GartaTra.QuasaNex.Services;
 namespace GartaTra.QuasaNex.ViewModels.Checkout;
 
 /// <summary>
-/// Result of a card payment: the charge's status at OpenPay tells whether it was paid, declined or
-/// is pending; a paid charge is finalized and its receipt can be downloaded.
+/// Result of a card payment: the status of the transaction's charge at OpenPay tells whether it was
+/// paid, declined or is pending; a paid transaction is finalized and its receipt can be downloaded.
 /// </summary>
 public partial class PaymentResultPageViewModel : BasePageViewModel, IPaymentResultPageViewModel
 {
@@ -62,9 +62,14 @@ public partial class PaymentResultPageViewModel : BasePageViewModel, IPaymentRes
     /// </summary>
     private Task CheckStatus() => ExecuteTaskSafely(async () =>
     {
-        var (found, status, authorization, errorMessage) = await DependencyService.Get<IPaymentCardUseCases>().GetInfCharge(FolioTransaccion);
+        // The payments query names the OpenPay charge of the transaction; the charge's status says
+        // whether it was paid.
+        var (payment, _) = await DependencyService.Get<IApiManager>().ConsultaStatusPago(FolioTransaccion);
+        var (found, status, authorization, _) = await DependencyService.Get<IPaymentCardUseCases>().GetInfCharge(payment?.Referencia ?? FolioTransaccion);
+        if (!found)
+            status = payment?.EstadoTransaccion;
 
-        if (found && status == OpenpayStatus.Completed.GetDescription())
+        if (status == OpenpayStatus.Completed.GetDescription())
         {
             var (_, email) = await _userSessionUseCases.GetEmail();
             var (finalized, error) = await DependencyService.Get<IApiManager>().FinalizePaymentTransactionAsync(
@@ -81,7 +86,7 @@ public partial class PaymentResultPageViewModel : BasePageViewModel, IPaymentRes
                 { "screen_name", ScreenName },
             });
         }
-        else if (found && status is not null && (status == OpenpayStatus.ChargePending.GetDescription()
+        else if (status is not null && (status == OpenpayStatus.ChargePending.GetDescription()
                  || status == OpenpayStatus.InProgress.GetDescription() || status == OpenpayStatus.PendingConfirmation.GetDescription()))
         {
             IsPendingPayment = true;

@@ -38,7 +38,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.CardNumberValue.Value = string.Empty;
+            this.ViewModel.CardNumberValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -53,7 +53,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.CardHolderNameValue.Value = string.Empty;
+            this.ViewModel.CardHolderNameValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -68,7 +68,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.CardMonthDateValue.Value = string.Empty;
+            this.ViewModel.CardMonthDateValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -83,7 +83,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.CardYearDateValue.Value = string.Empty;
+            this.ViewModel.CardYearDateValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -92,7 +92,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.CardCvvValue.Value = string.Empty;
+            this.ViewModel.CardCvvValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -112,7 +112,7 @@ public partial class NewPaymentMethodContentView : ContentView
     {
         if (sender is EntryEltenor entryEltenor)
         {
-            this.ViewModel.AliasValue.Value = string.Empty;
+            this.ViewModel.AliasValue.Error = string.Empty;
             entryEltenor.HelperStyle = null;
         }
     }
@@ -179,6 +179,7 @@ public partial class NewPaymentMethodContentView : ContentView
         formGrid.Children.Add(titleLabel);
 
         var cardNumberEntry = CreateValueEntry("CardNumberValue", entryStyle);
+        cardNumberEntry.StyleId = nameof(cardNumberEntry);
         cardNumberEntry.SetValue(BaseEntryEltenor.TitleProperty, "Numero de tarjeta (16 digitos)");
         cardNumberEntry.SetValue(BaseEntryEltenor.EntryKeyboardProperty, Keyboard.Numeric);
         cardNumberEntry.SetValue(BaseEntryEltenor.IsOnlyDigitsProperty, true);
@@ -188,6 +189,7 @@ public partial class NewPaymentMethodContentView : ContentView
         formGrid.Children.Add(cardNumberEntry);
 
         var cardHolderNameEntry = CreateValueEntry("CardHolderNameValue", entryStyle);
+        cardHolderNameEntry.StyleId = nameof(cardHolderNameEntry);
         cardHolderNameEntry.SetValue(BaseEntryEltenor.TitleProperty, "Nombre del titular");
         cardHolderNameEntry.TextChanged += this.CardHolderNameValueTextChanged;
         cardHolderNameEntry.Unfocused += this.CardHolderNameValueUnfocused;
@@ -222,6 +224,7 @@ public partial class NewPaymentMethodContentView : ContentView
         expirationGrid.Children.Add(expirationLabel);
 
         var cardMonthEntry = CreateValueEntry("CardMonthDateValue", entryStyle);
+        cardMonthEntry.StyleId = nameof(cardMonthEntry);
         cardMonthEntry.SetValue(BaseEntryEltenor.EntryKeyboardProperty, Keyboard.Numeric);
         cardMonthEntry.SetValue(BaseEntryEltenor.IsOnlyDigitsProperty, true);
         cardMonthEntry.SetValue(BaseEntryEltenor.PlaceholderProperty, "MM");
@@ -233,6 +236,7 @@ public partial class NewPaymentMethodContentView : ContentView
         expirationGrid.Children.Add(cardMonthEntry);
 
         var cardYearEntry = CreateValueEntry("CardYearDateValue", entryStyle);
+        cardYearEntry.StyleId = nameof(cardYearEntry);
         cardYearEntry.SetValue(BaseEntryEltenor.EntryKeyboardProperty, Keyboard.Numeric);
         cardYearEntry.SetValue(BaseEntryEltenor.IsOnlyDigitsProperty, true);
         cardYearEntry.SetValue(BaseEntryEltenor.PlaceholderProperty, "AA");
@@ -246,6 +250,7 @@ public partial class NewPaymentMethodContentView : ContentView
         formGrid.Children.Add(expirationGrid);
 
         var cardCvvEntry = CreateValueEntry("CardCvvValue", entryStyle);
+        cardCvvEntry.StyleId = nameof(cardCvvEntry);
         cardCvvEntry.SetValue(BaseEntryEltenor.TitleProperty, "CVV");
         cardCvvEntry.SetValue(BaseEntryEltenor.EntryKeyboardProperty, Keyboard.Numeric);
         cardCvvEntry.SetValue(BaseEntryEltenor.IsOnlyDigitsProperty, true);
@@ -257,6 +262,7 @@ public partial class NewPaymentMethodContentView : ContentView
         formGrid.Children.Add(cardCvvEntry);
 
         var aliasEntry = CreateValueEntry("AliasValue", entryStyle);
+        aliasEntry.StyleId = nameof(aliasEntry);
         aliasEntry.SetValue(BaseEntryEltenor.TitleProperty, "Alias");
         aliasEntry.Margin = new Thickness(0, 0, 0, 16);
         aliasEntry.SetValue(BaseEntryEltenor.ReturnTypeProperty, ReturnType.Done);
