@@ -369,7 +369,7 @@ public static class Eltenor
 
     private static string NewCode(Store s, string idCliente)
     {
-        var code = Random.Shared.Next(100000, 1000000).ToString();
+        var code = Random.Shared.Next(10000, 100000).ToString();
         s.Codes[code] = new JsonObject { ["codigo"] = code, ["idCliente"] = idCliente, ["vence"] = J.Iso(DateTime.Now.AddMinutes(10)) };
         return code;
     }
