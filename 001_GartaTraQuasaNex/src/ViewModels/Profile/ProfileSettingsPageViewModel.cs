@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
+using GartaTra.Domain.Enums.Storage;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.UseCases;
 using GartaTra.Domain.Interfaces.ViewModels.Profile;
@@ -46,7 +47,9 @@ public partial class ProfileSettingsPageViewModel : BasePageViewModel, IProfileS
     private Task SignOut() => ExecuteTaskSafely(async () =>
     {
         // The session's loads, the cart and the amounts chosen to pay start empty on the next
-        // sign-in; the remembered e-mail stays.
+        // sign-in; the session's stored data goes, the remembered e-mail stays.
+        foreach (var key in SecureStorageKeysManager.CompleteUserInfo.Append(SecureStorageKeys.SessionCognito))
+            SecureStorage.Remove(key.ToString());
         _userSessionUseCases.CleanStartLoadSession();
         _userSessionUseCases.CleanLoadedPawns();
         DependencyService.Get<IShoppingCar>()?.CleanCart();
