@@ -249,8 +249,6 @@ public sealed partial class AppHost
         return reachable.FirstOrDefault(s => Same(s.Name, target))
             ?? reachable.FirstOrDefault(s => Same(s.Text, target))
             ?? reachable.FirstOrDefault(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
-            // An entry keeps its placeholder as its name once typed into.
-            ?? reachable.FirstOrDefault(s => (s.Element as InputView)?.Placeholder?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
             ?? throw new HostException($"nothing named or showing '{target}'");
     }
 

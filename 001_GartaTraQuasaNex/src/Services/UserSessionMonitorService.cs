@@ -21,6 +21,7 @@ public class UserSessionMonitorService : IUserSessionMonitorService
     public static TimeSpan SessionTimeout { get; set; } = TimeSpan.FromMinutes(5);
 
     private readonly Timer _timer;
+    private readonly Application _app = Application.Current;
     private DateTime _lastActivity = DateTime.UtcNow;
     private bool _watchesShell;
 
@@ -40,6 +41,14 @@ public class UserSessionMonitorService : IUserSessionMonitorService
 
     private async Task CheckIdle()
     {
+        // A monitor watches the app it was made in; once another app runs in the process (the
+        // tests start one per phone), it stops.
+        if (Application.Current != _app)
+        {
+            _timer.Dispose();
+            return;
+        }
+
         if (DateTime.UtcNow - _lastActivity < SessionTimeout)
             return;
 
