@@ -83,7 +83,7 @@ public class PageBaseEltenor : ContentPage, IPage, IQueryAttributable
             Window.SubscribeToSafeAreaChanges(OnSafeAreaChanged);
         }
 
-        // The page's layout is where its alerts and snack bars show.
+        // The page shown hosts the alerts of the shared alert service.
         if (AlertService is not null)
             AlertService.Content = _layout;
 
