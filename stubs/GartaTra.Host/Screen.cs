@@ -163,37 +163,50 @@ public sealed partial class AppHost
         var items = (list.ItemsSource as IEnumerable)?.Cast<object>().Where(i => i != null).ToList() ?? [];
         _shown[^1] = _shown[^1] with { Text = $"{items.Count} items" };
         if (items.Count == 0 && list.EmptyView is View empty)
+        {
+            // The platform shows the empty view inside the list, under the list's binding context.
+            if (empty.Parent is null)
+                list.AddLogicalChild(empty);
             Walk(empty, depth);
+        }
         else if (items.Count == 0 && list.EmptyView != null)
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
         var views = new Dictionary<object, View>();
-        // A grouped list shows each group's header (drawn from the group) above the group's items.
+        View Draw(object item, DataTemplate template) =>
+            views[item] = old.TryGetValue(item, out var view) ? view : ItemView(list, item, template);
+        // A grouped list draws each group's header, then the group's items.
         var grouped = list is GroupableItemsView { IsGrouped: true } groupable ? groupable : null;
-        var rows = grouped == null ? items.Select(item => (item, Header: false))
-            : items.SelectMany(group => ((IEnumerable)group).Cast<object>().Select(item => (item, Header: false)).Prepend((group, Header: true)));
-        var i = 0;
-        foreach (var (item, header) in rows)
+        var rows = grouped is null ? items : items.SelectMany(group => (group as IEnumerable)?.Cast<object>() ?? []).ToList();
+        var headers = grouped is null ? [] : items.ToDictionary(group => (group as IEnumerable)?.Cast<object>().FirstOrDefault() ?? group, ReferenceEqualityComparer.Instance);
+        for (var i = 0; i < rows.Count; i++)
         {
-            if (!old.TryGetValue(item, out var view))
-                view = ItemView(list, item, header ? grouped.GroupHeaderTemplate : list.ItemTemplate);
-            views[item] = view;
-            if (!header)
-                _itemRoots[view] = (list, item, i++);
-            _shown.Add(new(view, header ? "group" : "item", null, header ? null : i.ToString(CultureInfo.InvariantCulture), depth));
+            if (headers.TryGetValue(rows[i], out var group) && grouped.GroupHeaderTemplate is DataTemplate header)
+            {
+                _shown.Add(new(list, "group", null, null, depth));
+                Walk(Draw(group, header), depth + 1);
+            }
+            var view = Draw(rows[i], list.ItemTemplate);
+            _itemRoots[view] = (list, rows[i], i);
+            _shown.Add(new(view, "item", null, (i + 1).ToString(CultureInfo.InvariantCulture), depth));
             Walk(view, depth + 1);
         }
+        foreach (var gone in old.Values.Except(views.Values))
+            list.RemoveLogicalChild(gone);
         _itemViews.AddOrUpdate(list, views);
     }
 
-    /// <summary>An item drawn through the list's template, as the platform would draw it.</summary>
-    static View ItemView(ItemsView list, object item, DataTemplate itemTemplate)
+    /// <summary>
+    /// An item drawn through the list's ItemTemplate, as the platform would draw it: a logical child
+    /// of the list, so radio groups and name lookups reach it from the page.
+    /// </summary>
+    static View ItemView(ItemsView list, object item, DataTemplate template)
     {
-        var template = itemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : itemTemplate;
+        template = template is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : template;
         var content = template?.CreateContent();
         var view = content as View ?? (content as ViewCell)?.View ?? new Label { Text = item.ToString() };
         view.BindingContext = item;
-        view.Parent = list;
+        list.AddLogicalChild(view);
         return view;
     }
 
@@ -239,6 +252,7 @@ public sealed partial class AppHost
         Render();
         var reachable = _shown.Skip(_topLayer + 1).Concat(_topLayer > 0 && Popups().Count == 0 ? _shown.Take(_topLayer) : []).ToList();
         return reachable.FirstOrDefault(s => Same(s.Name, target))
+            ?? reachable.FirstOrDefault(s => s.Text == target)
             ?? reachable.FirstOrDefault(s => Same(s.Text, target))
             ?? reachable.FirstOrDefault(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
             ?? throw new HostException($"nothing named or showing '{target}'");

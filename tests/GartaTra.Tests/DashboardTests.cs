@@ -29,8 +29,10 @@ public class DashboardTests
         const string snack = "Recordaremos tu correo para tu próximo inicio de sesión";
         using var phone = new Phone();
         phone.App.WaitFor("page LoginPage");
-        phone.App.Tap("off");
-        phone.SignIn();
+        phone.App.Type("Correo electrónico", "laura.mendez@correo.example");
+        phone.App.Tap("off"); // remember my e-mail
+        phone.App.Type("entry", "Empeno2024!");
+        phone.App.Tap("Iniciar sesión");
 
         phone.App.WaitFor(snack);
         var modal = phone.App.WaitFor("popup DuringWorkHoursModal", TimeSpan.FromSeconds(20));

@@ -15,7 +15,7 @@ public class HelpTests
         phone.App.Tap("¿Cuándo se refleja mi pago en OXXO?");
         var popup = phone.App.WaitFor("popup AlertPopup");
         Assert.Contains("Tu pago se aplica en un máximo de 24 horas.", popup);
-        phone.App.Back();
+        phone.App.Tap("\ue992"); // the popup's close button
 
         phone.App.Tap("Llamar a la línea 1");
         phone.App.Tap("WhatsApp");
