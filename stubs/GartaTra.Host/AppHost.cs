@@ -242,6 +242,9 @@ public sealed partial class AppHost : IDisposable
     {
         if (PopupNavigation(out var navigation) is System.Type type)
             _loop.Invoke(() => Popups().Select(popup => type.GetMethod("RemovePageAsync").Invoke(navigation, [popup, false])).ToList());
+        // DependencyService keeps its instances process-wide as well: the next app builds its own.
+        foreach (var data in ((System.Collections.IDictionary)typeof(DependencyService).GetField("DependencyImplementations", Any).GetValue(null)).Values.OfType<object>())
+            data.GetType().GetProperty("GlobalInstance", Any).SetValue(data, null);
         _loop.Stop();
     }
 }

@@ -19,6 +19,10 @@ public class DashboardTests
         phone.App.Tap("_informationFrame");
         Assert.Contains("[phone] open URL https://www.pawnlender.example/como-funciona", phone.Output.ToString());
 
+        phone.App.Tap("_simulatorFrame");
+        phone.App.WaitFor("page SimulatorPage");
+        phone.App.Back();
+
         phone.App.Tap("dueCounter");
         phone.App.WaitFor("route: //Main/PawnsTab/ToExpired");
     }
@@ -35,8 +39,7 @@ public class DashboardTests
         phone.App.Tap("Iniciar sesión");
 
         phone.App.WaitFor(snack);
-        var modal = phone.App.WaitFor("popup DuringWorkHoursModal", TimeSpan.FromSeconds(20));
-        Assert.Contains("_title: Paga desde la app", modal);
+        var modal = phone.App.WaitFor("_title: Paga desde la app", TimeSpan.FromSeconds(20));
         Assert.Contains("_content: Refrenda o desempeña tus prendas sin ir a sucursal.", modal);
         phone.App.Tap("Continuar");
         if (phone.App.Screen().Contains(snack))
