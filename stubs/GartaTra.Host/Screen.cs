@@ -162,7 +162,12 @@ public sealed partial class AppHost
         var items = (list.ItemsSource as IEnumerable)?.Cast<object>().Where(i => i != null).ToList() ?? [];
         _shown[^1] = _shown[^1] with { Text = $"{items.Count} items" };
         if (items.Count == 0 && list.EmptyView is View empty)
+        {
+            // The platform shows the empty view inside the list, under the list's binding context.
+            if (empty.Parent is null)
+                list.AddLogicalChild(empty);
             Walk(empty, depth);
+        }
         else if (items.Count == 0 && list.EmptyView != null)
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
@@ -246,6 +251,7 @@ public sealed partial class AppHost
         Render();
         var reachable = _shown.Skip(_topLayer + 1).Concat(_topLayer > 0 && Popups().Count == 0 ? _shown.Take(_topLayer) : []).ToList();
         return reachable.FirstOrDefault(s => Same(s.Name, target))
+            ?? reachable.FirstOrDefault(s => s.Text == target)
             ?? reachable.FirstOrDefault(s => Same(s.Text, target))
             ?? reachable.FirstOrDefault(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
             ?? throw new HostException($"nothing named or showing '{target}'");

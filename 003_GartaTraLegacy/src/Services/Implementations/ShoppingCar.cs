@@ -1,4 +1,6 @@
 using System.Collections.ObjectModel;
+using CommunityToolkit.Mvvm.Messaging;
+using GartaTra.Domain.Models.Messaging;
 using GartaTra.Legacy.Enums;
 using GartaTra.Legacy.Models;
 using GartaTra.Legacy.Services.Contracts;
@@ -112,5 +114,7 @@ public class ShoppingCar : IShoppingCar
         });
         Microsoft.Maui.Storage.Preferences.Set(LocalStorageKey.SHOPPINGCAR_STORAGE_KEY, JsonConvert.SerializeObject(stored));
         OnShopListChanged?.Invoke(ShopList.Count);
+        // The toolbars' cart badges count what the cart holds.
+        WeakReferenceMessenger.Default.Send(new SendTotalCheckoutItems(ShopList.Count));
     }
 }
