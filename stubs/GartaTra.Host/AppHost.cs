@@ -61,6 +61,10 @@ public sealed partial class AppHost : IDisposable
 
     void Boot(string dataFolder, Func<MauiApp> createApp)
     {
+        // A new app process: no service the last app put in DependencyService's registry remains.
+        foreach (var field in typeof(DependencyService).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            if (field.GetValue(null) is System.Collections.IDictionary registry)
+                registry.Clear();
         Phone.Install(dataFolder, createApp.Method.Module.Assembly, _output);
         DispatcherProvider.SetCurrent(_loop);
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
