@@ -134,6 +134,7 @@ public sealed partial class AppHost
         DatePicker date => ("date", string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", date.Date)),
         TimePicker time => ("time", string.Format(CultureInfo.InvariantCulture, "{0:hh\\:mm}", time.Time)),
         Switch toggle => ("switch", toggle.IsToggled ? "on" : "off"),
+        WebView web => ("web", (web.Source as UrlWebViewSource)?.Url),
         CheckBox check => ("check", check.IsChecked ? "on" : "off"),
         ActivityIndicator { IsRunning: true } => ("busy", null),
         ItemsView or ListView => ("list", null),
@@ -382,6 +383,13 @@ public sealed partial class AppHost
                 Activate(row.Element, item);
                 break;
             default:
+                // A field's title names it: the picker is the nearest one after the title in the title's control.
+                for (var at = shown.Element.Parent; at != null && at is not Page; at = at.Parent)
+                    if (Descendants(at).SkipWhile(v => v != shown.Element).OfType<Picker>().FirstOrDefault(v => v.IsVisible) is Picker titled)
+                    {
+                        PickIn(shown with { Element = titled }, item);
+                        return;
+                    }
                 throw new HostException($"'{shown.Name}' is not a picker or list");
         }
     }
@@ -402,6 +410,10 @@ public sealed partial class AppHost
         }
         var page = _window.Navigation.ModalStack.LastOrDefault() ?? _window.Page;
         if (!page.SendBackButtonPressed())
+        {
             Print("[phone] back: the app goes to the background");
+            ((IWindow)_window).Deactivated();
+            ((IWindow)_window).Stopped();
+        }
     }
 }
