@@ -22,7 +22,7 @@ public class CartTests
         phone.App.Tap("Vencidas");
         phone.App.WaitFor("Boleta #100100031");
         phone.App.Tap("Pagar Desempeño");
-        phone.App.Tap("Pagar");
+        phone.App.Tap("Ir a pagar");
         screen = phone.App.WaitFor("page CheckoutPage");
         Assert.Contains("label: 100100001", screen);
         Assert.Contains("label: 100100031", screen);

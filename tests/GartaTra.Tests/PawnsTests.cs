@@ -44,7 +44,7 @@ public class PawnsTests
         phone.App.Type("Pagar Abono", "500");
         Assert.Matches(@"Total a pagar\n\s*label: \D*500\.00", phone.App.Screen());
 
-        phone.App.Tap("Pagar");
+        phone.App.Tap("Ir a pagar");
         screen = phone.App.WaitFor("page CheckoutPage");
         Assert.Matches(@"label: 100100001\n.*\n\s*label: Abono\n\s*label: 500", screen);
     }
