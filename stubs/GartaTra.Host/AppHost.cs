@@ -80,6 +80,8 @@ public sealed partial class AppHost : IDisposable
         {
             if (e.Element is Page page)
                 Show(page);
+            else if (e.Element is WebView { Handler: null } web)
+                web.Handler = new WebViewPhone(context, _loop.Post, Print);
         };
         Show(_window.Page);
         ((IWindow)_window).Created();

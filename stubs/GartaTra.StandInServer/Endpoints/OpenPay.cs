@@ -186,7 +186,8 @@ public static class OpenPay
         }
         else return (null, ErrorText(1005));
         if (amount <= 0) return (null, ErrorText(1012));
-        var id = "tr" + Guid.NewGuid().ToString("N")[..18];
+        // The gateway's transaction is the charge: the app asks OpenPay for it by the transaction's id.
+        var id = orderId ?? "tr" + Guid.NewGuid().ToString("N")[..18];
         var now = DateTimeOffset.Now.ToString("o");
         var charge = new JsonObject
         {
