@@ -50,6 +50,10 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
             GenerateReference();
     }
 
+    /// <summary>
+    /// Runs as the page opens, while the payment method page's loading popup (one instance, shared)
+    /// is still up, so it shows none of its own.
+    /// </summary>
     private Task GenerateReference() => ExecuteTaskSafely(async () =>
     {
         var shoppingCar = DependencyService.Get<IShoppingCar>();
@@ -107,7 +111,7 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
         shoppingCar.CleanCart();
         _checkoutService.CleanCheckout();
         _userSessionUseCases.CleanLoadedPawns();
-    });
+    }, true, false);
 
     /// <summary>
     /// The operation paid, in the field OXXO's reference keeps it under.
