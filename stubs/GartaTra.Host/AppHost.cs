@@ -80,6 +80,9 @@ public sealed partial class AppHost : IDisposable
         {
             if (e.Element is Page page)
                 Show(page);
+            // A popup gets its handler when pushed: the platform builds its view then.
+            if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
+                popup.Handler = new PhoneHandler(context);
         };
         Show(_window.Page);
         ((IWindow)_window).Created();
@@ -234,11 +237,16 @@ public sealed partial class AppHost : IDisposable
 public sealed class HostException(string message) : Exception(message);
 
 /// <summary>
-/// The phone's side of the app and its window: no native view, only the MauiContext through
+/// The phone's side of the app, its window and its popups: no native view, only the MauiContext through
 /// which MAUI finds the app's services.
 /// </summary>
-sealed class PhoneHandler(IMauiContext context) : IElementHandler
+sealed class PhoneHandler(IMauiContext context) : IViewHandler
 {
+    public bool HasContainer { get; set; }
+    public object ContainerView => null;
+    IView IViewHandler.VirtualView => VirtualView as IView;
+    public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+    public void PlatformArrange(Rect frame) { }
     public object PlatformView => null;
     public IElement VirtualView { get; private set; }
     public IMauiContext MauiContext { get; private set; } = context;
