@@ -227,14 +227,18 @@ public sealed partial class AppHost
             ?.GetValue(element) as ICommand;
 
     /// <summary>What the user can reach: the top popup, else the page and the bars around it.</summary>
-    Shown Find(string target)
+    Shown Find(string target) => Matches(target).FirstOrDefault() ?? throw new HostException($"nothing named or showing '{target}'");
+
+    /// <summary>What is named or shows the target, best first.</summary>
+    List<Shown> Matches(string target)
     {
         Render();
         var reachable = _shown.Skip(_topLayer + 1).Concat(_topLayer > 0 && Popups().Count == 0 ? _shown.Take(_topLayer) : []).ToList();
-        return reachable.FirstOrDefault(s => Same(s.Name, target))
-            ?? reachable.FirstOrDefault(s => Same(s.Text, target))
-            ?? reachable.FirstOrDefault(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
-            ?? throw new HostException($"nothing named or showing '{target}'");
+        return reachable.Where(s => Same(s.Name, target))
+            .Concat(reachable.Where(s => Same(s.Text, target)))
+            // A filled entry still answers to its placeholder, the field's floating title.
+            .Concat(reachable.Where(s => s.Element is InputView input && Same(input.Placeholder, target)))
+            .Concat(reachable.Where(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)).ToList();
     }
 
     static bool Same(string a, string b) => a != null && string.Equals(a.Trim(), b.Trim(), StringComparison.OrdinalIgnoreCase);
@@ -249,11 +253,18 @@ public sealed partial class AppHost
             alert.Choose(button);
             return;
         }
-        Activate(Find(target).Element, target);
+        // Of two showing the same text, such as a sheet's title and its button, the one that acts takes the tap.
+        var matches = Matches(target);
+        if (matches.Count == 0)
+            throw new HostException($"nothing named or showing '{target}'");
+        foreach (var match in matches)
+            if (Activate(match.Element, target))
+                return;
+        throw new HostException($"'{target}' does nothing when tapped");
     }
 
     /// <summary>A tap lands on the element and goes up to the first one that handles it.</summary>
-    void Activate(Element element, string target)
+    bool Activate(Element element, string target)
     {
         for (var at = element; at != null && at is not Page; at = at.Parent)
         {
@@ -266,38 +277,38 @@ public sealed partial class AppHost
                     button.Pressed();
                     button.Released();
                     button.Clicked();
-                    return;
+                    return true;
                 case RadioButton radio:
                     radio.IsChecked = true;
-                    return;
+                    return true;
                 case CheckBox check:
                     check.IsChecked = !check.IsChecked;
-                    return;
+                    return true;
                 case Switch toggle:
                     toggle.IsToggled = !toggle.IsToggled;
-                    return;
+                    return true;
             }
             if (at is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() is { Count: > 0 } taps)
             {
                 var send = typeof(TapGestureRecognizer).GetMethod("SendTapped", Any);
                 foreach (var tap in taps.Any(t => t.NumberOfTapsRequired <= 1) ? taps.Where(t => t.NumberOfTapsRequired <= 1) : taps)
                     send.Invoke(tap, [view, null]);
-                return;
+                return true;
             }
             if (Command(at) is ICommand command)
             {
                 var parameter = at.GetType().GetProperties().FirstOrDefault(p => p.Name == "CommandParameter")?.GetValue(at);
                 if (command.CanExecute(parameter))
                     command.Execute(parameter);
-                return;
+                return true;
             }
             if (_itemRoots.TryGetValue(at, out var row))
             {
                 Select(row.List, row.Item, row.Index, at);
-                return;
+                return true;
             }
         }
-        throw new HostException($"'{target}' does nothing when tapped");
+        return false;
     }
 
     static void Select(Element list, object item, int index, Element root)
@@ -359,7 +370,8 @@ public sealed partial class AppHost
                 var row = rows.FirstOrDefault(s => Same(s.Text, item) && s.Kind != "item")
                     ?? rows.FirstOrDefault(s => s.Text?.Contains(item, StringComparison.OrdinalIgnoreCase) == true && s.Kind != "item")
                     ?? throw new HostException($"no item '{item}' in the list");
-                Activate(row.Element, item);
+                if (!Activate(row.Element, item))
+                    throw new HostException($"'{item}' does nothing when tapped");
                 break;
             default:
                 throw new HostException($"'{shown.Name}' is not a picker or list");
