@@ -2,12 +2,21 @@ namespace GartaTra.Tests;
 
 public class ProfileTests
 {
+    /// <summary>Signs in and closes the work-hours notice the dashboard opens on first use; on the profile tab.</summary>
+    static Phone SignedIn()
+    {
+        var phone = new Phone();
+        phone.SignIn();
+        phone.App.WaitFor("popup DuringWorkHoursModal");
+        phone.App.Tap("Continuar");
+        phone.App.Tap("Perfil");
+        return phone;
+    }
+
     [Fact]
     public void MyInformationShowsTheSignedInUsersData()
     {
-        using var phone = new Phone();
-        phone.SignIn();
-        phone.App.Tap("Perfil");
+        using var phone = SignedIn();
         var screen = phone.App.WaitFor("Miembro desde 14/03/2019");
         var today = DateTime.Today;
         var age = today.Year - 1988 - (today < new DateTime(today.Year, 7, 21) ? 1 : 0);
@@ -19,9 +28,7 @@ public class ProfileTests
     [Fact]
     public void MyCardShowsTheCredentialNoticeAndQuestions()
     {
-        using var phone = new Phone();
-        phone.SignIn();
-        phone.App.Tap("Perfil");
+        using var phone = SignedIn();
         phone.App.Tap("Mi tarjeta");
         var screen = phone.App.WaitFor("¿Qué hago si la pierdo?");
         Assert.Contains("page MyCardMontePage", screen);
@@ -33,9 +40,7 @@ public class ProfileTests
     [Fact]
     public void DeletingASavedCardAsksFirstAndTheServerForgetsIt()
     {
-        using var phone = new Phone();
-        phone.SignIn();
-        phone.App.Tap("Perfil");
+        using var phone = SignedIn();
         phone.App.Tap("Métodos de pago");
         phone.App.WaitFor("Tarjeta. No 1111");
         phone.App.Tap("Editar tarjetas");
@@ -55,9 +60,7 @@ public class ProfileTests
     [Fact]
     public void ChangingThePasswordTakesTheOldOneAndSignsInWithTheNewOnly()
     {
-        using var phone = new Phone();
-        phone.SignIn();
-        phone.App.Tap("Perfil");
+        using var phone = SignedIn();
         phone.App.Tap("Ajustes");
         phone.App.Tap("Administrar contraseña");
         phone.App.Type("Contraseña actual", "Incorrecta1!");
