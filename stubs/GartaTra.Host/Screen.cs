@@ -135,6 +135,7 @@ public sealed partial class AppHost
         TimePicker time => ("time", string.Format(CultureInfo.InvariantCulture, "{0:hh\\:mm}", time.Time)),
         Switch toggle => ("switch", toggle.IsToggled ? "on" : "off"),
         WebView web => ("web", (web.Source as UrlWebViewSource)?.Url),
+        ZXing.Net.Maui.Controls.BarcodeGeneratorView barcode => ("barcode", $"{barcode.Value} ({barcode.Format})"),
         CheckBox check => ("check", check.IsChecked ? "on" : "off"),
         ActivityIndicator { IsRunning: true } => ("busy", null),
         ItemsView or ListView => ("list", null),

@@ -32,7 +32,7 @@ public class ProfileTests
         phone.App.Tap("Mi tarjeta");
         var screen = phone.App.WaitFor("¿Qué hago si la pierdo?");
         Assert.Contains("page MyCardMontePage", screen);
-        foreach (var shown in new[] { "label: 4000123412341001", "label: 14/03/2019", "Tu Tarjeta Monte te identifica en todas nuestras sucursales.",
+        foreach (var shown in new[] { "label: 4000123412341001", "barcode barcodeView: 4000123412341001 (Code128)", "label: 14/03/2019", "Tu Tarjeta Monte te identifica en todas nuestras sucursales.",
                      "Acude a cualquier sucursal con una identificación oficial para reponerla." })
             Assert.Contains(shown, screen);
     }
