@@ -73,6 +73,7 @@ public sealed partial class AppHost : IDisposable
             ["Microsoft.Maui.Controls.DisplayActionSheet"] = new Func<Page, ActionSheetArguments, Task<string>>(ShowActionSheet),
         }));
         var app = (Application)App.Services.GetRequiredService<IApplication>();
+        IPlatformApplication.Current = new PhoneApplication(App.Services, app);
         app.Handler = new PhoneHandler(context);
         _window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
         _window.Handler = new PhoneHandler(context);
@@ -248,6 +249,9 @@ sealed class PhoneHandler(IMauiContext context) : IElementHandler
     public void Invoke(string command, object args = null) { }
     public void DisconnectHandler() => VirtualView = null;
 }
+
+/// <summary>The platform's application object, through which code reaches the app's services.</summary>
+sealed record PhoneApplication(IServiceProvider Services, IApplication Application) : IPlatformApplication;
 
 /// <summary>The app's services, plus the keyed handlers through which MAUI shows alerts.</summary>
 sealed class PhoneServices(IServiceProvider app, Dictionary<string, object> keyed) : IKeyedServiceProvider
