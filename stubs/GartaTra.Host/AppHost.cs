@@ -67,6 +67,8 @@ public sealed partial class AppHost : IDisposable
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
 
         App = createApp();
+        // The platform's start (Android's MainActivity) readies the device's push registration.
+        DependencyService.Get<GartaTra.QuasaNex.Implementations.Notifications.NotificationRegistrationService>()?.RegisterDevice();
         var context = new MauiContext(new PhoneServices(App.Services, new()
         {
             ["Microsoft.Maui.Controls.DisplayAlert"] = new Func<Page, AlertArguments, Task<bool>>(ShowAlert),
@@ -150,6 +152,13 @@ public sealed partial class AppHost : IDisposable
     /// <summary>The phone's back button.</summary>
     public void Back() => Act(GoBack);
 
+    /// <summary>The user opens the app again from the background.</summary>
+    public void Resume() => Act(() =>
+    {
+        ((IWindow)_window).Resumed();
+        ((IWindow)_window).Activated();
+    });
+
     /// <summary>Waits, at most timeout, until the screen shows text; returns the screen.</summary>
     public string WaitFor(string text, TimeSpan? timeout = null)
     {
@@ -199,8 +208,9 @@ public sealed partial class AppHost : IDisposable
                     case "pick": Pick(first, rest); break;
                     case "go": Go(first); break;
                     case "back": Back(); break;
+                    case "resume": Resume(); break;
                     case "quit": return;
-                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, quit");
+                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, resume, quit");
                 }
             }
             catch (HostException e)
@@ -228,7 +238,13 @@ public sealed partial class AppHost : IDisposable
         return space < 0 ? (command, args, "") : (command, args[..space], args[(space + 1)..].Trim());
     }
 
-    public void Dispose() => _loop.Stop();
+    /// <summary>The app ends, and with it the popups it left open (Mopups keeps them process-wide).</summary>
+    public void Dispose()
+    {
+        if (PopupNavigation(out var navigation) is System.Type type)
+            _loop.Invoke(() => Popups().Select(popup => type.GetMethod("RemovePageAsync").Invoke(navigation, [popup, false])).ToList());
+        _loop.Stop();
+    }
 }
 
 /// <summary>What a command could not do, told to whoever typed it.</summary>

@@ -17,15 +17,27 @@ public sealed class Phone : IDisposable
     public StringWriter Output { get; } = new();
     readonly string _data = Directory.CreateTempSubdirectory("gartatra-test").FullName;
 
-    public Phone()
+    /// <param name="beforeStart">Changes the server's state or the phone's data folder before the app starts.</param>
+    public Phone(Action<Store, string> beforeStart = null)
     {
         Server = StandIn.Create(["--urls", "http://127.0.0.1:0"]);
         Server.StartAsync().GetAwaiter().GetResult();
         Environment.SetEnvironmentVariable("GARTATRA_SERVER", Server.Address());
+        beforeStart?.Invoke(Store, _data);
         App = AppHost.Start(_data, TextWriter.Synchronized(Output));
     }
 
     public Store Store => Server.Store();
+
+    /// <summary>Signs in on the Login page as a user does and waits for the dashboard.</summary>
+    public void SignIn(string email = "laura.mendez@correo.example", string password = "Empeno2024!")
+    {
+        App.WaitFor("page LoginPage");
+        App.Type("Correo electrónico", email);
+        App.Type("entry", password);
+        App.Tap("Iniciar sesión");
+        App.WaitFor("page DashboardPage");
+    }
 
     public void Dispose()
     {
