@@ -66,6 +66,11 @@ public sealed partial class AppHost : IDisposable
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
 
+        // A phone starts the app in a fresh process: no DependencyService instance of an earlier start stays.
+        var dependencies = typeof(DependencyService);
+        ((System.Collections.IDictionary)dependencies.GetField("DependencyImplementations", Any).GetValue(null)).Clear();
+        ((System.Collections.IList)dependencies.GetField("DependencyTypes", Any).GetValue(null)).Clear();
+        dependencies.GetField("s_initialized", Any).SetValue(null, false);
         App = createApp();
         // The platform's start (Android's MainActivity) readies the device's push registration.
         DependencyService.Get<GartaTra.QuasaNex.Implementations.Notifications.NotificationRegistrationService>()?.RegisterDevice();
