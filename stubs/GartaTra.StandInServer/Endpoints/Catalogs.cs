@@ -118,7 +118,8 @@ public static class Catalogs
         {
             if (string.IsNullOrEmpty(catalog)) return Eltenor.Error(400, "Falta el catálogo.");
             var list = string.IsNullOrEmpty(catalogParent)
-                ? registries[catalog]?.Objects() ?? Enumerable.Empty<JsonObject>()
+                // A first step names its group's catalog with the step's suffix (App_Exp_Prend_Pantallas_Marcas).
+                ? (registries[catalog] ?? registries.FirstOrDefault(r => catalog.StartsWith(r.Key + "_")).Value)?.Objects() ?? Enumerable.Empty<JsonObject>()
                 : nodes.TryGetValue(catalogParent, out var parent) ? parent["c"].Objects() : Enumerable.Empty<JsonObject>();
             return J.Ok(new
             {
