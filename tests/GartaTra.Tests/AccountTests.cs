@@ -33,7 +33,7 @@ public class AccountTests
         // An invalid e-mail can't be remembered: the switch stays off.
         phone.App.Type("Correo electrónico", "laura.mendez");
         Assert.Throws<GartaTra.Host.HostException>(() => phone.App.Tap("off"));
-        Assert.Contains("switch: off", phone.App.Screen());
+        Assert.Contains("switch rememberSwitch: off", phone.App.Screen());
     }
 
     [Fact]
