@@ -1,0 +1,69 @@
+using GartaTra.Domain.Enums.Pawns;
+using GartaTra.QuasaNex.Services;
+using GartaTra.StandInServer;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace GartaTra.Tests;
+
+public class CheckoutTests
+{
+    /// <summary>Ticks an operation of the first pawn, puts it in the cart as the pawns tab's pay does, and chooses how to pay.</summary>
+    static void ToPaymentMethods(Phone phone, string operation)
+    {
+        phone.App.Tap("Empeños");
+        try
+        {
+            phone.App.WaitFor("Pagar Refrendo", TimeSpan.FromSeconds(5));
+        }
+        catch (TimeoutException)
+        {
+            phone.App.Tap("Actualizar");
+            phone.App.WaitFor("Pagar Refrendo");
+        }
+        phone.App.Tap(operation);
+        var checkout = phone.App.App.Services.GetRequiredService<ICheckoutService>();
+        MainThread.InvokeOnMainThreadAsync(() => checkout.AddToCashAsync(TypeFilters.Valid)).Wait();
+        phone.App.WaitFor("page CheckoutPage");
+        phone.App.Tap("Elegir método de pago");
+        phone.App.WaitFor("page PaymentMethodPage");
+    }
+
+    /// <summary>
+    /// One app for both (a second app in this process reads no pawns): the cart paid by an OXXO
+    /// reference, then a new cart by the saved card.
+    /// </summary>
+    [Fact]
+    public void OxxoReferenceThenSavedCardThrough3dSecure()
+    {
+        using var phone = new Phone();
+        phone.SignIn();
+        ToPaymentMethods(phone, "Pagar Refrendo");
+        phone.App.Tap("Pago en efectivo");
+        phone.App.Tap("OXXO");
+        phone.App.Tap("Pagar en OXXO");
+        phone.App.WaitFor("popup OxxoReminderPopup");
+        phone.App.Tap("\ue992");
+        phone.App.Tap("Continuar");
+        var screen = phone.App.WaitFor("Refrendo boleta #100100001");
+        var reference = phone.Store.OxxoReferences.Values.Single().S("referencia");
+        Assert.Contains(reference, screen);
+        phone.App.Tap("Descargar tu código");
+        Assert.Matches($@"\[phone\] open file .*ReferenciaOxxo_{reference}\.pdf", phone.Output.ToString());
+        phone.App.Tap("Volver a Mis empeños");
+        ToPaymentMethods(phone, "Pagar Desempeño");
+        phone.App.Tap("Pago con tarjeta");
+        phone.App.WaitFor("Tarjeta. No 1111");
+        phone.App.Tap("Tarjeta. No 1111");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("page CvvRequestPage");
+        phone.App.Type("CVV", "12");
+        phone.App.Tap("Pagar");
+        Assert.Contains("Debes ingresar tres dígitos", phone.App.WaitFor("page CvvRequestPage"));
+        phone.App.Type("CVV", "123");
+        phone.App.Tap("Pagar");
+        phone.App.WaitFor("Tu pago se encuentra en proceso de validación", TimeSpan.FromSeconds(20));
+        Assert.Contains("web view follows to https://portal.example/", phone.Output.ToString());
+        Assert.Equal("charge_pending", phone.Store.Charges.Values.Single().S("status"));
+    }
+
+}
