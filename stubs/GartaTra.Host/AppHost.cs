@@ -61,18 +61,30 @@ public sealed partial class AppHost : IDisposable
 
     void Boot(string dataFolder, Func<MauiApp> createApp)
     {
+        // A new app process: no service the last app put in DependencyService's registry remains.
+        foreach (var field in typeof(DependencyService).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            if (field.GetValue(null) is System.Collections.IDictionary registry)
+                registry.Clear();
         Phone.Install(dataFolder, createApp.Method.Module.Assembly, _output);
         DispatcherProvider.SetCurrent(_loop);
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
 
+        // A phone starts the app in a fresh process: no DependencyService instance of an earlier start stays.
+        var dependencies = typeof(DependencyService);
+        ((System.Collections.IDictionary)dependencies.GetField("DependencyImplementations", Any).GetValue(null)).Clear();
+        ((System.Collections.IList)dependencies.GetField("DependencyTypes", Any).GetValue(null)).Clear();
+        dependencies.GetField("s_initialized", Any).SetValue(null, false);
         App = createApp();
+        // The platform's start (Android's MainActivity) readies the device's push registration.
+        DependencyService.Get<GartaTra.QuasaNex.Implementations.Notifications.NotificationRegistrationService>()?.RegisterDevice();
         var context = new MauiContext(new PhoneServices(App.Services, new()
         {
             ["Microsoft.Maui.Controls.DisplayAlert"] = new Func<Page, AlertArguments, Task<bool>>(ShowAlert),
             ["Microsoft.Maui.Controls.DisplayActionSheet"] = new Func<Page, ActionSheetArguments, Task<string>>(ShowActionSheet),
         }));
         var app = (Application)App.Services.GetRequiredService<IApplication>();
+        IPlatformApplication.Current = new PhoneApplication(App.Services, app);
         app.Handler = new PhoneHandler(context);
         _window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
         _window.Handler = new PhoneHandler(context);
@@ -82,6 +94,9 @@ public sealed partial class AppHost : IDisposable
                 Show(page);
             else if (e.Element is WebView { Handler: null } web)
                 web.Handler = new WebViewPhone(context, _loop.Post, Print);
+            // A popup gets its handler when pushed: the platform builds its view then.
+            else if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
+                popup.Handler = new PhoneHandler(context);
         };
         Show(_window.Page);
         ((IWindow)_window).Created();
@@ -151,6 +166,13 @@ public sealed partial class AppHost : IDisposable
     /// <summary>The phone's back button.</summary>
     public void Back() => Act(GoBack);
 
+    /// <summary>The user opens the app again from the background.</summary>
+    public void Resume() => Act(() =>
+    {
+        ((IWindow)_window).Resumed();
+        ((IWindow)_window).Activated();
+    });
+
     /// <summary>Waits, at most timeout, until the screen shows text; returns the screen.</summary>
     public string WaitFor(string text, TimeSpan? timeout = null)
     {
@@ -200,8 +222,9 @@ public sealed partial class AppHost : IDisposable
                     case "pick": Pick(first, rest); break;
                     case "go": Go(first); break;
                     case "back": Back(); break;
+                    case "resume": Resume(); break;
                     case "quit": return;
-                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, quit");
+                    default: throw new HostException("commands: show, type NAME TEXT, tap NAME-or-TEXT, pick NAME ITEM, go ROUTE, back, resume, quit");
                 }
             }
             catch (HostException e)
@@ -229,18 +252,32 @@ public sealed partial class AppHost : IDisposable
         return space < 0 ? (command, args, "") : (command, args[..space], args[(space + 1)..].Trim());
     }
 
-    public void Dispose() => _loop.Stop();
+    /// <summary>The app ends, and with it the popups it left open (Mopups keeps them process-wide).</summary>
+    public void Dispose()
+    {
+        if (PopupNavigation(out var navigation) is System.Type type)
+            _loop.Invoke(() => Popups().Select(popup => type.GetMethod("RemovePageAsync").Invoke(navigation, [popup, false])).ToList());
+        // DependencyService keeps its instances process-wide as well: the next app builds its own.
+        foreach (var data in ((System.Collections.IDictionary)typeof(DependencyService).GetField("DependencyImplementations", Any).GetValue(null)).Values.OfType<object>())
+            data.GetType().GetProperty("GlobalInstance", Any).SetValue(data, null);
+        _loop.Stop();
+    }
 }
 
 /// <summary>What a command could not do, told to whoever typed it.</summary>
 public sealed class HostException(string message) : Exception(message);
 
 /// <summary>
-/// The phone's side of the app and its window: no native view, only the MauiContext through
+/// The phone's side of the app, its window and its popups: no native view, only the MauiContext through
 /// which MAUI finds the app's services.
 /// </summary>
-sealed class PhoneHandler(IMauiContext context) : IElementHandler
+sealed class PhoneHandler(IMauiContext context) : IViewHandler
 {
+    public bool HasContainer { get; set; }
+    public object ContainerView => null;
+    IView IViewHandler.VirtualView => VirtualView as IView;
+    public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+    public void PlatformArrange(Rect frame) { }
     public object PlatformView => null;
     public IElement VirtualView { get; private set; }
     public IMauiContext MauiContext { get; private set; } = context;
@@ -250,6 +287,9 @@ sealed class PhoneHandler(IMauiContext context) : IElementHandler
     public void Invoke(string command, object args = null) { }
     public void DisconnectHandler() => VirtualView = null;
 }
+
+/// <summary>The platform's application object, through which code reaches the app's services.</summary>
+sealed record PhoneApplication(IServiceProvider Services, IApplication Application) : IPlatformApplication;
 
 /// <summary>The app's services, plus the keyed handlers through which MAUI shows alerts.</summary>
 sealed class PhoneServices(IServiceProvider app, Dictionary<string, object> keyed) : IKeyedServiceProvider

@@ -134,6 +134,8 @@ public sealed partial class AppHost
         DatePicker date => ("date", string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", date.Date)),
         TimePicker time => ("time", string.Format(CultureInfo.InvariantCulture, "{0:hh\\:mm}", time.Time)),
         Switch toggle => ("switch", toggle.IsToggled ? "on" : "off"),
+        WebView web => ("web", (web.Source as UrlWebViewSource)?.Url),
+        ZXing.Net.Maui.Controls.BarcodeGeneratorView barcode => ("barcode", $"{barcode.Value} ({barcode.Format})"),
         CheckBox check => ("check", check.IsChecked ? "on" : "off"),
         ActivityIndicator { IsRunning: true } => ("busy", null),
         ItemsView or ListView => ("list", null),
@@ -162,31 +164,50 @@ public sealed partial class AppHost
         var items = (list.ItemsSource as IEnumerable)?.Cast<object>().Where(i => i != null).ToList() ?? [];
         _shown[^1] = _shown[^1] with { Text = $"{items.Count} items" };
         if (items.Count == 0 && list.EmptyView is View empty)
+        {
+            // The platform shows the empty view inside the list, under the list's binding context.
+            if (empty.Parent is null)
+                list.AddLogicalChild(empty);
             Walk(empty, depth);
+        }
         else if (items.Count == 0 && list.EmptyView != null)
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
         var views = new Dictionary<object, View>();
-        for (var i = 0; i < items.Count; i++)
+        View Draw(object item, DataTemplate template) =>
+            views[item] = old.TryGetValue(item, out var view) ? view : ItemView(list, item, template);
+        // A grouped list draws each group's header, then the group's items.
+        var grouped = list is GroupableItemsView { IsGrouped: true } groupable ? groupable : null;
+        var rows = grouped is null ? items : items.SelectMany(group => (group as IEnumerable)?.Cast<object>() ?? []).ToList();
+        var headers = grouped is null ? [] : items.ToDictionary(group => (group as IEnumerable)?.Cast<object>().FirstOrDefault() ?? group, ReferenceEqualityComparer.Instance);
+        for (var i = 0; i < rows.Count; i++)
         {
-            if (!old.TryGetValue(items[i], out var view))
-                view = ItemView(list, items[i]);
-            views[items[i]] = view;
-            _itemRoots[view] = (list, items[i], i);
+            if (headers.TryGetValue(rows[i], out var group) && grouped.GroupHeaderTemplate is DataTemplate header)
+            {
+                _shown.Add(new(list, "group", null, null, depth));
+                Walk(Draw(group, header), depth + 1);
+            }
+            var view = Draw(rows[i], list.ItemTemplate);
+            _itemRoots[view] = (list, rows[i], i);
             _shown.Add(new(view, "item", null, (i + 1).ToString(CultureInfo.InvariantCulture), depth));
             Walk(view, depth + 1);
         }
+        foreach (var gone in old.Values.Except(views.Values))
+            list.RemoveLogicalChild(gone);
         _itemViews.AddOrUpdate(list, views);
     }
 
-    /// <summary>An item drawn through the list's ItemTemplate, as the platform would draw it.</summary>
-    static View ItemView(ItemsView list, object item)
+    /// <summary>
+    /// An item drawn through the list's ItemTemplate, as the platform would draw it: a logical child
+    /// of the list, so radio groups and name lookups reach it from the page.
+    /// </summary>
+    static View ItemView(ItemsView list, object item, DataTemplate template)
     {
-        var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+        template = template is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : template;
         var content = template?.CreateContent();
         var view = content as View ?? (content as ViewCell)?.View ?? new Label { Text = item.ToString() };
         view.BindingContext = item;
-        view.Parent = list;
+        list.AddLogicalChild(view);
         return view;
     }
 
@@ -227,14 +248,19 @@ public sealed partial class AppHost
             ?.GetValue(element) as ICommand;
 
     /// <summary>What the user can reach: the top popup, else the page and the bars around it.</summary>
-    Shown Find(string target)
+    Shown Find(string target) => Matches(target).FirstOrDefault() ?? throw new HostException($"nothing named or showing '{target}'");
+
+    /// <summary>What is named or shows the target, best first.</summary>
+    List<Shown> Matches(string target)
     {
         Render();
         var reachable = _shown.Skip(_topLayer + 1).Concat(_topLayer > 0 && Popups().Count == 0 ? _shown.Take(_topLayer) : []).ToList();
-        return reachable.FirstOrDefault(s => Same(s.Name, target))
-            ?? reachable.FirstOrDefault(s => Same(s.Text, target))
-            ?? reachable.FirstOrDefault(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)
-            ?? throw new HostException($"nothing named or showing '{target}'");
+        return reachable.Where(s => Same(s.Name, target))
+            .Concat(reachable.Where(s => s.Text == target))
+            .Concat(reachable.Where(s => Same(s.Text, target)))
+            // A filled entry still answers to its placeholder, the field's floating title.
+            .Concat(reachable.Where(s => s.Element is InputView input && Same(input.Placeholder, target)))
+            .Concat(reachable.Where(s => s.Text?.Contains(target.Trim(), StringComparison.OrdinalIgnoreCase) == true)).ToList();
     }
 
     static bool Same(string a, string b) => a != null && string.Equals(a.Trim(), b.Trim(), StringComparison.OrdinalIgnoreCase);
@@ -249,11 +275,18 @@ public sealed partial class AppHost
             alert.Choose(button);
             return;
         }
-        Activate(Find(target).Element, target);
+        // Of two showing the same text, such as a sheet's title and its button, the one that acts takes the tap.
+        var matches = Matches(target);
+        if (matches.Count == 0)
+            throw new HostException($"nothing named or showing '{target}'");
+        foreach (var match in matches)
+            if (Activate(match.Element, target))
+                return;
+        throw new HostException($"'{target}' does nothing when tapped");
     }
 
     /// <summary>A tap lands on the element and goes up to the first one that handles it.</summary>
-    void Activate(Element element, string target)
+    bool Activate(Element element, string target)
     {
         for (var at = element; at != null && at is not Page; at = at.Parent)
         {
@@ -266,38 +299,38 @@ public sealed partial class AppHost
                     button.Pressed();
                     button.Released();
                     button.Clicked();
-                    return;
+                    return true;
                 case RadioButton radio:
                     radio.IsChecked = true;
-                    return;
+                    return true;
                 case CheckBox check:
                     check.IsChecked = !check.IsChecked;
-                    return;
+                    return true;
                 case Switch toggle:
                     toggle.IsToggled = !toggle.IsToggled;
-                    return;
+                    return true;
             }
             if (at is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() is { Count: > 0 } taps)
             {
                 var send = typeof(TapGestureRecognizer).GetMethod("SendTapped", Any);
                 foreach (var tap in taps.Any(t => t.NumberOfTapsRequired <= 1) ? taps.Where(t => t.NumberOfTapsRequired <= 1) : taps)
                     send.Invoke(tap, [view, null]);
-                return;
+                return true;
             }
             if (Command(at) is ICommand command)
             {
                 var parameter = at.GetType().GetProperties().FirstOrDefault(p => p.Name == "CommandParameter")?.GetValue(at);
                 if (command.CanExecute(parameter))
                     command.Execute(parameter);
-                return;
+                return true;
             }
             if (_itemRoots.TryGetValue(at, out var row))
             {
                 Select(row.List, row.Item, row.Index, at);
-                return;
+                return true;
             }
         }
-        throw new HostException($"'{target}' does nothing when tapped");
+        return false;
     }
 
     static void Select(Element list, object item, int index, Element root)
@@ -359,9 +392,17 @@ public sealed partial class AppHost
                 var row = rows.FirstOrDefault(s => Same(s.Text, item) && s.Kind != "item")
                     ?? rows.FirstOrDefault(s => s.Text?.Contains(item, StringComparison.OrdinalIgnoreCase) == true && s.Kind != "item")
                     ?? throw new HostException($"no item '{item}' in the list");
-                Activate(row.Element, item);
+                if (!Activate(row.Element, item))
+                    throw new HostException($"'{item}' does nothing when tapped");
                 break;
             default:
+                // A field's title names it: the picker is the nearest one after the title in the title's control.
+                for (var at = shown.Element.Parent; at != null && at is not Page; at = at.Parent)
+                    if (Descendants(at).SkipWhile(v => v != shown.Element).OfType<Picker>().FirstOrDefault(v => v.IsVisible) is Picker titled)
+                    {
+                        PickIn(shown with { Element = titled }, item);
+                        return;
+                    }
                 throw new HostException($"'{shown.Name}' is not a picker or list");
         }
     }
@@ -382,6 +423,10 @@ public sealed partial class AppHost
         }
         var page = _window.Navigation.ModalStack.LastOrDefault() ?? _window.Page;
         if (!page.SendBackButtonPressed())
+        {
             Print("[phone] back: the app goes to the background");
+            ((IWindow)_window).Deactivated();
+            ((IWindow)_window).Stopped();
+        }
     }
 }
