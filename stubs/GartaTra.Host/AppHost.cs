@@ -61,6 +61,10 @@ public sealed partial class AppHost : IDisposable
 
     void Boot(string dataFolder, Func<MauiApp> createApp)
     {
+        // A new app process: no service the last app put in DependencyService's registry remains.
+        foreach (var field in typeof(DependencyService).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            if (field.GetValue(null) is System.Collections.IDictionary registry)
+                registry.Clear();
         Phone.Install(dataFolder, createApp.Method.Module.Assembly, _output);
         DispatcherProvider.SetCurrent(_loop);
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
@@ -82,6 +86,8 @@ public sealed partial class AppHost : IDisposable
         {
             if (e.Element is Page page)
                 Show(page);
+            else if (e.Element is WebView { Handler: null } web)
+                web.Handler = new WebViewPhone(context, _loop.Post, Print);
             // A popup gets its handler when pushed: the platform builds its view then.
             if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
                 popup.Handler = new PhoneHandler(context);
@@ -245,6 +251,9 @@ public sealed partial class AppHost : IDisposable
     {
         if (PopupNavigation(out var navigation) is System.Type type)
             _loop.Invoke(() => Popups().Select(popup => type.GetMethod("RemovePageAsync").Invoke(navigation, [popup, false])).ToList());
+        // DependencyService keeps its instances process-wide as well: the next app builds its own.
+        foreach (var data in ((System.Collections.IDictionary)typeof(DependencyService).GetField("DependencyImplementations", Any).GetValue(null)).Values.OfType<object>())
+            data.GetType().GetProperty("GlobalInstance", Any).SetValue(data, null);
         _loop.Stop();
     }
 }

@@ -164,7 +164,12 @@ public sealed partial class AppHost
         var items = (list.ItemsSource as IEnumerable)?.Cast<object>().Where(i => i != null).ToList() ?? [];
         _shown[^1] = _shown[^1] with { Text = $"{items.Count} items" };
         if (items.Count == 0 && list.EmptyView is View empty)
+        {
+            // The platform shows the empty view inside the list, under the list's binding context.
+            if (empty.Parent is null)
+                list.AddLogicalChild(empty);
             Walk(empty, depth);
+        }
         else if (items.Count == 0 && list.EmptyView != null)
             _shown.Add(new(list, "empty", null, list.EmptyView.ToString(), depth));
         var old = _itemViews.GetOrCreateValue(list);
@@ -251,6 +256,7 @@ public sealed partial class AppHost
         Render();
         var reachable = _shown.Skip(_topLayer + 1).Concat(_topLayer > 0 && Popups().Count == 0 ? _shown.Take(_topLayer) : []).ToList();
         return reachable.Where(s => Same(s.Name, target))
+            .Concat(reachable.Where(s => s.Text == target))
             .Concat(reachable.Where(s => Same(s.Text, target)))
             // A filled entry still answers to its placeholder, the field's floating title.
             .Concat(reachable.Where(s => s.Element is InputView input && Same(input.Placeholder, target)))
