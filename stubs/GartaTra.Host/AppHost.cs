@@ -70,6 +70,11 @@ public sealed partial class AppHost : IDisposable
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
 
+        // A phone starts the app in a fresh process: no DependencyService instance of an earlier start stays.
+        var dependencies = typeof(DependencyService);
+        ((System.Collections.IDictionary)dependencies.GetField("DependencyImplementations", Any).GetValue(null)).Clear();
+        ((System.Collections.IList)dependencies.GetField("DependencyTypes", Any).GetValue(null)).Clear();
+        dependencies.GetField("s_initialized", Any).SetValue(null, false);
         App = createApp();
         // The platform's start (Android's MainActivity) readies the device's push registration.
         DependencyService.Get<GartaTra.QuasaNex.Implementations.Notifications.NotificationRegistrationService>()?.RegisterDevice();
@@ -79,6 +84,7 @@ public sealed partial class AppHost : IDisposable
             ["Microsoft.Maui.Controls.DisplayActionSheet"] = new Func<Page, ActionSheetArguments, Task<string>>(ShowActionSheet),
         }));
         var app = (Application)App.Services.GetRequiredService<IApplication>();
+        IPlatformApplication.Current = new PhoneApplication(App.Services, app);
         app.Handler = new PhoneHandler(context);
         _window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
         _window.Handler = new PhoneHandler(context);
@@ -89,7 +95,7 @@ public sealed partial class AppHost : IDisposable
             else if (e.Element is WebView { Handler: null } web)
                 web.Handler = new WebViewPhone(context, _loop.Post, Print);
             // A popup gets its handler when pushed: the platform builds its view then.
-            if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
+            else if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
                 popup.Handler = new PhoneHandler(context);
         };
         Show(_window.Page);
@@ -281,6 +287,9 @@ sealed class PhoneHandler(IMauiContext context) : IViewHandler
     public void Invoke(string command, object args = null) { }
     public void DisconnectHandler() => VirtualView = null;
 }
+
+/// <summary>The platform's application object, through which code reaches the app's services.</summary>
+sealed record PhoneApplication(IServiceProvider Services, IApplication Application) : IPlatformApplication;
 
 /// <summary>The app's services, plus the keyed handlers through which MAUI shows alerts.</summary>
 sealed class PhoneServices(IServiceProvider app, Dictionary<string, object> keyed) : IKeyedServiceProvider
