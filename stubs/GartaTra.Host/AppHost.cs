@@ -95,7 +95,7 @@ public sealed partial class AppHost : IDisposable
             else if (e.Element is WebView { Handler: null } web)
                 web.Handler = new WebViewPhone(context, _loop.Post, Print);
             // A popup gets its handler when pushed: the platform builds its view then.
-            else if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
+            if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
                 popup.Handler = new PhoneHandler(context);
         };
         Show(_window.Page);
