@@ -36,6 +36,7 @@ public class CheckoutTests
     public void OxxoReferenceThenSavedCardThrough3dSecure()
     {
         using var phone = new Phone();
+        Preferences.Default.Set("ShowModalWorkingHours", false);
         phone.SignIn();
         ToPaymentMethods(phone, "Pagar Refrendo");
         phone.App.Tap("Pago en efectivo");
