@@ -11,8 +11,8 @@ using GartaTra.QuasaNex.Resources.Strings;
 namespace GartaTra.QuasaNex.ViewModels.Account;
 
 /// <summary>
-/// Password recovery, step 2: the 5-digit code texted to the customer. A new code can be asked for
-/// once the countdown that follows each sending ends.
+/// Password recovery, step 2: the 5-digit code texted to the customer. A new code, generated for
+/// the customer's phone and Monte card, can be asked for once the countdown after each one ends.
 /// </summary>
 public partial class PwdRecoverStep2ViewModel : BasePageViewModel, IPwdRecoverStep2ViewModel
 {
@@ -54,29 +54,34 @@ public partial class PwdRecoverStep2ViewModel : BasePageViewModel, IPwdRecoverSt
         if (parameters is PasswordRecoveryParameters recovery)
         {
             _recovery = recovery;
-            var phone = recovery.Phone ?? string.Empty;
-            Description = $"Ingresa el código de 5 dígitos que enviamos a tu celular con terminación {(phone.Length > 4 ? phone[^4..] : phone)}.";
-            // The first code went out in step 1.
+            Description = $"Ingresa el código de 5 dígitos que enviamos a tu celular con terminación {recovery.PhoneEnding}.";
+            // The first code went out with step 1's request.
             StartCountdown();
         }
     }
 
     /// <summary>
-    /// Has a code generated for the phone and Monte card and texts it; on failure the message goes
-    /// to showError.
+    /// Finds the customer's phone and Monte card, has a code generated for them and texts it.
     /// </summary>
-    internal static async Task<bool> SendCode(IPasswordUseCases passwordUseCases, string phone, string noCredential, Action<string> showError)
+    private async Task<bool> SendCode(string email)
     {
-        var (generated, code, generateError) = await passwordUseCases.GenerateNewCode(noCredential, phone);
-        if (!generated)
+        var (found, phone, noCredential, findError) = await _passwordUseCases.GetPhoneAndNoCredential(email);
+        if (!found)
         {
-            showError(generateError ?? AppResources.GenericAlertMessage);
+            HandleAlertError(findError ?? AppResources.GenericAlertMessage);
             return false;
         }
 
-        var (sent, sendError) = await passwordUseCases.SendNewSms(code, phone, true);
+        var (generated, code, generateError) = await _passwordUseCases.GenerateNewCode(noCredential, phone);
+        if (!generated)
+        {
+            HandleAlertError(generateError ?? AppResources.GenericAlertMessage);
+            return false;
+        }
+
+        var (sent, sendError) = await _passwordUseCases.SendNewSms(code, phone, true);
         if (!sent)
-            showError(sendError ?? AppResources.GenericAlertMessage);
+            HandleAlertError(sendError ?? AppResources.GenericAlertMessage);
         return sent;
     }
 
@@ -101,7 +106,7 @@ public partial class PwdRecoverStep2ViewModel : BasePageViewModel, IPwdRecoverSt
         if (_recovery is null)
             return;
 
-        if (await SendCode(_passwordUseCases, _recovery.Phone, _recovery.NoCredential, HandleAlertError))
+        if (await SendCode(_recovery.Email))
             await MainThread.InvokeOnMainThreadAsync(StartCountdown);
     });
 
