@@ -1,36 +1,23 @@
-using GartaTra.Domain.Enums.Pawns;
-using GartaTra.QuasaNex.Services;
 using GartaTra.StandInServer;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace GartaTra.Tests;
 
 public class CheckoutTests
 {
-    /// <summary>Ticks an operation of the first pawn, puts it in the cart as the pawns tab's pay does, and chooses how to pay.</summary>
-    static void ToPaymentMethods(Phone phone, string operation)
+    /// <summary>Ticks an operation of the first pawn, puts it in the cart, and chooses how to pay.</summary>
+    internal static void ToPaymentMethods(Phone phone, string operation)
     {
         phone.App.Tap("Empeños");
-        try
-        {
-            phone.App.WaitFor("Pagar Refrendo", TimeSpan.FromSeconds(5));
-        }
-        catch (TimeoutException)
-        {
-            phone.App.Tap("Actualizar");
-            phone.App.WaitFor("Pagar Refrendo");
-        }
+        phone.App.WaitFor("Pagar Refrendo");
         phone.App.Tap(operation);
-        var checkout = phone.App.App.Services.GetRequiredService<ICheckoutService>();
-        MainThread.InvokeOnMainThreadAsync(() => checkout.AddToCashAsync(TypeFilters.Valid)).Wait();
+        phone.App.Tap("Ir a pagar");
         phone.App.WaitFor("page CheckoutPage");
         phone.App.Tap("Elegir método de pago");
         phone.App.WaitFor("page PaymentMethodPage");
     }
 
     /// <summary>
-    /// One app for both (a second app in this process reads no pawns): the cart paid by an OXXO
-    /// reference, then a new cart by the saved card.
+    /// The cart paid by an OXXO reference, then a new cart by the saved card.
     /// </summary>
     [Fact]
     public void OxxoReferenceThenSavedCardThrough3dSecure()

@@ -372,6 +372,9 @@ public class BaseEntryEltenor : ContentView
         if (_entry is not null && _entry.Text != newValue)
             _entry.Text = newValue;
 
+        // A binding's null in place of the empty default is no typing: a form doesn't open with its messages.
+        if (string.IsNullOrEmpty(oldValue) && string.IsNullOrEmpty(newValue))
+            return;
         TextChanged?.Invoke(this, new TextChangedEventArgs(oldValue, newValue));
     }
 

@@ -60,8 +60,12 @@ public partial class PawnsPageViewModel : ListPageViewModel<PartidasModel>, IPaw
 
     public override void OnNavigatedTo()
     {
-        if (Items.Count == 0)
+        // A card payment's end sets NewPaymentIntent: the pawns it paid are read again.
+        if (Items.Count == 0 || Preferences.Get("NewPaymentIntent", false))
+        {
+            Preferences.Set("NewPaymentIntent", false);
             Load();
+        }
         ReportAnalyticsTappedTab();
     }
 

@@ -1,0 +1,158 @@
+using System.Text.Json.Nodes;
+using GartaTra.StandInServer;
+using static GartaTra.Tests.CheckoutTests;
+
+namespace GartaTra.Tests;
+
+public class CardPaymentTests
+{
+    static Phone SignedIn(Action<Store, string> beforeStart = null)
+    {
+        var phone = new Phone(beforeStart);
+        Preferences.Default.Set("ShowModalWorkingHours", false);
+        phone.SignIn();
+        return phone;
+    }
+
+    static void ToNewCard(Phone phone)
+    {
+        ToPaymentMethods(phone, "Pagar Refrendo");
+        phone.App.Tap("Pago con tarjeta");
+        phone.App.Tap("Agregar tarjeta de débito o crédito");
+        phone.App.WaitFor("page NewPaymentMethodPage");
+    }
+
+    static void Fill(Phone phone, string number, string month, string year)
+    {
+        phone.App.Type("Numero de tarjeta (16 digitos)", number);
+        phone.App.Type("Nombre del titular", "Laura Méndez");
+        phone.App.Type("MM", month);
+        phone.App.Type("AA", year);
+        phone.App.Type("CVV", "123");
+    }
+
+    /// <summary>The bank's answer to the charge as soon as the app makes it (the stand-in's test route).</summary>
+    static Task Answer(Phone phone, string result) => Task.Run(async () =>
+    {
+        using var http = new HttpClient { BaseAddress = new Uri(phone.Server.Address()) };
+        for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; Thread.Sleep(1))
+        {
+            string id;
+            lock (phone.Store) id = phone.Store.Charges.Keys.FirstOrDefault();
+            if (id != null)
+            {
+                (await http.PostAsync($"/test/openpay/charges/{id}/{result}", null)).EnsureSuccessStatusCode();
+                return;
+            }
+        }
+    });
+
+    static void PayWithSavedCard(Phone phone, string bankAnswer)
+    {
+        ToPaymentMethods(phone, "Pagar Refrendo");
+        phone.App.Tap("Pago con tarjeta");
+        phone.App.WaitFor("Tarjeta. No 1111");
+        phone.App.Tap("Tarjeta. No 1111");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("page CvvRequestPage");
+        phone.App.Type("CVV", "123");
+        var answer = Answer(phone, bankAnswer);
+        phone.App.Tap("Pagar");
+        answer.Wait();
+    }
+
+    [Fact]
+    public void NewCardIsTokenizedSavedAndCharged()
+    {
+        using var phone = SignedIn();
+        ToNewCard(phone);
+        Fill(phone, "5555555555554444", "12", "30");
+        phone.App.Type("Alias", "Nómina");
+        phone.App.Tap("checkManifest");
+        phone.App.Tap("checkSave");
+        phone.App.Tap("Pagar");
+        phone.App.WaitFor("page PaymentResultPage", TimeSpan.FromSeconds(20));
+        var saved = phone.Store.Fase2Cards.Values.Single(c => c.S("alias") == "Nómina");
+        Assert.Equal("4444", saved.S("digitos"));
+        var charge = phone.Store.Charges.Values.Single();
+        Assert.Equal(saved.S("id_openpay"), charge["card"].S("id"));
+        Assert.Equal(135m, charge.D("monto"));
+        Assert.Equal(charge.S("id"), phone.Store.Transactions.Values.Single().S("chargeId"));
+    }
+
+    /// <summary>Each rule of the form with its message; paying needs the terms, a form with a fault sends
+    /// nothing, and a card OpenPay refuses is neither saved nor charged.</summary>
+    [Fact]
+    public void NewCardFieldsAreCheckedEachWithItsMessage()
+    {
+        using var phone = SignedIn();
+        ToNewCard(phone);
+        Assert.DoesNotContain("Ingresa los 16 dígitos de la tarjeta.", phone.App.Screen());
+        foreach (var (field, text, message) in new[]
+        {
+            ("Numero de tarjeta (16 digitos)", "4111", "Ingresa los 16 dígitos de la tarjeta."),
+            ("Numero de tarjeta (16 digitos)", "4111a", "Ingresa solo dígitos"),
+            ("Nombre del titular", " ", "Ingresa el nombre del titular."),
+            ("MM", "13", "Ingresa un mes del 01 al 12."),
+        })
+        {
+            phone.App.Type(field, text);
+            Assert.Contains(message, phone.App.Screen());
+        }
+        phone.App.Tap("Pagar");
+        Assert.DoesNotContain("Ocurrió un error", phone.App.Screen());
+        phone.App.Tap("checkManifest");
+        phone.App.Tap("Pagar");
+        Assert.Contains("Ingresa solo dígitos", phone.App.WaitFor("Ocurrió un error"));
+        Assert.Empty(phone.Store.OpenPayTokens);
+
+        Fill(phone, "4111111111111111", "01", "20");
+        phone.App.Tap("Pagar");
+        phone.App.WaitFor("La fecha de expiración de la tarjeta es anterior a la fecha actual.");
+        Assert.Single(phone.Store.Fase2Cards);
+        Assert.Empty(phone.Store.Charges);
+    }
+
+    [Fact]
+    public void AtThreeSavedCardsTheAddSectionHides()
+    {
+        using var phone = SignedIn((store, _) =>
+        {
+            var card = store.Fase2Cards.Values.Single();
+            foreach (var id in new[] { "k2", "k3" })
+            {
+                var copy = (JsonObject)card.DeepClone();
+                copy["id_openpay"] = id;
+                store.Fase2Cards[id] = copy;
+            }
+        });
+        ToPaymentMethods(phone, "Pagar Refrendo");
+        phone.App.Tap("Pago con tarjeta");
+        var screen = phone.App.WaitFor("puedes guardar hasta 3 tarjetas");
+        Assert.DoesNotContain("Agregar tarjeta de débito o crédito", screen);
+    }
+
+    [Fact]
+    public void PaidChargeShowsAmountFolioAndReceipt()
+    {
+        using var phone = SignedIn();
+        PayWithSavedCard(phone, "paid");
+        var screen = phone.App.WaitFor("Pago realizado", TimeSpan.FromSeconds(20));
+        Assert.Contains("135.00", screen);
+        Assert.Contains(phone.Store.Transactions.Values.Single().S("idTransaccion"), screen);
+        phone.App.Tap("Descargar comprobante");
+        Assert.Matches(@"\[phone\] open file .*Recibo_100100001_Refrendo\.pdf", phone.Output.ToString());
+        phone.App.Tap("Ver mis empeños");
+        phone.App.WaitFor($"Fecha límite de pago: {DateTime.Today.AddDays(30):dd/MM/yyyy}");
+    }
+
+    [Fact]
+    public void DeclinedChargeOffersRetry()
+    {
+        using var phone = SignedIn();
+        PayWithSavedCard(phone, "failed");
+        phone.App.WaitFor("El pago no pudo ser procesado", TimeSpan.FromSeconds(20));
+        phone.App.Tap("Reintentar pago");
+        phone.App.WaitFor("page PawnsPage");
+    }
+}
