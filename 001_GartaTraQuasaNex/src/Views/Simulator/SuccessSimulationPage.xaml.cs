@@ -191,7 +191,10 @@ public partial class SuccessSimulationPage : PageRootEltenor
             {
                 Style = (Style)GetStaticResource("StandarHueLabelStyle"),
             };
-            descriptionLbl.SetBinding(Label.TextProperty, "Model.ElectronicDescription");
+            descriptionLbl.SetBinding(Label.TextProperty, "PropertyItem");
+
+            LabelEltenor titleLbl = new() { Style = (Style)GetStaticResource("LargeHueLabelStyle"), FontFamily = "RobotoBold", };
+            titleLbl.SetBinding(Label.TextProperty, "PropertyDescription");
 
             StackLayout textStack = new()
             {
@@ -200,12 +203,7 @@ public partial class SuccessSimulationPage : PageRootEltenor
                 Margin = 0,
                 Children =
                 {
-                    new LabelEltenor
-                    {
-                        Style = (Style)GetStaticResource("LargeHueLabelStyle"),
-                        FontFamily = "RobotoBold",
-                        Text = AppResources.SimulationInformationTitle,
-                    },
+                    titleLbl,
                     descriptionLbl,
                 }
             };
