@@ -88,4 +88,104 @@ public class SimulatorTests
         phone.App.Pick("loanType", "Venta a crédito");
         phone.App.WaitFor("list loans: 5 items");
     }
+
+    /// <summary>Signs in and opens the electronics simulator on screens (reminder and working-hours notice answered).</summary>
+    static Phone OpenElectronics(bool dontShowAgain = false)
+    {
+        var phone = new Phone();
+        Preferences.Default.Set("ShowModalWorkingHours", false);
+        phone.SignIn();
+        phone.App.Tap("Simula tu préstamo");
+        phone.App.Tap("Electrónicos");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("popup SimulatorRemindModal");
+        if (dontShowAgain)
+            phone.App.Tap("_checkBox");
+        phone.App.Tap("Entendido");
+        return phone;
+    }
+
+    /// <summary>Picks a screen through the cascading pickers and waits for its offer.</summary>
+    static void ScreenOffer(Phone phone)
+    {
+        phone.App.Pick("¿Cuál es la marca?", "Samsung");
+        phone.App.Pick("¿Cuál es el modelo?", "Crystal UHD");
+        phone.App.Pick("Tamaño", "55 pulgadas");
+        phone.App.Pick("Características especiales", "Smart TV 4K");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("Total a pagar");
+    }
+
+    [Fact]
+    public void Electronics_offer_after_the_reminder_and_exit_confirmation_is_emailed()
+    {
+        using var phone = OpenElectronics(dontShowAgain: true);
+        phone.App.Pick("¿Cuál es la marca?", "Samsung");
+        phone.App.Back();
+        phone.App.Tap("Salir");
+        Assert.DoesNotContain("popup", phone.App.WaitFor("page ElectronicsPage"));
+        phone.App.Back();
+        phone.App.Tap("Simular otra prenda");
+        phone.App.WaitFor("page SimulatorPage");
+        phone.App.Tap("Electrónicos");
+        phone.App.Tap("Continuar");
+        Assert.DoesNotContain("SimulatorRemindModal", phone.App.WaitFor("Samsung |"));
+        ScreenOffer(phone);
+        Assert.Matches(@"label: \D*4.160\s+label: Interés mensual: \D*208\s+label: Total a pagar: \D*4.368", phone.App.Screen());
+        phone.App.Tap("termsLink");
+        phone.App.WaitFor("page TermsPage");
+        phone.App.Back();
+        phone.App.Tap("sendButton");
+        var success = phone.App.WaitFor("page SuccessSimulationPage");
+        var email = phone.Store.Messages.Single(m => (string)m["channel"] == "E-MAIL");
+        Assert.Equal("laura.mendez@correo.example", (string)email["to"]);
+        var folio = System.Text.RegularExpressions.Regex.Match((string)email["text"], @"folio=(SIM\d+)").Groups[1].Value;
+        Assert.Contains(folio, success);
+        phone.App.Tap("Simular otra prenda");
+        phone.App.WaitFor("page SimulatorPage");
+    }
+
+    [Fact]
+    public void Branch_finder_lists_the_nearest_branches_of_a_postal_code()
+    {
+        using var phone = OpenElectronics();
+        ScreenOffer(phone);
+        phone.App.Tap("pawnButton");
+        // The postal code's entry has no name: the host finds it beside the page's button.
+        phone.App.Type("buttonVerify", "06000");
+        var branches = phone.App.WaitFor("Sucursal Del Valle");
+        Assert.Contains("Av. 5 de Mayo 32, Centro, Cuauhtémoc, CP 06000", branches);
+        Assert.Contains("0.5 km de distancia", branches);
+        Assert.Contains("7.2 km de distancia", branches);
+        phone.App.Tap("Ver mapa");
+        Assert.Contains("[phone] open URL https://www.google.com/maps/search/?api=1&query=19.4335,-99.1375", phone.Output.ToString());
+        phone.App.Type("buttonVerify", "0600");
+        Assert.DoesNotContain("Sucursal", phone.App.WaitFor("entry: 0600"));
+        phone.App.Type("buttonVerify", "99999");
+        Assert.DoesNotContain("Sucursal", phone.App.WaitFor("Ingresa un código postal válido"));
+    }
+
+    [Fact]
+    public void Success_shows_folio_email_branch_and_item_and_sends_the_simulation()
+    {
+        using var phone = OpenElectronics();
+        ScreenOffer(phone);
+        phone.App.Tap("pawnButton");
+        phone.App.Type("buttonVerify", "06000");
+        phone.App.WaitFor("Sucursal Narvarte");
+        phone.App.Tap("Sucursal Narvarte");
+        phone.App.Tap("Continuar");
+        var success = phone.App.WaitFor("page SuccessSimulationPage");
+        var folio = System.Text.RegularExpressions.Regex.Match(success, @"label: (SIM\d+)").Groups[1].Value;
+        Assert.Contains("label: laura.mendez@correo.example", success);
+        Assert.Contains("label: Sucursal Narvarte - Eje Central 1001", success);
+        Assert.Contains("label: Samsung", success);
+        phone.App.Tap("Recibir simulación en PDF");
+        phone.App.WaitFor("popup SuccessSimulatorModal");
+        var email = phone.Store.Messages.Single();
+        Assert.Equal("laura.mendez@correo.example", (string)email["to"]);
+        Assert.Contains($"folio={folio};", (string)email["text"]);
+        phone.App.Tap("Inicio");
+        phone.App.WaitFor("page DashboardPage");
+    }
 }

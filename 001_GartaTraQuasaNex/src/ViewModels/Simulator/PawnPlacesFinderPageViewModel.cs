@@ -110,7 +110,7 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
                             if (_sendToPdf && !string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(email))
                             {
                                 ElectronicsSimulatorEmail request = SendEmailHelper.GetEmailRequest(
-                                    name, email,
+                                    email, name,
                                     "Contrato", _model.Invoice,
                                     _typeSimulation, _model.IconSource, _template, _model.Amount.ToString("N0"));
 
