@@ -2,9 +2,12 @@ using CommunityToolkit.Mvvm.Input;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels;
+using GartaTra.Legacy.Models.GartaTraFase2;
+using GartaTra.Legacy.UseCases.Contracts;
 using GartaTra.QuasaNex.Helpers;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.ViewModels.Base;
+using GartaTra.QuasaNex.Views.Profile.Modals;
 using GartaTra.UI.Alerts;
 using GartaTra.UI.Enums;
 using GartaTra.UI.Pages;
@@ -231,5 +234,25 @@ public partial class BasePageViewModel : BaseViewModel, INavigationAware
     /// </summary>
     protected static Task<T> GetSettingsRemoteConfig<T>(TimeSpan? minimumFetchInterval = null) =>
         DependencyService.Get<IFirebaseRemoteConfig>().FetchActivateAndGetAsync<T>(typeof(T).Name, minimumFetchInterval);
+    #endregion
+
+    #region Saved cards
+    /// <summary>
+    /// Asks to confirm the saved card's deletion, deletes it and then runs deleted. The modal's
+    /// cancel also answers Confirm, but with no card.
+    /// </summary>
+    protected Task ConfirmDeleteCard(CardDetailGartaTraFase2 card, Func<Task> deleted) => card is null
+        ? Task.CompletedTask
+        : MainThread.InvokeOnMainThreadAsync(() => NavigationService.ShowPopup(new ConfirmDeleteCardModal(card)
+        {
+            ConfirmCompleted = (_, confirmed) => confirmed is null ? Task.CompletedTask : ExecuteTaskSafely(async () =>
+            {
+                var (removed, errorMessage) = await DependencyService.Get<IPaymentCardUseCases>().DeleteCard(confirmed.IdOpenpay);
+                if (removed)
+                    await deleted();
+                else
+                    HandleAlertError(errorMessage ?? AppResources.GenericAlertMessage);
+            })
+        }));
     #endregion
 }

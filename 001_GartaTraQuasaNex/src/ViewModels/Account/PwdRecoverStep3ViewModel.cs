@@ -6,7 +6,6 @@ using GartaTra.Domain.Interfaces.ViewModels;
 using GartaTra.Domain.Interfaces.ViewModels.Account;
 using GartaTra.Legacy.Services.Contracts;
 using GartaTra.QuasaNex.Resources.Strings;
-using GartaTra.QuasaNex.Views.Profile.Modals;
 
 namespace GartaTra.QuasaNex.ViewModels.Account;
 
@@ -14,24 +13,9 @@ namespace GartaTra.QuasaNex.ViewModels.Account;
 /// Password recovery, step 3: the new password, which must meet the check list and be typed twice,
 /// is registered with the code checked in step 2.
 /// </summary>
-public partial class PwdRecoverStep3ViewModel : BasePageViewModel, IPwdRecoverStep3ViewModel
+public partial class PwdRecoverStep3ViewModel : NewPasswordViewModel, IPwdRecoverStep3ViewModel
 {
     private PasswordRecoveryParameters _recovery;
-
-    [ObservableProperty]
-    private string _password = string.Empty;
-
-    [ObservableProperty]
-    private string _pwdConfirm = string.Empty;
-
-    [ObservableProperty]
-    private string _emptyCharacterError = string.Empty;
-
-    [ObservableProperty]
-    private bool _isValidNewPassword;
-
-    [ObservableProperty]
-    private bool _isValidConfirmNewPass;
 
     public PwdRecoverStep3ViewModel(IAlertService alertService,
         ILoadingService loadingService,
@@ -44,20 +28,6 @@ public partial class PwdRecoverStep3ViewModel : BasePageViewModel, IPwdRecoverSt
         base.OnApplyFirstParameters(parameters);
         _recovery = parameters as PasswordRecoveryParameters;
     }
-
-    partial void OnPasswordChanged(string value)
-    {
-        IsValidNewPassword = new PasswordRule().Check(value);
-        EmptyCharacterError = PasswordRule.HasSpaces(value) ? AppResources.SpaceCharacterNote : string.Empty;
-        OnPwdConfirmChanged(PwdConfirm);
-    }
-
-    partial void OnPwdConfirmChanged(string value) =>
-        IsValidConfirmNewPass = !string.IsNullOrEmpty(value) && value == Password;
-
-    [RelayCommand]
-    private Task ShowPasswordSuggest() =>
-        MainThread.InvokeOnMainThreadAsync(() => NavigationService.ShowPopup(new PasswordCreationModal()));
 
     [RelayCommand]
     private Task SavePassword() => ExecuteTaskSafely(async () =>

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using GartaTra.Domain.Enums.Modals;
 using GartaTra.Domain.Enums.Services;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.UseCases;
@@ -13,7 +12,6 @@ using GartaTra.Legacy.Services.Contracts;
 using GartaTra.Legacy.UseCases.Contracts;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.Views.Checkout.Modals;
-using GartaTra.QuasaNex.Views.Profile.Modals;
 
 namespace GartaTra.QuasaNex.ViewModels.Checkout;
 
@@ -144,28 +142,11 @@ public partial class PaymentMethodPageViewModel : BasePageViewModel, IPaymentMet
     }
 
     [RelayCommand]
-    private Task DeleteCard(CardDetailGartaTraFase2 card) => card is null
-        ? Task.CompletedTask
-        : MainThread.InvokeOnMainThreadAsync(() =>
-            NavigationService.ShowPopup(new ConfirmDeleteCardModal(card) { ConfirmCompleted = ConfirmDeleteCard }));
-
-    /// <summary>
-    /// The modal's cancel also answers Confirm, but with no card.
-    /// </summary>
-    private Task ConfirmDeleteCard(ResultConfirm result, CardDetailGartaTraFase2 card) => card is null
-        ? Task.CompletedTask
-        : ExecuteTaskSafely(async () =>
-        {
-            var (deleted, errorMessage) = await DependencyService.Get<IPaymentCardUseCases>().DeleteCard(card.IdOpenpay);
-            if (!deleted)
-            {
-                HandleAlertError(errorMessage ?? AppResources.GenericAlertMessage);
-                return;
-            }
-
-            IsDelete = false;
-            await ReloadCards();
-        });
+    private Task DeleteCard(CardDetailGartaTraFase2 card) => ConfirmDeleteCard(card, () =>
+    {
+        IsDelete = false;
+        return ReloadCards();
+    });
 
     /// <summary>
     /// Choosing OXXO clears the chosen card and reminds how the reference is paid.

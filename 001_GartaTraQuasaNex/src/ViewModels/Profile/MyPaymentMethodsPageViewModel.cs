@@ -1,13 +1,10 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using GartaTra.Domain.Enums.Modals;
 using GartaTra.Domain.Interfaces.Services;
 using GartaTra.Domain.Interfaces.ViewModels.Profile;
 using GartaTra.Legacy.Models.GartaTraFase2;
 using GartaTra.Legacy.UseCases.Contracts;
-using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.ViewModels.Checkout;
-using GartaTra.QuasaNex.Views.Profile.Modals;
 
 namespace GartaTra.QuasaNex.ViewModels.Profile;
 
@@ -48,26 +45,9 @@ public partial class MyPaymentMethodsPageViewModel : ListPageViewModel<CardDetai
     }
 
     [RelayCommand]
-    private Task DeletePaymentMethod(CardDetailGartaTraFase2 card) => card is null
-        ? Task.CompletedTask
-        : MainThread.InvokeOnMainThreadAsync(() =>
-            NavigationService.ShowPopup(new ConfirmDeleteCardModal(card) { ConfirmCompleted = ConfirmDelete }));
-
-    /// <summary>
-    /// The modal's cancel also answers Confirm, but with no card.
-    /// </summary>
-    private Task ConfirmDelete(ResultConfirm result, CardDetailGartaTraFase2 card) => card is null
-        ? Task.CompletedTask
-        : ExecuteTaskSafely(async () =>
-        {
-            var (deleted, errorMessage) = await DependencyService.Get<IPaymentCardUseCases>().DeleteCard(card.IdOpenpay);
-            if (!deleted)
-            {
-                HandleAlertError(errorMessage ?? AppResources.GenericAlertMessage);
-                return;
-            }
-
-            IsDelete = false;
-            await Load();
-        });
+    private Task DeletePaymentMethod(CardDetailGartaTraFase2 card) => ConfirmDeleteCard(card, () =>
+    {
+        IsDelete = false;
+        return Load();
+    });
 }

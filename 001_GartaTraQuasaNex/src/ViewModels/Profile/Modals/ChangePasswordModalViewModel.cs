@@ -5,7 +5,6 @@ using GartaTra.Domain.Interfaces.UseCases;
 using GartaTra.Domain.Interfaces.ViewModels.Profile.Modals;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.ViewModels.Account;
-using GartaTra.QuasaNex.Views.Profile.Modals;
 
 namespace GartaTra.QuasaNex.ViewModels.Profile.Modals;
 
@@ -13,7 +12,7 @@ namespace GartaTra.QuasaNex.ViewModels.Profile.Modals;
 /// Change of password: the current password, and a new one that meets the check list typed twice.
 /// On success the modal shows the e-mail the confirmation goes to.
 /// </summary>
-public partial class ChangePasswordModalViewModel : BasePageViewModel, IChangePasswordModalViewModel
+public partial class ChangePasswordModalViewModel : NewPasswordViewModel, IChangePasswordModalViewModel
 {
     private readonly IUserSessionUseCases _userSessionUseCases;
 
@@ -22,21 +21,6 @@ public partial class ChangePasswordModalViewModel : BasePageViewModel, IChangePa
 
     [ObservableProperty]
     private bool _isValid = true;
-
-    [ObservableProperty]
-    private string _password = string.Empty;
-
-    [ObservableProperty]
-    private string _pwdConfirm = string.Empty;
-
-    [ObservableProperty]
-    private string _emptyCharacterError = string.Empty;
-
-    [ObservableProperty]
-    private bool _isValidNewPassword;
-
-    [ObservableProperty]
-    private bool _isValidConfirmNewPass;
 
     [ObservableProperty]
     private bool _successUpdate;
@@ -53,20 +37,6 @@ public partial class ChangePasswordModalViewModel : BasePageViewModel, IChangePa
     }
 
     partial void OnOldPasswordChanged(string value) => IsValid = !string.IsNullOrEmpty(value);
-
-    partial void OnPasswordChanged(string value)
-    {
-        IsValidNewPassword = new PasswordRule().Check(value);
-        EmptyCharacterError = PasswordRule.HasSpaces(value) ? AppResources.SpaceCharacterNote : string.Empty;
-        OnPwdConfirmChanged(PwdConfirm);
-    }
-
-    partial void OnPwdConfirmChanged(string value) =>
-        IsValidConfirmNewPass = !string.IsNullOrEmpty(value) && value == Password;
-
-    [RelayCommand]
-    private Task ShowPasswordSuggest() =>
-        MainThread.InvokeOnMainThreadAsync(() => NavigationService.ShowPopup(new PasswordCreationModal()));
 
     [RelayCommand]
     private Task ChangePassword() => ExecuteTaskSafely(async () =>
