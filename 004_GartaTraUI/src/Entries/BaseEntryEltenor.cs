@@ -1,4 +1,5 @@
 using GartaTra.UI.Entries.Components;
+using Microsoft.Maui.Controls.Shapes;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
@@ -454,6 +455,25 @@ public class BaseEntryEltenor : ContentView
             icon.GestureRecognizers.Add(tap);
         }
         return icon;
+    }
+
+    /// <summary>
+    /// The rounded, bordered box around an input row, its background and border bound by name to
+    /// the source's backgroundPath and BorderColor.
+    /// </summary>
+    internal static Border CreateFrame(BindableObject source, View row, string backgroundPath)
+    {
+        var frame = new Border
+        {
+            Padding = new Thickness(12, 0),
+            MinimumHeightRequest = 48,
+            StrokeThickness = 1,
+            StrokeShape = new RoundRectangle { CornerRadius = 8 },
+            Content = row
+        };
+        frame.SetBinding(BackgroundColorProperty, new Binding(backgroundPath, source: source));
+        frame.SetBinding(Border.StrokeProperty, new Binding(nameof(BorderColor), source: source));
+        return frame;
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Microsoft.Maui.Controls.Shapes;
 
 namespace GartaTra.UI.Entries;
 
@@ -35,16 +34,7 @@ public class EntryEltenor : BaseEntryEltenor
         row.Add(entry, 1, 0);
         row.Add(trailing, 2, 0);
 
-        var frame = new Border
-        {
-            Padding = new Thickness(12, 0),
-            MinimumHeightRequest = 48,
-            StrokeThickness = 1,
-            StrokeShape = new RoundRectangle { CornerRadius = 8 },
-            Content = row
-        };
-        frame.SetBinding(BackgroundColorProperty, new Binding(nameof(BackgroundEntryColor), source: this));
-        frame.SetBinding(Border.StrokeProperty, new Binding(nameof(BorderColor), source: this));
+        var frame = CreateFrame(this, row, nameof(BackgroundEntryColor));
 
         var helper = CreateHelper(this, out var helperLabel);
         SetHelperLabel(helperLabel);

@@ -1,5 +1,4 @@
 using GartaTra.UI.Entries;
-using Microsoft.Maui.Controls.Shapes;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
@@ -253,16 +252,7 @@ public class MaterialPickerEltenor : ContentView
         row.Add(_picker, 0, 0);
         row.Add(icon, 1, 0);
 
-        var frame = new Border
-        {
-            Padding = new Thickness(12, 0),
-            MinimumHeightRequest = 48,
-            StrokeThickness = 1,
-            StrokeShape = new RoundRectangle { CornerRadius = 8 },
-            Content = row
-        };
-        frame.SetBinding(BackgroundColorProperty, new Binding(nameof(BackgroundPickerColor), source: this));
-        frame.SetBinding(Border.StrokeProperty, new Binding(nameof(BorderColor), source: this));
+        var frame = BaseEntryEltenor.CreateFrame(this, row, nameof(BackgroundPickerColor));
 
         Content = new VerticalStackLayout
         {
