@@ -39,6 +39,8 @@ public sealed class MainLoop : IDispatcher, IDispatcherProvider
     void Run()
     {
         SynchronizationContext.SetSynchronizationContext(new LoopContext(this));
+        // The phone of a customer in Mexico: amounts and dates read as there, in all the app runs.
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = new("es-MX");
         foreach (var action in _queue.GetConsumingEnumerable())
         {
             try { action(); }
