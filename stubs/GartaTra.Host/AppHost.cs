@@ -66,6 +66,9 @@ public sealed partial class AppHost : IDisposable
             if (field.GetValue(null) is System.Collections.IDictionary registry)
                 registry.Clear();
         Phone.Install(dataFolder, createApp.Method.Module.Assembly, _output);
+        // The phone asks its user for a permission in its own dialog, shown as an alert.
+        GartaTra.QuasaNex.Helpers.PermissionsHelper.StorageWrite = new StorageWritePhone(dataFolder,
+            (question, answers) => ShowActionSheet(null, new(question, null, null, answers)));
         DispatcherProvider.SetCurrent(_loop);
         typeof(MainThread).GetMethod("SetCustomImplementation", Any)
             .Invoke(null, [new Func<bool>(() => _loop.IsLoopThread), new Action<Action>(_loop.Post)]);
@@ -88,12 +91,19 @@ public sealed partial class AppHost : IDisposable
         app.Handler = new PhoneHandler(context);
         _window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
         _window.Handler = new PhoneHandler(context);
+        // The platform builds a view for the window's page and for each view shown: views that wait for
+        // their handler (to reach the app's services through the main page's) get one.
+        _window.Page.Handler ??= new PhoneHandler(context);
         _window.DescendantAdded += (_, e) =>
         {
             if (e.Element is Page page)
                 Show(page);
             else if (e.Element is WebView { Handler: null } web)
                 web.Handler = new WebViewPhone(context, _loop.Post, Print);
+            else if (e.Element is GartaTra.UI.CaptureView.CaptureViewEltenor { Handler: null } capture)
+                capture.Handler = new CaptureViewPhone(context, dataFolder, Print);
+            else if (e.Element is View { Handler: null } view)
+                view.Handler = new PhoneHandler(context);
             // A popup gets its handler when pushed: the platform builds its view then.
             if (e.Element is Page { Handler: null } popup && popup.Parent == _window && popup != _window.Page)
                 popup.Handler = new PhoneHandler(context);

@@ -1,7 +1,8 @@
 // Stands in for what the phone's platform gives MAUI Essentials: preferences, secure storage and
 // version tracking kept in a data folder, the app's name and version, the device and its display,
 // an internet connection, and the launcher, browser, dialer, e-mail and share sheets, which print
-// what they would open. Essentials' SetDefault/SetCurrent are internal: they are set by reflection.
+// what they would open (a link only an app opens, where the data folder's installed-apps.txt names
+// that app's link scheme). Essentials' SetDefault/SetCurrent are internal: they are set by reflection.
 using System.Globalization;
 using System.Reflection;
 using System.Text.Json;
@@ -17,7 +18,7 @@ static class Phone
         Directory.CreateDirectory(dataFolder);
         var preferences = new FolderPreferences(Path.Combine(dataFolder, "preferences.json"));
         var appInfo = new HostAppInfo(app);
-        var actions = new PhoneActions(output);
+        var actions = new PhoneActions(output, Path.Combine(dataFolder, "installed-apps.txt"));
         var essentials = typeof(Preferences).Assembly;
         Set(typeof(Preferences), "SetDefault", preferences);
         Set(typeof(SecureStorage), "SetDefault", new FolderSecureStorage(Path.Combine(dataFolder, "secure-storage.json")));
@@ -162,9 +163,18 @@ sealed class HostConnectivity : IConnectivity
     public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged { add { } remove { } }
 }
 
-/// <summary>What would leave the app for another one: printed as "[phone] ...".</summary>
-sealed class PhoneActions(TextWriter output) : ILauncher, IBrowser, IPhoneDialer, IEmail, IShare
+/// <summary>
+/// What would leave the app for another one: printed as "[phone] ...". A link opens in the phone's
+/// own apps (browser, dialer, mail, maps, files) or in an installed app whose link scheme is a line
+/// of installedApps.
+/// </summary>
+sealed class PhoneActions(TextWriter output, string installedApps) : ILauncher, IBrowser, IPhoneDialer, IEmail, IShare
 {
+    static readonly string[] Own = ["http", "https", "tel", "mailto", "geo", "file"];
+
+    bool Opens(Uri uri) => uri.IsAbsoluteUri && (Own.Contains(uri.Scheme)
+        || File.Exists(installedApps) && File.ReadLines(installedApps).Any(app => app.Trim() == uri.Scheme));
+
     Task<bool> Print(string what)
     {
         lock (output)
@@ -172,10 +182,10 @@ sealed class PhoneActions(TextWriter output) : ILauncher, IBrowser, IPhoneDialer
         return Task.FromResult(true);
     }
 
-    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(uri.IsAbsoluteUri);
+    public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(Opens(uri));
     public Task<bool> OpenAsync(Uri uri) => Print("open URL " + uri);
     public Task<bool> OpenAsync(OpenFileRequest request) => Print("open file " + request.File?.FullPath);
-    public Task<bool> TryOpenAsync(Uri uri) => Print("open URL " + uri);
+    public Task<bool> TryOpenAsync(Uri uri) => Opens(uri) ? Print("open URL " + uri) : Task.FromResult(false);
     public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) => Print("open URL " + uri);
     public bool IsSupported => true;
     public void Open(string number) => Print("call " + number);

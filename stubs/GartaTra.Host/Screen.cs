@@ -275,6 +275,16 @@ public sealed partial class AppHost
             alert.Choose(button);
             return;
         }
+        // "TEXT #N": the Nth of those showing the same text, such as the "Ver pasos" of each guide card.
+        if (System.Text.RegularExpressions.Regex.Match(target, @"^(.+) #(\d+)$") is { Success: true } nth)
+        {
+            var text = nth.Groups[1].Value;
+            var shown = Matches(text).Where(s => Same(s.Text, text)).Distinct().ElementAtOrDefault(int.Parse(nth.Groups[2].Value) - 1)
+                ?? throw new HostException($"no {target} showing");
+            if (!Activate(shown.Element, target))
+                throw new HostException($"'{target}' does nothing when tapped");
+            return;
+        }
         // Of two showing the same text, such as a sheet's title and its button, the one that acts takes the tap.
         var matches = Matches(target);
         if (matches.Count == 0)
