@@ -18,6 +18,9 @@ public class Store
     /// <summary>Every SMS and e-mail the servers would have sent, in order.</summary>
     public readonly List<JsonObject> Messages = new();
 
+    /// <summary>The bank's answer to the next charge, set only by a test's own call; null leaves it unpaid.</summary>
+    public string NextChargeResult;
+
     private int _sequence = 1000;
 
     public string NextId(string prefix = "") => prefix + Interlocked.Increment(ref _sequence);

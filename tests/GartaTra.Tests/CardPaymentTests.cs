@@ -31,21 +31,12 @@ public class CardPaymentTests
         phone.App.Type("CVV", "123");
     }
 
-    /// <summary>The bank's answer to the charge as soon as the app makes it (the stand-in's test route).</summary>
-    static Task Answer(Phone phone, string result) => Task.Run(async () =>
+    /// <summary>The bank's answer to the next charge the app makes (the stand-in's test route).</summary>
+    static void Answer(Phone phone, string result)
     {
         using var http = new HttpClient { BaseAddress = new Uri(phone.Server.Address()) };
-        for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; Thread.Sleep(1))
-        {
-            string id;
-            lock (phone.Store) id = phone.Store.Charges.Keys.FirstOrDefault();
-            if (id != null)
-            {
-                (await http.PostAsync($"/test/openpay/charges/{id}/{result}", null)).EnsureSuccessStatusCode();
-                return;
-            }
-        }
-    });
+        http.PostAsync($"/test/openpay/next-charge/{result}", null).Result.EnsureSuccessStatusCode();
+    }
 
     static void PayWithSavedCard(Phone phone, string bankAnswer)
     {
@@ -56,9 +47,8 @@ public class CardPaymentTests
         phone.App.Tap("Continuar");
         phone.App.WaitFor("page CvvRequestPage");
         phone.App.Type("CVV", "123");
-        var answer = Answer(phone, bankAnswer);
+        Answer(phone, bankAnswer);
         phone.App.Tap("Pagar");
-        answer.Wait();
     }
 
     [Fact]

@@ -201,6 +201,11 @@ public static class OpenPay
         if (redirect != null) charge["redirect"] = redirect;
         charge["card"]["customer_id"] = customerId;
         s.Charges[id] = charge;
+        if (s.NextChargeResult is { } answer)
+        {
+            s.NextChargeResult = null;
+            TestOnly.Settle(s, charge, answer);
+        }
         return (charge, null);
     }
 
