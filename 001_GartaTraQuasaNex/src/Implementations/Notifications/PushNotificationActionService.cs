@@ -1,11 +1,9 @@
 namespace GartaTra.QuasaNex.Implementations.Notifications;
 
 /// <summary>
-/// Hands the action of a tapped push notification to whoever listens in the app.
+/// Registered at start (MauiProgram) for the actions of tapped push notifications; nothing in this
+/// build hands it one (the platform's notification tap is Android's), so it has no members yet.
 /// </summary>
 public class PushNotificationActionService
 {
-    public event EventHandler<string> ActionTriggered;
-
-    public void TriggerAction(string action) => ActionTriggered?.Invoke(this, action);
 }

@@ -9,6 +9,7 @@ using GartaTra.Legacy.Enums;
 using GartaTra.Legacy.Models.Oxxo;
 using GartaTra.Legacy.Services.Contracts;
 using GartaTra.QuasaNex.Helpers;
+using GartaTra.QuasaNex.Platforms.Android.DependencyServices;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.Services;
 
@@ -154,7 +155,7 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
             return;
         }
 
-        await PdfFileHelper.OpenPdf($"ReferenciaOxxo_{ReferenceNumber}", pdf.PdfBase64);
+        await DependencyService.Get<DataViewerAndroid>().ShowPdf($"ReferenciaOxxo_{ReferenceNumber}", pdf.PdfBase64);
     });
 
     [RelayCommand]

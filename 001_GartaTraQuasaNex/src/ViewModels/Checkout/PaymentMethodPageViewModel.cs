@@ -10,6 +10,7 @@ using GartaTra.Legacy.Enums;
 using GartaTra.Legacy.Models.GartaTraFase2;
 using GartaTra.Legacy.Services.Contracts;
 using GartaTra.Legacy.UseCases.Contracts;
+using GartaTra.QuasaNex.Platforms.Android.DependencyServices;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.Views.Checkout.Modals;
 
@@ -191,7 +192,7 @@ public partial class PaymentMethodPageViewModel : BasePageViewModel, IPaymentMet
     /// </summary>
     private void OpenAppCitibanamex() => MainThread.BeginInvokeOnMainThread(async () =>
     {
-        if (!await Launcher.Default.TryOpenAsync(new Uri(AppCitibanamexUrl)))
+        if (!await DependencyService.Get<OpenExternalApplicationAndroid>().OpenApplication(AppCitibanamexUrl))
             await NavigationService.ShowPopup(new ExternalAppErrorPopup());
     });
 

@@ -11,6 +11,7 @@ using GartaTra.Legacy.Services.Contracts;
 using GartaTra.Legacy.Services.Models;
 using GartaTra.Legacy.UseCases.Contracts;
 using GartaTra.QuasaNex.Helpers;
+using GartaTra.QuasaNex.Platforms.Android.DependencyServices;
 using GartaTra.QuasaNex.Resources.Strings;
 using GartaTra.QuasaNex.Services;
 
@@ -125,7 +126,7 @@ public partial class PaymentResultPageViewModel : BasePageViewModel, IPaymentRes
         }
 
         foreach (var voucher in vouchers)
-            await PdfFileHelper.OpenPdf($"Recibo_{voucher.FolioPartida}_{voucher.NombreOperacion}", voucher.Recibo);
+            await DependencyService.Get<DataViewerAndroid>().ShowPdf($"Recibo_{voucher.FolioPartida}_{voucher.NombreOperacion}", voucher.Recibo);
     });
 
     /// <summary>

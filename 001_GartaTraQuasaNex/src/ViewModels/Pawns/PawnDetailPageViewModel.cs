@@ -8,6 +8,7 @@ using GartaTra.Domain.Interfaces.ViewModels.Pawns;
 using GartaTra.Domain.Models.Groups;
 using GartaTra.Legacy.Models;
 using GartaTra.QuasaNex.Helpers;
+using GartaTra.QuasaNex.Platforms.Android.DependencyServices;
 using GartaTra.QuasaNex.Resources.Strings;
 
 namespace GartaTra.QuasaNex.ViewModels.Pawns;
@@ -80,6 +81,6 @@ public partial class PawnDetailPageViewModel : ListPageViewModel<MovementsGroup>
             return;
         }
 
-        await PdfFileHelper.OpenPdf($"EstadoDeCuenta_{Pawn.Folio}", pdf);
+        await DependencyService.Get<DataViewerAndroid>().ShowPdf($"EstadoDeCuenta_{Pawn.Folio}", pdf);
     });
 }

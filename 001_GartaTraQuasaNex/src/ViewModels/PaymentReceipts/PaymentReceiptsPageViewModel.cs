@@ -7,6 +7,7 @@ using GartaTra.Domain.Interfaces.ViewModels.PaymentReceipts;
 using GartaTra.Domain.Models.Groups;
 using GartaTra.Domain.Models.Pawns;
 using GartaTra.QuasaNex.Helpers;
+using GartaTra.QuasaNex.Platforms.Android.DependencyServices;
 using GartaTra.QuasaNex.Resources.Strings;
 
 namespace GartaTra.QuasaNex.ViewModels.PaymentReceipts;
@@ -74,6 +75,6 @@ public partial class PaymentReceiptsPageViewModel : ListPageViewModel<ReceiptGro
             return;
         }
 
-        await PdfFileHelper.OpenPdf($"Recibo_{receipt.GarmentId}_{receipt.TransactionId}", pdf);
+        await DependencyService.Get<DataViewerAndroid>().ShowPdf($"Recibo_{receipt.GarmentId}_{receipt.TransactionId}", pdf);
     });
 }
