@@ -14,7 +14,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Jewels_from_login_show_the_plans_the_server_computes()
+    public void JewelsFromLoginShowThePlansTheServerComputes()
     {
         using var phone = OpenSimulator();
         var hub = phone.App.Screen();
@@ -34,7 +34,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Brand_watch_is_picked_by_brand_and_model_and_offered()
+    public void BrandWatchIsPickedByBrandAndModelAndOffered()
     {
         using var phone = OpenSimulator();
         phone.App.Tap("Relojes");
@@ -52,7 +52,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Coins_refuse_decimals_and_offer_on_the_quantity()
+    public void CoinsRefuseDecimalsAndOfferOnTheQuantity()
     {
         using var phone = OpenSimulator();
         phone.App.Tap("Monedas");
@@ -68,7 +68,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Car_offers_come_from_brand_model_year_version_and_mileage()
+    public void CarOffersComeFromBrandModelYearVersionAndMileage()
     {
         using var phone = OpenSimulator();
         phone.App.Tap("Autos");
@@ -117,7 +117,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Electronics_offer_after_the_reminder_and_exit_confirmation_is_emailed()
+    public void ElectronicsOfferAfterTheReminderAndExitConfirmationIsEmailed()
     {
         using var phone = OpenElectronics(dontShowAgain: true);
         phone.App.Pick("¿Cuál es la marca?", "Samsung");
@@ -146,7 +146,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Branch_finder_lists_the_nearest_branches_of_a_postal_code()
+    public void BranchFinderListsTheNearestBranchesOfAPostalCode()
     {
         using var phone = OpenElectronics();
         ScreenOffer(phone);
@@ -166,7 +166,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void Success_shows_folio_email_branch_and_item_and_sends_the_simulation()
+    public void SuccessShowsFolioEmailBranchAndItemAndSendsTheSimulation()
     {
         using var phone = OpenElectronics();
         ScreenOffer(phone);
