@@ -151,13 +151,23 @@ public class AccountTests
     public async Task AnIdleSessionEnds()
     {
         using var phone = new Phone();
+        Preferences.Default.Set("ShowModalWorkingHours", false);
         phone.SignIn();
+        phone.App.Tap("Empeños");
+        phone.App.Tap("Pagar Refrendo");
         UserSessionMonitorService.SessionTimeout = TimeSpan.Zero;
         try
         {
             var screen = phone.App.WaitFor("popup SessionTimeoutAlertModal", TimeSpan.FromSeconds(20));
             Assert.StartsWith("route: //Login", screen);
             Assert.Null(await SecureStorage.Default.GetAsync("IdClient"));
+            UserSessionMonitorService.SessionTimeout = TimeSpan.FromMinutes(5);
+
+            // The next customer on the phone starts with nothing to pay.
+            phone.App.Tap("Iniciar Sesión");
+            phone.SignIn("ana.torres@correo.example", "Prenda#2024");
+            phone.App.Tap("Empeños");
+            Assert.Matches(@"Total a pagar\s+label: \$0\.00", phone.App.WaitFor("page PawnsPage"));
         }
         finally
         {

@@ -38,8 +38,11 @@ public class CardPaymentTests
         http.PostAsync($"/test/openpay/next-charge/{result}", null).Result.EnsureSuccessStatusCode();
     }
 
-    static void PayWithSavedCard(Phone phone, string bankAnswer)
+    /// <summary>Pays the renewal of the first pawn of the pawns tab named.</summary>
+    static void PayWithSavedCard(Phone phone, string bankAnswer, string tab = "Activas")
     {
+        phone.App.Tap("Empeños");
+        phone.App.Tap(tab);
         ToPaymentMethods(phone, "Pagar Refrendo");
         phone.App.Tap("Pago con tarjeta");
         phone.App.WaitFor("Tarjeta. No 1111");
@@ -126,14 +129,34 @@ public class CardPaymentTests
     public void PaidChargeShowsAmountFolioAndReceipt()
     {
         using var phone = SignedIn();
-        PayWithSavedCard(phone, "paid");
+        PayWithSavedCard(phone, "paid", "Por Vencer");
         var screen = phone.App.WaitFor("Pago realizado", TimeSpan.FromSeconds(20));
-        Assert.Contains("135.00", screen);
+        Assert.Contains("290.00", screen);
         Assert.Contains(phone.Store.Transactions.Values.Single().S("idTransaccion"), screen);
         phone.App.Tap("Descargar comprobante");
-        Assert.Matches(@"\[phone\] open file .*Recibo_100100001_Refrendo\.pdf", phone.Output.ToString());
+        Assert.Matches(@"\[phone\] open file .*Recibo_100100021_Refrendo\.pdf", phone.Output.ToString());
         phone.App.Tap("Ver mis empeños");
         phone.App.WaitFor($"Fecha límite de pago: {DateTime.Today.AddDays(30):dd/MM/yyyy}");
+        // The tab it was paid from reads its pawns again too: the renewed pawn, ticked, is gone.
+        phone.App.Tap("Por Vencer");
+        Assert.DoesNotContain("Boleta #100100021", phone.App.WaitFor("Boleta #100100022"));
+    }
+
+    /// <summary>A charge the server refuses returns to the pawns with nothing ticked and nothing left to pay.</summary>
+    [Fact]
+    public void RefusedChargeLeavesNothingToPay()
+    {
+        using var phone = SignedIn();
+        phone.App.Tap("Empeños");
+        phone.App.WaitFor("Boleta #100100001");
+        // Redeemed at a branch after the list was read: the server refuses its renewal.
+        lock (phone.Store) phone.Store.Pawn("100100001")["liquidada"] = true;
+        PayWithSavedCard(phone, "paid");
+        phone.App.WaitFor("ya fue desempeñada", TimeSpan.FromSeconds(20));
+        phone.App.Tap("Empeños");
+        Assert.Matches(@"Total a pagar\s+label: \$0\.00", phone.App.WaitFor("Boleta #100100002"));
+        phone.App.Tap("Ir a pagar");
+        Assert.Contains("page PawnsPage", phone.App.Screen());
     }
 
     [Fact]

@@ -37,7 +37,12 @@ public class CheckoutTests
         Assert.Contains(reference, screen);
         phone.App.Tap("Descargar tu código");
         Assert.Matches($@"\[phone\] open file .*ReferenciaOxxo_{reference}\.pdf", phone.Output.ToString());
+        using (var http = new HttpClient { BaseAddress = new Uri(phone.Server.Address()) })
+            http.PostAsync($"/test/oxxo/{reference}/paid", null).Result.EnsureSuccessStatusCode();
         phone.App.Tap("Volver a Mis empeños");
+        // The pawns are read again: the renewal paid at the store shows, and nothing stays ticked.
+        screen = phone.App.WaitFor($"Fecha límite de pago: {DateTime.Today.AddDays(30):dd/MM/yyyy}");
+        Assert.Matches(@"Total a pagar\s+label: \$0\.00", screen);
         ToPaymentMethods(phone, "Pagar Desempeño");
         phone.App.Tap("Pago con tarjeta");
         phone.App.WaitFor("Tarjeta. No 1111");

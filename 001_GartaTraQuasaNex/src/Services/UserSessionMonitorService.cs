@@ -10,9 +10,10 @@ using Mopups.Services;
 namespace GartaTra.QuasaNex.Services;
 
 /// <summary>
-/// Ends the signed-in session once the user has been idle for SessionTimeout: the session's data
-/// and cart are cleared, the app returns to sign-in and SessionTimeoutAlertModal says why. Every
-/// navigation counts as activity; idleness is checked every CheckInterval from the first one.
+/// Ends the signed-in session once the user has been idle for SessionTimeout: the session's data,
+/// cart and amounts chosen to pay are cleared, the app returns to sign-in and
+/// SessionTimeoutAlertModal says why. Every navigation counts as activity; idleness is checked every
+/// CheckInterval from the first one.
 /// </summary>
 public class UserSessionMonitorService : IUserSessionMonitorService
 {
@@ -54,7 +55,8 @@ public class UserSessionMonitorService : IUserSessionMonitorService
 
         try
         {
-            var userSession = Application.Current?.Handler?.MauiContext?.Services.GetService<IUserSessionUseCases>();
+            var services = Application.Current?.Handler?.MauiContext?.Services;
+            var userSession = services?.GetService<IUserSessionUseCases>();
             if (userSession is null)
                 return;
 
@@ -64,7 +66,7 @@ public class UserSessionMonitorService : IUserSessionMonitorService
                 return;
 
             _lastActivity = DateTime.UtcNow;
-            await EndSession(userSession);
+            await EndSession(userSession, services.GetRequiredService<ICheckoutService>());
         }
         catch (Exception exception)
         {
@@ -72,7 +74,7 @@ public class UserSessionMonitorService : IUserSessionMonitorService
         }
     }
 
-    private static async Task EndSession(IUserSessionUseCases userSession)
+    private static async Task EndSession(IUserSessionUseCases userSession, ICheckoutService checkoutService)
     {
         // The remembered e-mail stays for the next sign-in.
         foreach (var key in SecureStorageKeysManager.CompleteUserInfo.Append(SecureStorageKeys.SessionCognito))
@@ -81,6 +83,7 @@ public class UserSessionMonitorService : IUserSessionMonitorService
         userSession.CleanStartLoadSession();
         userSession.CleanLoadedPawns();
         DependencyService.Get<IShoppingCar>()?.CleanCart();
+        checkoutService.CleanCheckout();
 
         await Application.Current.Dispatcher.DispatchAsync(async () =>
         {

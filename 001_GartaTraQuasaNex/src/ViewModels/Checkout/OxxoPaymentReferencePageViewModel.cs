@@ -109,6 +109,7 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
             IsLast = index == items.Count - 1
         }).ToList();
 
+        Preferences.Set("NewPaymentIntent", true);
         shoppingCar.CleanCart();
         _checkoutService.CleanCheckout();
         _userSessionUseCases.CleanLoadedPawns();

@@ -33,6 +33,12 @@ public partial class PawnsPageViewModel : ListPageViewModel<PartidasModel>, IPaw
 
     private const int PageSize = 10;
 
+    /// <summary>
+    /// The payments seen by any tab, and by this tab when it last read its pawns.
+    /// </summary>
+    private static int _paymentsSeen;
+    private int _paymentsRead;
+
     private readonly ICheckoutService _checkoutService;
     private readonly PawnRepository _pawnRepository = DependencyService.Get<PawnRepository>();
 
@@ -60,10 +66,17 @@ public partial class PawnsPageViewModel : ListPageViewModel<PartidasModel>, IPaw
 
     public override void OnNavigatedTo()
     {
-        // A card payment's end sets NewPaymentIntent: the pawns it paid are read again.
-        if (Items.Count == 0 || Preferences.Get("NewPaymentIntent", false))
+        // A payment's end (a card payment, an OXXO reference) sets NewPaymentIntent: the amounts
+        // ticked start from nothing, and every tab reads its pawns again when it next shows.
+        if (Preferences.Get("NewPaymentIntent", false))
         {
             Preferences.Set("NewPaymentIntent", false);
+            _checkoutService.CleanCheckout();
+            _paymentsSeen++;
+        }
+        if (Items.Count == 0 || _paymentsRead != _paymentsSeen)
+        {
+            _paymentsRead = _paymentsSeen;
             Load();
         }
         ReportAnalyticsTappedTab();
