@@ -16,8 +16,20 @@ public class CheckoutTests
         phone.App.WaitFor("page PaymentMethodPage");
     }
 
+    /// <summary>From the payment methods, asks for an OXXO reference.</summary>
+    static void PayAtOxxo(Phone phone)
+    {
+        phone.App.Tap("Pago en efectivo");
+        phone.App.Tap("OXXO");
+        phone.App.Tap("Pagar en OXXO");
+        phone.App.WaitFor("popup OxxoReminderPopup");
+        phone.App.Tap("\ue992");
+        phone.App.Tap("Continuar");
+    }
+
     /// <summary>
-    /// The cart paid by an OXXO reference, then a new cart by the saved card.
+    /// A cart with an abono paid by an OXXO reference (an abono under the pawn's minimum is refused),
+    /// a fixed-price cart by another, then a new cart by the saved card.
     /// </summary>
     [Fact]
     public void OxxoReferenceThenSavedCardThrough3dSecure()
@@ -25,15 +37,28 @@ public class CheckoutTests
         using var phone = new Phone();
         Preferences.Default.Set("ShowModalWorkingHours", false);
         phone.SignIn();
-        ToPaymentMethods(phone, "Pagar Refrendo");
-        phone.App.Tap("Pago en efectivo");
-        phone.App.Tap("OXXO");
-        phone.App.Tap("Pagar en OXXO");
-        phone.App.WaitFor("popup OxxoReminderPopup");
-        phone.App.Tap("\ue992");
-        phone.App.Tap("Continuar");
-        var screen = phone.App.WaitFor("Refrendo boleta #100100001");
+        phone.App.Tap("Empeños");
+        phone.App.Tap("Pagar Abono #4");
+        phone.App.Type("240.00", "100");
+        ToPaymentMethods(phone, "Pagar Refrendo #6");
+        PayAtOxxo(phone);
+        phone.App.WaitFor("El abono a la boleta 100100004 debe ser de 240.00 a 5040.00.");
+        phone.App.Tap("Volver a Mis empeños");
+        phone.App.Type("100", "500");
+        phone.App.Tap("Ir a pagar");
+        phone.App.Tap("Elegir método de pago");
+        PayAtOxxo(phone);
+        var screen = phone.App.WaitFor("Abono boleta #100100004");
+        Assert.Matches(@"Monto total a pagar:\s+label: \$800\.00", screen);
         var reference = phone.Store.OxxoReferences.Values.Single().S("referencia");
+        phone.App.Tap("Descargar tu código");
+        Assert.Matches($@"\[phone\] open file .*ReferenciaOxxo_{reference}\.pdf", phone.Output.ToString());
+        phone.App.Tap("Volver a Mis empeños");
+
+        ToPaymentMethods(phone, "Pagar Refrendo");
+        PayAtOxxo(phone);
+        screen = phone.App.WaitFor("Refrendo boleta #100100001");
+        reference = phone.Store.OxxoReferences.Values.Last().S("referencia");
         Assert.Contains(reference, screen);
         phone.App.Tap("Descargar tu código");
         Assert.Matches($@"\[phone\] open file .*ReferenciaOxxo_{reference}\.pdf", phone.Output.ToString());

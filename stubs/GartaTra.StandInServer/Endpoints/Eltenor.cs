@@ -321,7 +321,9 @@ public static class Eltenor
             var operation = allowed.FirstOrDefault(id => asked.Length > 0 && Pawns.Names[id].StartsWith(asked, StringComparison.OrdinalIgnoreCase));
             if (operation == 0) operation = allowed.FirstOrDefault(id => id != Pawns.Payment);
             if (operation == 0) return OxxoError(400, pawn.S("folio"), "La boleta no admite pagos en OXXO.");
-            var amount = Pawns.Amount(pawn, operation);
+            // An abono is issued for the amount asked, within the pawn's range; the other operations have theirs.
+            var amount = operation == Pawns.Payment ? partida.D("importeMinimo") : Pawns.Amount(pawn, operation);
+            if (Pawns.Check(pawn, operation, amount) is { } why) return OxxoError(400, pawn.S("folio"), why);
             lines.Add(new JsonObject { ["folio"] = pawn.S("folio"), ["idOperacion"] = operation, ["monto"] = amount });
             object Op(int id) => allowed.Contains(id) ? new { idOperacion = id, monto = Pawns.Amount(pawn, id), tipoMoneda = "MXN" } : null;
             var late = Pawns.State(pawn) is "VENCIDA" or "COMERCIALIZACION";

@@ -99,15 +99,16 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
 
         _reference = reference;
         ReferenceNumber = reference.Referencia;
-        Amount = shoppingCar.Total;
+        // Each line and the total are what the reference was issued for, its lines in the cart's order.
         PawnsPaymentOxxo = items.Select((item, index) => new PawnPaymentOxxo
         {
             Folio = item.Item1.Folio,
             Description = item.Item1.Description,
             Operation = item.Item2.Name,
-            Amount = item.Item2.Amount,
+            Amount = reference.Partidas[index].ImporteMinimo,
             IsLast = index == items.Count - 1
         }).ToList();
+        Amount = PawnsPaymentOxxo.Sum(pawn => pawn.Amount);
 
         Preferences.Set("NewPaymentIntent", true);
         shoppingCar.CleanCart();
@@ -116,7 +117,8 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
     }, true, false);
 
     /// <summary>
-    /// The operation paid, in the field OXXO's reference keeps it under.
+    /// The operation paid, in the field OXXO's reference keeps it under. OXXO keeps no field for an
+    /// abono: its amount is the partida's importe.
     /// </summary>
     private static Operacionesdisponibles AvailableOperation(PaymentTransaction operation, decimal amount)
     {
@@ -125,7 +127,8 @@ public partial class OxxoPaymentReferencePageViewModel : BasePageViewModel, IOxx
         {
             PaymentTransaction.Endorsment => new Operacionesdisponibles { CobroRefrendo = paid },
             PaymentTransaction.EndorsmentExtemporaneous => new Operacionesdisponibles { CobroRefrendoExtemporaneo = paid },
-            _ => new Operacionesdisponibles { CobroDesempenio = paid }
+            PaymentTransaction.Discharge => new Operacionesdisponibles { CobroDesempenio = paid },
+            _ => new Operacionesdisponibles()
         };
     }
 
