@@ -84,9 +84,9 @@ namespace GartaTra.QuasaNex
                 {
                     MainThread.BeginInvokeOnMainThread(async () =>
                     {
-                        // Substring match on the current location skips reselecting the active
-                        // tab, so repeated taps add no stack entries.
-                        if (!CurrentState.Location.OriginalString.Contains(shellItem.Route))
+                        // A route of the current location skips reselecting the active tab, so
+                        // repeated taps add no stack entries.
+                        if (!CurrentState.Location.OriginalString.Split('/').Contains(shellItem.Route))
                             await GoToAsync("///" + shellItem.Route);
                     });
                 }

@@ -19,7 +19,7 @@ public class PawnsTests
     {
         using var phone = OnPawns();
         Assert.DoesNotContain("100100021", phone.App.Screen());
-        foreach (var (tab, folio) in new[] { ("Por Vencer", "100100021"), ("En Comercialización", "100100041"), ("En Demasía", "100100051"), ("Vencidas", "100100031") })
+        foreach (var (tab, folio) in new[] { ("Por Vencer", "100100021"), ("Vencidas", "100100031"), ("En Comercialización", "100100041"), ("En Demasía", "100100051") })
         {
             phone.App.Tap(tab);
             var screen = phone.App.WaitFor("Boleta #" + folio);
