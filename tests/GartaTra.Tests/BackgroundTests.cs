@@ -77,8 +77,8 @@ public class BackgroundTests
         phone.App.WaitFor("popup NewVersionRequiredModal");
     }
 
-    /// <summary>What the app's own stand-ins for analytics and crash reporting print while act runs.</summary>
-    static string Printed(Action act)
+    /// <summary>What the app's own stand-ins for analytics and crash reporting, and the stand-in server, print while act runs.</summary>
+    internal static string Printed(Action act)
     {
         var seen = new StringWriter();
         var console = Console.Out;

@@ -28,10 +28,19 @@ public abstract partial class ListPageViewModel<T> : BasePageViewModel
     /// </summary>
     protected abstract Task<(bool Success, IEnumerable<T> Items, string ErrorMessage)> GetItems();
 
-    [RelayCommand]
-    protected Task Load() => ExecuteTaskSafely(async () =>
+    /// <summary>
+    /// Raises IsRefreshing: the page's RefreshView bound to it then runs LoadCommand, which reads the
+    /// list once.
+    /// </summary>
+    protected Task Load()
     {
         IsRefreshing = true;
+        return Task.CompletedTask;
+    }
+
+    [RelayCommand]
+    private Task LoadAsync() => ExecuteTaskSafely(async () =>
+    {
         try
         {
             var (success, items, errorMessage) = await GetItems();
