@@ -132,6 +132,12 @@ public class SimulatorTests
         Assert.DoesNotContain("SimulatorRemindModal", phone.App.WaitFor("Samsung |"));
         ScreenOffer(phone);
         Assert.Matches(@"label: \D*4.160\s+label: Interés mensual: \D*208\s+label: Total a pagar: \D*4.368", phone.App.Screen());
+        // Leaving the offer asks first.
+        phone.App.Back();
+        phone.App.Tap("Salir");
+        phone.App.WaitFor("page ElectronicsPage");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("Total a pagar");
         phone.App.Tap("termsLink");
         phone.App.WaitFor("page TermsPage");
         phone.App.Back();
