@@ -362,12 +362,12 @@ public sealed partial class AppHost
         }
     }
 
-    static void TypeInto(Element element, string text)
+    void TypeInto(Element element, string text)
     {
         // A field's title names it: the entry is the nearest one in the title's control.
         InputView input = null;
         for (var at = element; input == null && at != null && at is not Page; at = at.Parent)
-            input = at as InputView ?? Descendants(at).OfType<InputView>().FirstOrDefault(v => v.IsVisible);
+            input = at as InputView ?? Descendants(at).OfType<InputView>().FirstOrDefault(v => _shown.Any(s => s.Element == v));
         if (input == null)
             throw new HostException("there is nothing to type into");
         if (!input.IsEnabled || input.IsReadOnly)
