@@ -52,7 +52,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void CoinsRefuseDecimalsAndOfferOnTheQuantity()
+    public void CoinsRefuseDecimalsAndOfferOnTheQuantityOrTheWeight()
     {
         using var phone = OpenSimulator();
         phone.App.Tap("Monedas");
@@ -65,6 +65,12 @@ public class SimulatorTests
         phone.App.Tap("Continuar");
         var offers = phone.App.WaitFor("Plazo de 1 meses");
         Assert.Contains("2 monedas", offers);
+        // Silver goes by weight.
+        phone.App.Back();
+        phone.App.Pick("Familia", "Monedas de plata");
+        phone.App.Type("Peso", "31.1");
+        phone.App.Tap("Continuar");
+        Assert.Contains("31.1 gramos", phone.App.WaitFor("Plazo de 1 meses"));
     }
 
     [Fact]

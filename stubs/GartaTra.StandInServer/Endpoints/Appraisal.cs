@@ -86,6 +86,10 @@ public static class Appraisal
         }
         if (bien?["monedas"] is JsonObject coins)
         {
+            // A family with a price per gram (silver) goes by the weight sent, with no type or quantity.
+            var perGram = catalogs["monedas"]["rangos"].Objects().FirstOrDefault(r => r.S("id") == coins.S("rango")).D("precioGramo");
+            if (perGram > 0)
+                return ("MONEDAS", perGram * coins.D("gramaje"), perGram, null);
             var type = catalogs["monedas"]["tipos"].Objects().FirstOrDefault(t => t.S("id") == coins.S("tipo"));
             if (type == null) return (null, 0, 0, "El tipo de moneda no existe.");
             return ("MONEDAS", type.D("precio") * Math.Max(1, coins.I("cantidadMonedas")), 0, null);
