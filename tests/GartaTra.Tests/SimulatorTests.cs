@@ -52,7 +52,7 @@ public class SimulatorTests
     }
 
     [Fact]
-    public void CoinsRefuseDecimalsAndOfferOnTheQuantity()
+    public void CoinsRefuseDecimalsAndOfferOnTheQuantityOrTheWeight()
     {
         using var phone = OpenSimulator();
         phone.App.Tap("Monedas");
@@ -65,6 +65,12 @@ public class SimulatorTests
         phone.App.Tap("Continuar");
         var offers = phone.App.WaitFor("Plazo de 1 meses");
         Assert.Contains("2 monedas", offers);
+        // Silver goes by weight.
+        phone.App.Back();
+        phone.App.Pick("Familia", "Monedas de plata");
+        phone.App.Type("Peso", "31.1");
+        phone.App.Tap("Continuar");
+        Assert.Contains("31.1 gramos", phone.App.WaitFor("Plazo de 1 meses"));
     }
 
     [Fact]
@@ -132,6 +138,12 @@ public class SimulatorTests
         Assert.DoesNotContain("SimulatorRemindModal", phone.App.WaitFor("Samsung |"));
         ScreenOffer(phone);
         Assert.Matches(@"label: \D*4.160\s+label: Interés mensual: \D*208\s+label: Total a pagar: \D*4.368", phone.App.Screen());
+        // Leaving the offer asks first.
+        phone.App.Back();
+        phone.App.Tap("Salir");
+        phone.App.WaitFor("page ElectronicsPage");
+        phone.App.Tap("Continuar");
+        phone.App.WaitFor("Total a pagar");
         phone.App.Tap("termsLink");
         phone.App.WaitFor("page TermsPage");
         phone.App.Back();
