@@ -17,7 +17,7 @@ public class CheckoutTests
     }
 
     /// <summary>From the payment methods, asks for an OXXO reference.</summary>
-    static void PayAtOxxo(Phone phone)
+    internal static void PayAtOxxo(Phone phone)
     {
         phone.App.Tap("Pago en efectivo");
         phone.App.Tap("OXXO");

@@ -10,13 +10,7 @@ public class PaymentGuidesTests
         var phone = new Phone(beforeStart);
         Preferences.Default.Set("ShowModalWorkingHours", false);
         phone.SignIn();
-        phone.App.Tap("Empeños");
-        phone.App.WaitFor("Pagar Refrendo");
-        phone.App.Tap("Pagar Refrendo");
-        phone.App.Tap("Ir a pagar");
-        phone.App.WaitFor("page CheckoutPage");
-        phone.App.Tap("Elegir método de pago");
-        phone.App.WaitFor("page PaymentMethodPage");
+        CheckoutTests.ToPaymentMethods(phone, "Pagar Refrendo");
         return phone;
     }
 
@@ -26,11 +20,7 @@ public class PaymentGuidesTests
     {
         string data = null;
         using var phone = ToPaymentMethods((_, folder) => data = folder);
-        phone.App.Tap("Pago en efectivo");
-        phone.App.Tap("OXXO");
-        phone.App.Tap("Pagar en OXXO");
-        phone.App.Tap("\ue992");
-        phone.App.Tap("Continuar");
+        CheckoutTests.PayAtOxxo(phone);
         phone.App.WaitFor("page OxxoPaymentReferencePage");
         phone.App.Tap("Tomar captura de pantalla");
         phone.App.Tap("No permitir");
