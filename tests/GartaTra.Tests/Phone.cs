@@ -18,9 +18,11 @@ public sealed class Phone : IDisposable
     readonly string _data = Directory.CreateTempSubdirectory("gartatra-test").FullName;
 
     /// <param name="beforeStart">Changes the server's state or the phone's data folder before the app starts.</param>
-    public Phone(Action<Store, string> beforeStart = null)
+    /// <param name="serve">Adds to the server's pipeline before it starts.</param>
+    public Phone(Action<Store, string> beforeStart = null, Action<WebApplication> serve = null)
     {
         Server = StandIn.Create(["--urls", "http://127.0.0.1:0"]);
+        serve?.Invoke(Server);
         Server.StartAsync().GetAwaiter().GetResult();
         Environment.SetEnvironmentVariable("GARTATRA_SERVER", Server.Address());
         beforeStart?.Invoke(Store, _data);

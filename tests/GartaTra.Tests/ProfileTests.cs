@@ -1,11 +1,13 @@
+using Microsoft.AspNetCore.Builder;
+
 namespace GartaTra.Tests;
 
 public class ProfileTests
 {
     /// <summary>Signs in and closes the work-hours notice the dashboard opens on first use; on the profile tab.</summary>
-    static Phone SignedIn()
+    static Phone SignedIn(Action<WebApplication> serve = null)
     {
-        var phone = new Phone();
+        var phone = new Phone(serve: serve);
         phone.SignIn();
         phone.App.WaitFor("popup DuringWorkHoursModal");
         phone.App.Tap("Continuar");
@@ -35,6 +37,29 @@ public class ProfileTests
         foreach (var shown in new[] { "label: 4000123412341001", "barcode barcodeView: 4000123412341001 (Code128)", "label: 14/03/2019", "Tu Tarjeta Monte te identifica en todas nuestras sucursales.",
                      "Acude a cualquier sucursal con una identificación oficial para reponerla." })
             Assert.Contains(shown, screen);
+    }
+
+    /// <summary>A reply the server can't give for a moment (503) is asked for again; three in a row show the page's error.</summary>
+    [Fact]
+    public void SavedCardsAreAskedForAgainWhileTheServerIsUnavailable()
+    {
+        var unavailable = 0;
+        using var phone = SignedIn(server => server.Use(async (context, next) =>
+        {
+            if (context.Request.Path.StartsWithSegments("/gartatra/v1/tarjetas/cliente") && Interlocked.Decrement(ref unavailable) >= 0)
+                context.Response.StatusCode = 503;
+            else
+                await next();
+        }));
+        unavailable = 1;
+        phone.App.Tap("Métodos de pago");
+        phone.App.WaitFor("Tarjeta. No 1111");
+        phone.App.Back();
+        unavailable = 3;
+        phone.App.Tap("Métodos de pago");
+        phone.App.WaitFor("Ocurrió un error, inténtalo de nuevo más tarde.");
+        phone.App.Tap("Actualizar");
+        phone.App.WaitFor("Tarjeta. No 1111");
     }
 
     [Fact]

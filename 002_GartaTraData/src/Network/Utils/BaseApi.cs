@@ -1,7 +1,7 @@
 using System;
 using System.Net.Http;
-using System.Reflection;
 using System.Threading.Tasks;
+using GartaTra.Domain;
 using Newtonsoft.Json;
 
 namespace GartaTra.Data.Network.Utils
@@ -21,20 +21,7 @@ namespace GartaTra.Data.Network.Utils
         protected T Definitions
         {
             get => _definitions;
-            set
-            {
-                if (value == null)
-                {
-                    _definitions = null;
-                    return;
-                }
-
-                _definitions = DispatchProxy.Create<T, Retrying>();
-                var retrying = (Retrying)(object)_definitions;
-                retrying.Target = value;
-                retrying.RetryCount = ValueRetryCount();
-                retrying.TimeOut = TimeSpan.FromSeconds(ValueTimeOut());
-            }
+            set => _definitions = value == null ? null : Retrying<T>.Around(value, ValueRetryCount(), TimeSpan.FromSeconds(ValueTimeOut()));
         }
 
         protected abstract string UrlBase();
@@ -66,40 +53,6 @@ namespace GartaTra.Data.Network.Utils
             }
 
             return (default, error ?? new TError());
-        }
-
-        /// <summary>
-        /// Stands between the caller and the Refit client, so that a call can be made again.
-        /// </summary>
-        public class Retrying : DispatchProxy
-        {
-            internal T Target;
-            internal int RetryCount;
-            internal TimeSpan TimeOut;
-
-            protected override object Invoke(MethodInfo targetMethod, object[] args)
-            {
-                if (targetMethod.ReturnType != typeof(Task<HttpResponseMessage>))
-                    return targetMethod.Invoke(Target, args);
-                return Send(() => (Task<HttpResponseMessage>)targetMethod.Invoke(Target, args));
-            }
-
-            private async Task<HttpResponseMessage> Send(Func<Task<HttpResponseMessage>> call)
-            {
-                for (var attempt = 0; ; attempt++)
-                {
-                    try
-                    {
-                        var response = await call().WaitAsync(TimeOut);
-                        if ((int)response.StatusCode < 500 || attempt >= RetryCount)
-                            return response;
-                        response.Dispose();
-                    }
-                    catch (Exception e) when (attempt < RetryCount && e is HttpRequestException or TimeoutException or TaskCanceledException)
-                    {
-                    }
-                }
-            }
         }
     }
 }

@@ -45,14 +45,14 @@ public class ApiManager : BaseApi<IEltenorApi>, IApiManager
         var gateway = new Uri(UrlBase());
         var services = new Uri(ServerUrl.Of(ServicesUrl));
 
-        _oauth = RestService.For<IOauthV2>(new HttpClient(new HttpLoggingHandler()) { BaseAddress = gateway }, settings);
+        _oauth = Retried(RestService.For<IOauthV2>(new HttpClient(new HttpLoggingHandler()) { BaseAddress = gateway }, settings));
         Definitions = RestService.For<IEltenorApi>(Client(gateway), settings);
-        _catalogos = RestService.For<IEltenorApiCatalogos>(Client(services), settings);
-        _comunicacion = RestService.For<IEltenorApiComunicacion>(Client(services), settings);
-        _eltenorV2 = RestService.For<IEltenorApiV2>(Client(services), settings);
-        _journey = RestService.For<IJourneyApi>(Client(services), settings);
-        _consultaPagos = RestService.For<IMsConsultaPagos>(Client(services), settings);
-        _ofertas = RestService.For<IMsOfertas>(Client(services), settings);
+        _catalogos = Retried(RestService.For<IEltenorApiCatalogos>(Client(services), settings));
+        _comunicacion = Retried(RestService.For<IEltenorApiComunicacion>(Client(services), settings));
+        _eltenorV2 = Retried(RestService.For<IEltenorApiV2>(Client(services), settings));
+        _journey = Retried(RestService.For<IJourneyApi>(Client(services), settings));
+        _consultaPagos = Retried(RestService.For<IMsConsultaPagos>(Client(services), settings));
+        _ofertas = Retried(RestService.For<IMsOfertas>(Client(services), settings));
     }
 
     protected override string UrlBase() => ServerUrl.Of(GatewayUrl);

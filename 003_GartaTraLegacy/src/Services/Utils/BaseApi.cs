@@ -1,3 +1,4 @@
+using GartaTra.Domain;
 using Newtonsoft.Json;
 
 namespace GartaTra.Legacy.Services.Utils
@@ -6,21 +7,30 @@ namespace GartaTra.Legacy.Services.Utils
     /// Base of the Refit-backed clients: Definitions is the Refit client the subclass builds, and
     /// ExecuteRequest turns its raw reply into a (result, error) pair.
     /// </summary>
-    public abstract class BaseApi<T>
+    public abstract class BaseApi<T> where T : class
     {
-        protected T Definitions { get; set; }
+        private T _definitions;
+
+        /// <summary>
+        /// Each call made through it waits ValueTimeOut() seconds at most and is sent again up to
+        /// ValueRetryCount() times when it fails, times out or gets a 5xx reply.
+        /// </summary>
+        protected T Definitions
+        {
+            get => _definitions;
+            set => _definitions = value == null ? null : Retried(value);
+        }
+
+        /// <summary>
+        /// Another Refit client of the subclass, whose calls are made again as Definitions' are.
+        /// </summary>
+        protected TClient Retried<TClient>(TClient client) where TClient : class =>
+            Retrying<TClient>.Around(client, ValueRetryCount(), TimeSpan.FromSeconds(ValueTimeOut()));
 
         protected abstract string UrlBase();
 
-        /// <summary>
-        /// Declared for the subclasses that set it. A request reaches ExecuteRequest already sent,
-        /// so it is not repeated here.
-        /// </summary>
         protected abstract int ValueRetryCount();
 
-        /// <summary>
-        /// Seconds ExecuteRequest waits for a reply before giving up with a TimeoutException.
-        /// </summary>
         protected abstract int ValueTimeOut();
 
         /// <summary>
@@ -30,7 +40,7 @@ namespace GartaTra.Legacy.Services.Utils
         /// </summary>
         protected async Task<(TResult, TError)> ExecuteRequest<TResult, TError>(Task<HttpResponseMessage> request) where TError : new()
         {
-            using var response = await request.WaitAsync(TimeSpan.FromSeconds(ValueTimeOut()));
+            using var response = await request;
             var body = response.Content == null ? null : await response.Content.ReadAsStringAsync();
 
             if (response.IsSuccessStatusCode)
