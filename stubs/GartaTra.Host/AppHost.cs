@@ -294,8 +294,21 @@ sealed class PhoneHandler(IMauiContext context) : IViewHandler
     public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
     public void SetVirtualView(IElement view) => VirtualView = view;
     public void UpdateValue(string property) { }
-    public void Invoke(string command, object args = null) { }
     public void DisconnectHandler() => VirtualView = null;
+
+    /// <summary>A focus request is answered as a phone does: the view takes the focus (or drops it) and the request gets its result.</summary>
+    public void Invoke(string command, object args = null)
+    {
+        if (VirtualView is not IView view)
+            return;
+        if (command == nameof(IView.Focus))
+        {
+            view.IsFocused = true;
+            (args as FocusRequest)?.TrySetResult(true);
+        }
+        else if (command == nameof(IView.Unfocus))
+            view.IsFocused = false;
+    }
 }
 
 /// <summary>The platform's application object, through which code reaches the app's services.</summary>

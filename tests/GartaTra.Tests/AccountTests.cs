@@ -86,6 +86,11 @@ public class AccountTests
         var code = LastCode(phone);
         EnterCode(phone, code == "12345" ? "54321" : "12345");
         Assert.Contains("page PwdRecoverStep2Page", phone.App.WaitFor("El código no es válido o ya venció."));
+        // A box cleared leaves a code too short to send (each box's change moves the focus, as a phone does).
+        phone.App.Type("formEntry5", "");
+        Thread.Sleep(400);
+        phone.App.Tap("Enviar");
+        Assert.Contains("page PwdRecoverStep2Page", phone.App.WaitFor("Ingresa los 5 dígitos del código que recibiste."));
 
         EnterCode(phone, code);
         phone.App.WaitFor("page PwdRecoverStep3Page");
@@ -93,6 +98,7 @@ public class AccountTests
         phone.App.Type("Confirma tu contraseña", "nueva#2025");
         phone.App.Tap("Guardar contraseña");
         Assert.Contains("page PwdRecoverStep3Page", phone.App.WaitFor("Requisitos de la contraseña"));
+        Assert.Empty(phone.App.Errors);
     }
 
     static string LastCode(Phone phone)
