@@ -49,8 +49,11 @@ sealed class CaptureViewPhone(IMauiContext context, string dataFolder, Action<st
         _view.OnDrawBitmap += Draw;
     }
 
+    /// <summary>MAUI disconnects a popped page's views twice (as the page is removed and as it is navigated from): the second time, nothing is left to let go.</summary>
     public void DisconnectHandler()
     {
+        if (_view is null)
+            return;
         _view.OnDrawBitmap -= Draw;
         _view = null;
     }

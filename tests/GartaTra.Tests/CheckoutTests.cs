@@ -82,6 +82,7 @@ public class CheckoutTests
         phone.App.WaitFor("Tu pago se encuentra en proceso de validación", TimeSpan.FromSeconds(20));
         Assert.Contains("web view follows to https://portal.example/", phone.Output.ToString());
         Assert.Equal("charge_pending", phone.Store.Charges.Values.Single().S("status"));
+        Assert.Empty(phone.App.Errors);
     }
 
 }
