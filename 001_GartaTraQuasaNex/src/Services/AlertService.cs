@@ -44,7 +44,7 @@ public class AlertService : ObservableObject, IAlertService
       {
         grid.Add(_alert, 0, 0);
         // Spanning every row makes the alert overlay the whole grid, whatever its row count.
-        Grid.SetRowSpan(_alert, grid.RowDefinitions.Count);
+        Grid.SetRowSpan(_alert, Math.Max(1, grid.RowDefinitions.Count));
 
         await baseAlert.ShowAlert();
       }
