@@ -71,6 +71,13 @@ public class SimulatorTests
         phone.App.Type("Peso", "31.1");
         phone.App.Tap("Continuar");
         Assert.Contains("31.1 gramos", phone.App.WaitFor("Plazo de 1 meses"));
+        // Back to gold, the silver's weight is left behind.
+        phone.App.Back();
+        phone.App.Pick("Familia", "Monedas de oro");
+        phone.App.Pick("Tipo de moneda", "Centenario");
+        phone.App.Type("Cantidad de monedas", "3");
+        phone.App.Tap("Continuar");
+        Assert.Contains("3 monedas", phone.App.WaitFor("Plazo de 1 meses"));
     }
 
     [Fact]

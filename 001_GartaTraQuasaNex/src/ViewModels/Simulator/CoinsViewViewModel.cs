@@ -350,6 +350,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
                 // The selected coin is cleared on every family change so a coin from an earlier
                 // selection is never sent.
                 SelectedCoin = null;
+                Weight = string.Empty;
             }
             else
             {
