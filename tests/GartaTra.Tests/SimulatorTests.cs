@@ -182,6 +182,13 @@ public class SimulatorTests
         Assert.DoesNotContain("Sucursal", phone.App.WaitFor("entry: 0600"));
         phone.App.Type("buttonVerify", "99999");
         Assert.DoesNotContain("Sucursal", phone.App.WaitFor("Ingresa un código postal válido"));
+        // Leaving asks first: the PDF is sent and the confirmation leads home.
+        phone.App.Back();
+        phone.App.Tap("Recibir simulación en PDF");
+        phone.App.WaitFor("popup SuccessSimulatorModal");
+        Assert.Equal("laura.mendez@correo.example", (string)phone.Store.Messages.Single()["to"]);
+        phone.App.Tap("Inicio");
+        Assert.DoesNotContain("popup", phone.App.WaitFor("page DashboardPage"));
     }
 
     [Fact]

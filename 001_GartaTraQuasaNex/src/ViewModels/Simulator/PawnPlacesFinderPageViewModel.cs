@@ -122,14 +122,18 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
                 }
             }
 
-            new SuccessSimulatorModal
+            SuccessSimulatorModal successModal = new();
+            successModal.PrimaryCommand = new Command(async () =>
             {
-                PrimaryCommand = new Command(async () =>
-                {
-                    if (NavigationService is not null)
-                        await NavigationService.GoTo(PageType.Home);
-                })
-            };
+                await successModal.Close();
+                if (NavigationService is not null)
+                    await NavigationService.GoTo(PageType.Home);
+            });
+
+            await popup.Close();
+
+            if (NavigationService is not null)
+                await NavigationService.ShowPopup(successModal);
         });
         popup.CloseCommand = new Command(async () =>
         {
@@ -265,6 +269,7 @@ public partial class PawnPlacesFinderPageViewModel : BasePageViewModel, IPawnPla
             {
                 SelectedItem = null;
                 AddedCP = false;
+                VerifyCommand?.NotifyCanExecuteChanged();
                 LocationItems.Clear();
             }
             catch (Exception ex)
