@@ -62,7 +62,7 @@ public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPayment
         base.OnNavigatedTo();
         // Cards already loaded are kept when returning to the page, so the appraisal and offer
         // calls run once per view model.
-        if (Loans.Count > 0)
+        if (_loansBase.Count > 0)
         {
             return;
         }
