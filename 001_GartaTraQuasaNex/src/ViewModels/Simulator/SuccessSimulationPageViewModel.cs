@@ -111,12 +111,16 @@ public partial class SuccessSimulationPageViewModel : BasePageViewModel, ISucces
                 });
             }
 
+            await popup.Close();
             var popupPage = new SuccessSimulatorModal();
             popupPage.PrimaryCommand = new Command(async () =>
             {
+                await popupPage.Close();
                 if (NavigationService is not null)
                     await NavigationService.GoTo(PageType.ShellView);
             });
+            if (NavigationService is not null)
+                await NavigationService.ShowPopup(popupPage);
         });
         popup.CloseCommand = new Command(async () =>
         {
