@@ -22,7 +22,7 @@ public partial class AfterHoursModal : BottomSheetBaseEltenor
     protected override async System.Threading.Tasks.Task SettingFirebaseRemoteConfig()
     {
         AfterHoursModalRemoteCofig config = await GetSettingsRemoteConfig<AfterHoursModalRemoteCofig>();
-        if (config != null && config.Button != null && config.Content != null && config.Title != null)
+        if (config != null && config.Content != null && config.Title != null)
         {
             FirebaseRemoteConfigExtension.SetRemoteConfig(_title, config.Title, true);
             FirebaseRemoteConfigExtension.SetRemoteConfig(_content, config.Content, true);
