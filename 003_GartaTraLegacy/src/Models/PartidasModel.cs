@@ -467,10 +467,8 @@ namespace GartaTra.Legacy.Models
 
                     foreach (Partida partida in partidas.Partidas.Partida)
                     {
-                        // Dereferences partida.Prenda before the null-safe reads below, so a null
-                        // Prenda or partida is caught by the outer handler and discards every
-                        // result.
-                        var existPartida = partidasModels.Any(q => q.Folio == partida.Prenda.Folio);
+                        // Reads partida.Prenda null-safely, like the reads below.
+                        var existPartida = partidasModels.Any(q => q.Folio == partida?.Prenda?.Folio);
 
                         if (!existPartida)
                         {
