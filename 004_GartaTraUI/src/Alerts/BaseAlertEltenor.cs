@@ -129,10 +129,11 @@ namespace GartaTra.UI.Alerts
 
         public async Task ShowAlert()
         {
-            // Cancelling a previous run makes its delay throw, so that run closes before this one
-            // reuses the shared fields.
+            // Cancelling a previous run makes its delay throw, and that run then leaves closing to
+            // this one.
             _cts?.Cancel();
             _cts = new CancellationTokenSource();
+            var cts = _cts;
             _token = _cts.Token;
 
             // For a bottom banner the resting offset is lifted by 50 here and the 50 is added back
@@ -159,16 +160,17 @@ namespace GartaTra.UI.Alerts
             }
             finally
             {
-                // Runs on timeout, on cancellation and on error, so every shown banner slides away
-                // again.
-                await CloseAlert();
+                // Closes only while this run still owns the token source; otherwise a newer run or
+                // a tap closes the banner.
+                if (_cts == cts)
+                    await CloseAlert();
             }
         }
 
         private async Task CloseAlert()
         {
-            // Cancelling here ends the pending delay in ShowAlert, which then calls this method a
-            // second time; the IsVisible check stops a second slide.
+            // Cancelling here ends the pending delay in ShowAlert, which then sees the token source
+            // changed and does not call this method again; the IsVisible check stops a second slide.
             _cts?.Cancel();
             _cts = null;
 
