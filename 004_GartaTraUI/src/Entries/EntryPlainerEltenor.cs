@@ -45,7 +45,7 @@ public class EntryPlainerEltenor : Entry
     {
         if (IsOnlyDigits)
         {
-            if (sender is EntryPlainerEltenor view && view.Handler.PlatformView is AppCompatEditText nativeView)
+            if (sender is EntryPlainerEltenor view && view.Handler?.PlatformView is AppCompatEditText nativeView)
             {
                 // SetFilters replaces every existing filter on the native view, not just adds one.
                 nativeView.SetFilters(new IInputFilter[] { new NoDotAndCommaInputFilter() });
