@@ -70,7 +70,7 @@ public class ChipView : ContentView
 
         var textPaint = new SKPaint
         {
-            Color = SKColor.Parse("#115A73"),
+            Color = TextColor.ToSKColor(),
             IsAntialias = true,
             TextAlign = SKTextAlign.Center,
             TextSize = fontSize,
