@@ -153,15 +153,17 @@ public abstract class NavigationToolbarBaseEltenor : Grid, INavigationToolbar
             };
 
             /// <summary>
-            /// Re-applies every checkout property whenever any one of them changes, so the order of
-            /// changes does not matter.
+            /// Re-applies every checkout property whenever any one of them changes (the command and its
+            /// parameter only once they have been set), so the order of changes does not matter.
             /// </summary>
             private void UpdateShoppingBangButton()
             {
                 if (ShoppingBangButton is null) return;
                 
-                ShoppingBangButton.CommandParameter = ShoppingBangCommandParameter;
-                ShoppingBangButton.Command = ShoppingBangCommand;
+                if (IsSet(ShoppingBangCommandParameterProperty))
+                    ShoppingBangButton.CommandParameter = ShoppingBangCommandParameter;
+                if (IsSet(ShoppingBangCommandProperty))
+                    ShoppingBangButton.Command = ShoppingBangCommand;
                 // Text and icon always share one colour.
                 ShoppingBangButton.TextColor = ShoppingBangButton.IconColor = ShoppingBangColor;
                 ShoppingBangButton.Icon = ShoppingBangIcon;
