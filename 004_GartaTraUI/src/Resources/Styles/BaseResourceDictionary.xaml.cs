@@ -95,9 +95,9 @@ namespace GartaTra.UI.Resources.Styles
 
 		protected virtual void ApplyBasedOn()
 		{
-			// The second merged dictionary, the sizes, is taken as the one whose styles get based
+			// The last merged dictionary, the styles, is taken as the one whose styles get based
 			// on BasedOn.
-			var resourceDictionary = MergedDictionaries.Skip(1).First();
+			var resourceDictionary = MergedDictionaries.Last();
 			foreach (var key in resourceDictionary.Keys)
 			{
 				if (BasedOn.TryGetValue(key, out var child)
