@@ -53,10 +53,9 @@ public partial class CarouselInformationContentView : ContentView
         timerInitialization.Tick += (s, e) =>
         {
             MainThread.BeginInvokeOnMainThread(() => {
-                // Waits until an item template exists and there are at least two items, since
-                // GetSourceCount() > 0 needs Count >= 2. Until then ItemsSource stays null, so the
-                // EmptyView skeleton shows.
-                if (_remoteConfigSetupCompleted && GetSourceCount() > 0)
+                // Waits until an item template exists and there is at least one item. Until then
+                // ItemsSource stays null, so the EmptyView skeleton shows.
+                if (_remoteConfigSetupCompleted && Items is ICollection { Count: > 0 })
                 {
                     MainThread.BeginInvokeOnMainThread(() => _carousel.ItemsSource = Items);
                     timerInitialization.Stop();
