@@ -42,6 +42,8 @@ public partial class InfAndSimulatorView : ContentView
 
     protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
     {
+        base.OnPropertyChanged(propertyName);
+
         // Runs for every property change, including ones raised before construction finishes; a
         // null propertyName would throw here. RemoteConfig is applied only when non-null, so
         // clearing it leaves the last texts and visibility in place.
