@@ -151,13 +151,13 @@ public partial class PawnCounterView : ContentView
         }
 
         welcomeMessageFormat = RemoteConfig.WelcomeMessage.Text;
-        // The format text is moved out of the shared config object and cleared there, so
-        // SetRemoteConfig below does not show the raw "{0}" template; this mutates the bound
-        // PawnCountSection, so a second UpdateComponents on the same instance reads null as the
-        // format.
+        // The format text is cleared on the shared config object while SetRemoteConfig below runs,
+        // so it does not show the raw "{0}" template; it is put back afterwards so the bound
+        // PawnCountSection keeps its format for later binds.
         RemoteConfig.WelcomeMessage.Text = null;
 
         welcomeMessage.SetRemoteConfig(RemoteConfig.WelcomeMessage);
+        RemoteConfig.WelcomeMessage.Text = welcomeMessageFormat;
         informationMessage.SetRemoteConfig(RemoteConfig.InformationMessage);
         // Counters pass false, unlike the other labels; their text comes from the count bindings
         // in XAML.
