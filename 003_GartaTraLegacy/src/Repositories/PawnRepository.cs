@@ -55,7 +55,7 @@ public class PawnRepository
                 pawn.Type = balanceType;
                 pawn.Guid = guid;
 
-                var amounts = response.Partidas.Partida.First(partida => partida.Prenda.Folio == pawn.Folio).Operaciones?.Operacion;
+                var amounts = response.Partidas.Partida.First(partida => partida?.Prenda?.Folio == pawn.Folio).Operaciones?.Operacion;
                 foreach (var operation in pawn.AvailableOperations.Concat(pawn.Operations).Where(operation => !operation.IsLoaded))
                 {
                     if (amounts?.FirstOrDefault(amount => amount.TipoOperacion == operation.Type) is { } amount)
