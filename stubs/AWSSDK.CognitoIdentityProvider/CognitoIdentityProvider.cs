@@ -1,5 +1,5 @@
 // Stand-in for AWSSDK.CognitoIdentityProvider (Amazon Cognito user pools' client; not served here):
-// only the client, ChallengeNameType and the model types AuthenticationRepository (002) uses.
+// only the client, ChallengeNameType and the model types AuthenticationRepository (GartaTra.Data) uses.
 // The sign-in itself goes to the stand-in server: see CognitoAuthentication.cs.
 using System.Net;
 using Amazon.Runtime;

@@ -1,5 +1,5 @@
 // Stand-in for Contentful.Core (the Contentful content delivery client; not served here): only
-// ContentfulOptions, ContentfulClient.GetAsset and the asset's File.Url, as ContentfulService (001)
+// ContentfulOptions, ContentfulClient.GetAsset and the asset's File.Url, as ContentfulService (GartaTra.QuasaNex)
 // uses them. It asks the stand-in server, at the base URL in the environment variable
 // GARTATRA_SERVER, for the asset.
 //

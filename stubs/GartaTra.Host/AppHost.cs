@@ -39,7 +39,7 @@ public sealed partial class AppHost : IDisposable
     public static AppHost Start(string dataFolder, TextWriter output = null)
     {
         var program = System.Type.GetType("GartaTra.QuasaNex.MauiProgram, GartaTra.QuasaNex")
-            ?? throw new HostException("GartaTra.QuasaNex.MauiProgram is not in the app's build yet (001's \"not compiling yet\" list).");
+            ?? throw new HostException("GartaTra.QuasaNex.MauiProgram is not in the app's build yet (GartaTra.QuasaNex's \"not compiling yet\" list).");
         return Start(dataFolder, program.GetMethod("CreateMauiApp").CreateDelegate<Func<MauiApp>>(), output);
     }
 

@@ -1,8 +1,8 @@
 // Stand-in for the OpenPay client library (the billing SDK's GartaTra.Openpay.CrossOpenpay; no
 // source or package of it can be had here): only CrossOpenpay.IsSupported and
-// CrossOpenpay.Current.Initialize, as App.xaml.cs (001) uses them. It records the merchant
+// CrossOpenpay.Current.Initialize, as App.xaml.cs (GartaTra.QuasaNex) uses them. It records the merchant
 // settings it is given and grants nothing; tokens, cards and charges go through OpenPay's REST API
-// (003 OpenPayApi), which the stand-in server answers.
+// (GartaTra.Legacy OpenPayApi), which the stand-in server answers.
 namespace GartaTra.Openpay
 {
     public static class CrossOpenpay

@@ -1,6 +1,6 @@
 // Stand-in for RootJailbreakDetection (root/jailbreak detection for phones; not served here): only
 // IRootJailbreakDetector, RootJailberakDetectorService (sic, as MauiProgram names it), Exploit and
-// RootJailbreakDetectorException, as App.xaml.cs and MauiProgram.cs (001) use them. It looks on
+// RootJailbreakDetectorException, as App.xaml.cs and MauiProgram.cs (GartaTra.QuasaNex) use them. It looks on
 // this machine for the files a rooted Android phone has (su binaries, root manager apps) and
 // reports each one found; a machine with none of them is not rooted.
 using RootJailbreakDetection.Interfaces;
