@@ -128,7 +128,7 @@ public class MaterialPickerEltenor : ContentView
 
     public object SelectedItem
     {
-        get => (object)GetValue(SelectedItemProperty);
+        get => GetValue(SelectedItemProperty);
         set => SetValue(SelectedItemProperty, value);
     }
 
