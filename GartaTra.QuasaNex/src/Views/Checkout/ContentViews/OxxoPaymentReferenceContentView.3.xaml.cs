@@ -1,7 +1,0 @@
-using GartaTra.QuasaNex.ViewModels.Checkout;
-
-namespace GartaTra.QuasaNex.Views.Checkout.ContentViews;
-
-public partial class OxxoPaymentReferenceContentView : ContentView
-{
-}
