@@ -11,7 +11,7 @@ namespace GartaTra.QuasaNex.Views.Pawns;
 
 public partial class PawnItemTemplate : Grid
 {
-    private sealed partial class de
+    private sealed partial class OperationRowTemplate
     {
         private readonly INameScope _scope23, _scope4, _scope0;
         private readonly object[] parentValues;
@@ -19,7 +19,7 @@ public partial class PawnItemTemplate : Grid
         /// <summary>
         /// Rows look their names up in the template's scope and their resources in the template.
         /// </summary>
-        public de(PawnItemTemplate root)
+        public OperationRowTemplate(PawnItemTemplate root)
         {
             _scope0 = NameScope.GetNameScope(root);
             parentValues = [root];
@@ -92,7 +92,7 @@ public partial class PawnItemTemplate : Grid
             Grid.SetColumnSpan(amountEntry, 2);
             amountEntry.SetBinding(MoneyEntryEltenor.ChangeValueCommandProperty, new Binding("AddRemoveOperationCommand", source: pawn));
             amountEntry.SetBinding(MoneyEntryEltenor.ChangeValueParameterProperty, new Binding("BindingContext", source: pawn));
-            ((BaseEntryEltenor)amountEntry).HelperColor = (Color)FindResource("SecondaryHue");
+            amountEntry.HelperColor = (Color)FindResource("SecondaryHue");
             amountEntry.SetValue(BaseEntryEltenor.HelperFontFamilyProperty, "Roboto");
             amountEntry.SetValue(BaseEntryEltenor.HelperFontSizeProperty, 12.0);
             // Enabled and visible both follow IsChecked, so an amount can only be typed for the

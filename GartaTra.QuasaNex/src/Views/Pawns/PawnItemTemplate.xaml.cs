@@ -40,12 +40,12 @@ public partial class PawnItemTemplate : Grid
     InitializeComponent();
 
     // The operation radios take the look built by LoadDataTemplate; each operation row is built
-    // by de.LoadDataTemplate.
+    // by OperationRowTemplate.LoadDataTemplate.
     Resources["SquareRadioButtonStyle"] = new Style(typeof(RadioButton))
     {
       Setters = { new Setter { Property = RadioButton.ControlTemplateProperty, Value = new ControlTemplate(LoadDataTemplate) } }
     };
-    BindableLayout.SetItemTemplate(operations, new DataTemplate(new de(this).LoadDataTemplate));
+    BindableLayout.SetItemTemplate(operations, new DataTemplate(new OperationRowTemplate(this).LoadDataTemplate));
   }
 
   private object LoadDataTemplate()
@@ -53,30 +53,30 @@ public partial class PawnItemTemplate : Grid
     // The fixed 30-unit icon column keeps the text aligned across options whatever the glyph
     // width.
     Grid grid = new Grid();
-    ((BindableObject) grid).SetValue(Grid.ColumnDefinitionsProperty, (object) new ColumnDefinitionCollection(
+    grid.SetValue(Grid.ColumnDefinitionsProperty, new ColumnDefinitionCollection(
       new ColumnDefinition(new GridLength(30.0)),
       new ColumnDefinition(GridLength.Star)));
 
-    LabelEltenor labelEltenor1 = new LabelEltenor();
-    ((BindableObject) labelEltenor1).SetValue(Grid.ColumnProperty, (object) 0);
-    ((BindableObject) labelEltenor1).SetValue(Label.FontFamilyProperty, (object) "EltenorIconsFont");
-    ((BindableObject) labelEltenor1).SetValue(Label.FontSizeProperty, (object) 20.0);
-    ((BindableObject) labelEltenor1).SetValue(View.VerticalOptionsProperty, (object) LayoutOptions.Center);
-    ((BindableObject) labelEltenor1).SetValue(VisualElement.TranslationYProperty, (object) -1.0);
-    ((BindableObject) labelEltenor1).SetValue(Label.TextProperty, (object) "\uE99C");
-    ((Label) labelEltenor1).TextColor = (Color) FindResource("PrimaryHue");
+    LabelEltenor iconLabel = new LabelEltenor();
+    iconLabel.SetValue(Grid.ColumnProperty, 0);
+    iconLabel.SetValue(Label.FontFamilyProperty, "EltenorIconsFont");
+    iconLabel.SetValue(Label.FontSizeProperty, 20.0);
+    iconLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+    iconLabel.SetValue(VisualElement.TranslationYProperty, -1.0);
+    iconLabel.SetValue(Label.TextProperty, "\uE99C");
+    iconLabel.TextColor = (Color) FindResource("PrimaryHue");
     // Binds to the templated parent, so this only resolves when the grid is used in a control
     // template whose control exposes IsChecked. When the trigger stops matching, the glyph and
     // colour set above come back.
-    labelEltenor1.Triggers.Add(new DataTrigger(typeof (LabelEltenor))
+    iconLabel.Triggers.Add(new DataTrigger(typeof (LabelEltenor))
     {
       Binding = new Binding("IsChecked", source: RelativeBindingSource.TemplatedParent),
-      Value = (object) "True",
+      Value = "True",
       Setters = {
         new Setter()
         {
           Property = Label.TextProperty,
-          Value = (object) "\uE99B"
+          Value = "\uE99B"
         },
         new Setter()
         {
@@ -85,19 +85,19 @@ public partial class PawnItemTemplate : Grid
         }
       }
     });
-    grid.Children.Add((IView) labelEltenor1);
+    grid.Children.Add(iconLabel);
 
-    LabelEltenor labelEltenor2 = new LabelEltenor();
-    ((BindableObject) labelEltenor2).SetValue(Grid.ColumnProperty, (object) 1);
-    ((BindableObject) labelEltenor2).SetValue(View.VerticalOptionsProperty, (object) LayoutOptions.Center);
-    ((NavigableElement) labelEltenor2).Style = (Style) FindResource("StandarHueMediumLabelStyle");
-    ((BindableObject) labelEltenor2).SetValue(LabelEltenor.AutoFitProperty, (object) true);
-    ((BindableObject) labelEltenor2).SetValue(Label.MaxLinesProperty, (object) 1);
-    ((BindableObject) labelEltenor2).SetBinding(Label.TextProperty, new Binding("Content", source: RelativeBindingSource.TemplatedParent));
-    labelEltenor2.Triggers.Add(new DataTrigger(typeof (LabelEltenor))
+    LabelEltenor contentLabel = new LabelEltenor();
+    contentLabel.SetValue(Grid.ColumnProperty, 1);
+    contentLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+    contentLabel.Style = (Style) FindResource("StandarHueMediumLabelStyle");
+    contentLabel.SetValue(LabelEltenor.AutoFitProperty, true);
+    contentLabel.SetValue(Label.MaxLinesProperty, 1);
+    contentLabel.SetBinding(Label.TextProperty, new Binding("Content", source: RelativeBindingSource.TemplatedParent));
+    contentLabel.Triggers.Add(new DataTrigger(typeof (LabelEltenor))
     {
       Binding = new Binding("IsChecked", source: RelativeBindingSource.TemplatedParent),
-      Value = (object) "True",
+      Value = "True",
       Setters = {
         new Setter()
         {
@@ -106,8 +106,8 @@ public partial class PawnItemTemplate : Grid
         }
       }
     });
-    grid.Children.Add((IView) labelEltenor2);
-    return (object) grid;
+    grid.Children.Add(contentLabel);
+    return grid;
   }
 
   /// <summary>
