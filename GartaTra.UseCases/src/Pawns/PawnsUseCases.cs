@@ -177,20 +177,20 @@ public class PawnsUseCases : IPawnsUseCases
     /// <summary>
     /// Formatea una lista de movimientos para que incluya el producto de acuerdo a un conjunto de prendas
     /// </summary>
-    /// <param name="movements">Recibe la lista de retiros de dinero</param>
+    /// <param name="receipts">Recibe la lista de retiros de dinero</param>
     /// <param name="pawns">Recibe la lista de prendas</param>
     /// <returns>Retorna la lista de retiros de dinero con el nombre del producto</returns>
-    private static List<Receipt> FormatTransaction(List<Receipt> movements, List<ItemPawnDetailResponse> pawns)
+    private static List<Receipt> FormatTransaction(List<Receipt> receipts, List<ItemPawnDetailResponse> pawns)
     {
-        foreach (var movement in movements)
+        foreach (var receipt in receipts)
         {
             foreach (var pawn in pawns)
             {
                 // The first item whose folio matches wins. Receipts with no match keep their
                 // existing ProductName.
-                if (movement.GarmentId == pawn?.Pledge?.Folio)
+                if (receipt.GarmentId == pawn?.Pledge?.Folio)
                 {
-                    movement.ProductName = pawn?.Pledge?.Description;
+                    receipt.ProductName = pawn?.Pledge?.Description;
                     break;
                 }
             }
@@ -199,22 +199,22 @@ public class PawnsUseCases : IPawnsUseCases
         // The list is assumed to arrive sorted by date. The last entry of each month loses its
         // separator, so every month group ends without a line. Example: if the dates run Jan, Jan,
         // Feb, only the second entry (index 1) changes.
-        for (var i = 1; i < movements.Count; i++)
+        for (var i = 1; i < receipts.Count; i++)
         {
-            if (movements[i].TransactionDate?.Month != movements[i - 1].TransactionDate?.Month)
+            if (receipts[i].TransactionDate?.Month != receipts[i - 1].TransactionDate?.Month)
             {
-                movements[i - 1].ShowSeparationLine = false;
+                receipts[i - 1].ShowSeparationLine = false;
             }
         }
 
         // Establecemos la propiedad ShowSeparationLine en false para el ultimo elemento
-        if (movements.Count > 0)
+        if (receipts.Count > 0)
         {
             // The final entry has no following month to compare against, so it is cleared here.
-            movements[movements.Count - 1].ShowSeparationLine = false;
+            receipts[receipts.Count - 1].ShowSeparationLine = false;
         }
 
-        return movements;
+        return receipts;
     }
 
     /// <summary>
@@ -253,13 +253,13 @@ public class PawnsUseCases : IPawnsUseCases
 
                 // Each item inside a transaction becomes its own receipt and copies that
                 // transaction's shared fields.
-                var pawnMovement = new Receipt()
+                var receipt = new Receipt()
                 {
                     GarmentOperationType = OperationType.Withdrawal,
                     GarmentId = pledge?.Folio,
                     GarmentOperationId = operation?.OperationId is null
                         ? null
-                        : (long?)operation.OperationId,
+                        : operation.OperationId,
                     GarmentOperation = operation?.OperationName,
                     GarmentAmount = operation?.Amount,
                     PrintAvailable = transaction!.AppliesPrinting,
@@ -273,7 +273,7 @@ public class PawnsUseCases : IPawnsUseCases
                 // A null operation id turns into an empty string, which fails to parse, so that
                 // item is dropped. Numeric strings parse even when they match no defined member,
                 // so unknown ids are kept as raw enum values.
-                var isParse = Enum.TryParse(pawnMovement.GarmentOperationId.ToString(),
+                var isParse = Enum.TryParse(receipt.GarmentOperationId.ToString(),
                     out OperationType garmentOperationType);
 
                 if (!isParse)
@@ -281,12 +281,12 @@ public class PawnsUseCases : IPawnsUseCases
                     continue;
                 }
 
-                pawnMovement.GarmentOperationType = garmentOperationType;
+                receipt.GarmentOperationType = garmentOperationType;
                 // Forces es-ES short dates (dd/MM/yyyy) whatever the device culture is. Example: 5
                 // March 2024 becomes "05/03/2024".
-                pawnMovement.TransactionDateString =
-                    $"{pawnMovement.GarmentOperationType.GetDescription()} {pawnMovement.TransactionDate?.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))}";
-                receiptsList.Add(pawnMovement);
+                receipt.TransactionDateString =
+                    $"{receipt.GarmentOperationType.GetDescription()} {receipt.TransactionDate?.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))}";
+                receiptsList.Add(receipt);
             }
         }
 
@@ -302,7 +302,7 @@ public class PawnsUseCases : IPawnsUseCases
     private async Task<(bool, List<TransactionPawnMovementsResponse>, string)> GetMovements(string idClient,
         int[] operations)
     {
-        var (getPawnMovementApi, error) =
+        var (movementsResponse, error) =
             await _pawnTransactionsSource.PawnTransactionsApi.GetPawnMovements(idClient, operations);
 
         if (error is not null)
@@ -311,9 +311,9 @@ public class PawnsUseCases : IPawnsUseCases
         }
 
         // A missing transaction list is treated as success with zero movements, not as an error.
-        if (getPawnMovementApi?.Transactions?.Transaction is not null)
+        if (movementsResponse?.Transactions?.Transaction is not null)
         {
-            return (true, getPawnMovementApi.Transactions.Transaction.ToList(), string.Empty);
+            return (true, movementsResponse.Transactions.Transaction.ToList(), string.Empty);
         }
 
         return (true, new List<TransactionPawnMovementsResponse>(), string.Empty);

@@ -20,18 +20,18 @@ public class PromotionsUseCases : GartaTra.Domain.Interfaces.UseCases.IPromotion
     {
         try
         {
-            var (source, error) = await _promotionsSource.WordPressApi.GetPromotions();
+            var (promotionsResponse, error) = await _promotionsSource.WordPressApi.GetPromotions();
             if (error is not null)
             {
                 return (false, new List<GartaTra.Domain.Models.Network.Response.Promotion>(), error.Message ?? string.Empty);
             }
 
-            if (source?.Promotions == null)
+            if (promotionsResponse?.Promotions == null)
             {
                 return (true, new List<GartaTra.Domain.Models.Network.Response.Promotion>(), string.Empty);
             }
 
-            return (true, source.Promotions.ToList(), string.Empty);
+            return (true, promotionsResponse.Promotions.ToList(), string.Empty);
         }
         catch (Exception ex)
         {

@@ -49,12 +49,12 @@ public class UserSessionUseCases : IUserSessionUseCases
             return (false, newError?.ErrorDescription);
 
         // Only the first address in the list is used; with no address the result is just "MÉXICO".
-        var formatAddress = FormatAddress(client.Contact?.AddressList?.Addresses?.FirstOrDefault());
+        var formattedAddress = FormatAddress(client.Contact?.AddressList?.Addresses?.FirstOrDefault());
         var username = FormatUsername(client);
 
         // A true result here only means the values were written; the error message is always null
         // on this path.
-        var result = await SaveSessionData(email, idClient, sessionCognito, client, username, formatAddress);
+        var result = await SaveSessionData(email, idClient, sessionCognito, client, username, formattedAddress);
         return (result, null);
     }
 
@@ -193,7 +193,7 @@ public class UserSessionUseCases : IUserSessionUseCases
         return string.Join(" ", usernameParts.Where(name => !string.IsNullOrWhiteSpace(name)));
     }
 
-    private async Task<bool> SaveSessionData(string email, string idClient, string sessionCognito, ClientEltenor client, string username, string formatAddress)
+    private async Task<bool> SaveSessionData(string email, string idClient, string sessionCognito, ClientEltenor client, string username, string formattedAddress)
     {
         // LastNames is joined without filtering, so a missing mother's surname leaves a trailing
         // space; birth date uses the invariant culture while registration date uses the current
@@ -205,7 +205,7 @@ public class UserSessionUseCases : IUserSessionUseCases
             (SecureStorageKeys.SessionCognito, sessionCognito),
             (SecureStorageKeys.NoCredential, client.CredentialNumber ?? string.Empty),
             (SecureStorageKeys.Username, username),
-            (SecureStorageKeys.Address, formatAddress),
+            (SecureStorageKeys.Address, formattedAddress),
             (SecureStorageKeys.FirstName, client.FirstName ?? string.Empty),
             (SecureStorageKeys.LastName, client.LastName ?? string.Empty),
             (SecureStorageKeys.MotherLastName, client.MotherLastName ?? string.Empty),
@@ -233,8 +233,8 @@ public class UserSessionUseCases : IUserSessionUseCases
     
     public async Task<(bool status, string? value)> GetValueFromSecureStorage(SecureStorageKeys key)
     {
-        var getValue = await _userSessionSource.GetSecureStorageValue(key);
+        var storedValue = await _userSessionSource.GetSecureStorageValue(key);
         // A stored null maps to status false; an empty string still counts as found.
-        return getValue is not null ? (true, getValue) : (false, null);
+        return storedValue is not null ? (true, storedValue) : (false, null);
     }
 }

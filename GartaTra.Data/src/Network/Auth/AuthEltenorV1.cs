@@ -17,13 +17,13 @@ namespace GartaTra.Data.Network.Auth
         /// </summary>
         public static async Task<string> GetToken()
         {
-            var getAppToken = RestService.For<IEltenorOauth>(
+            var oauthClient = RestService.For<IEltenorOauth>(
                 new HttpClient(new HttpLoggingHandler())
                 {
                     BaseAddress = new Uri(GartaTra.Domain.ServerUrl.Of("https://customer-management.example:8089"))
                 });
 
-            var response = await getAppToken.GetAppToken(new TokenRequest
+            var response = await oauthClient.GetAppToken(new TokenRequest
             {
                 ClientId = "CLIENT_ID",
                 GrantType = "client_credentials",
