@@ -93,44 +93,44 @@ namespace GartaTra.Legacy.Models
 
                 // Throws on a null Movements list, which leaves the remaining collections partly
                 // filled; EstadoPrenda is not stored, so it comes back null.
-                foreach (MovementPersistence q in model.Movements)
+                foreach (MovementPersistence movement in model.Movements)
                 {
                     Movements.Add(new Movement
                     {
 
-                        OperationDate = q.OperationDate,
-                        OperationType = q.OperationType,
-                        BranchOffice = q.BranchOffice,
-                        Amount = q.Amount,
-                        IdOperation = q.IdOperation,
-                        MovementType = q.MovementType
+                        OperationDate = movement.OperationDate,
+                        OperationType = movement.OperationType,
+                        BranchOffice = movement.BranchOffice,
+                        Amount = movement.Amount,
+                        IdOperation = movement.IdOperation,
+                        MovementType = movement.MovementType
                     });
                 }
 
-                foreach (OperationAvialablePersistence t in model.AvailableOperations)
+                foreach (OperationAvialablePersistence operation in model.AvailableOperations)
                 {
                     AvailableOperations.Add(new Operation
                     {
-                        Folio = t.Folio,
-                        TypeId = t.TypeId,
-                        Type = t.Type,
-                        Name = t.OperationName,
-                        Amount = t.Amount,
-                        IsLoaded = t.IsLoaded,
-                        IsLastOperation = t.IsLastOperation
+                        Folio = operation.Folio,
+                        TypeId = operation.TypeId,
+                        Type = operation.Type,
+                        Name = operation.OperationName,
+                        Amount = operation.Amount,
+                        IsLoaded = operation.IsLoaded,
+                        IsLastOperation = operation.IsLastOperation
                     });
                 }
 
-                foreach (OperationPersistence x in model.Operations)
+                foreach (OperationPersistence operation in model.Operations)
                 {
                     Operations.Add(new Operation
                     {
-                        Folio = x.Folio,
-                        Type = x.Type,
-                        Name = x.OperationName,
-                        Amount = x.Amount,
-                        TypeId = x.TypeId,
-                        IsLastOperation = x.IsLastOperation
+                        Folio = operation.Folio,
+                        Type = operation.Type,
+                        Name = operation.OperationName,
+                        Amount = operation.Amount,
+                        TypeId = operation.TypeId,
+                        IsLastOperation = operation.IsLastOperation
                     });
                 }
 
@@ -170,9 +170,9 @@ namespace GartaTra.Legacy.Models
         {
             get
             {
-                var d = (DueDate - DateTime.Now).Days;
-                if (d <= 5) return ExpireColorCode.Red;
-                else if (d > 5 && d <= 15) return ExpireColorCode.Yellow;
+                var daysToDue = (DueDate - DateTime.Now).Days;
+                if (daysToDue <= 5) return ExpireColorCode.Red;
+                else if (daysToDue > 5 && daysToDue <= 15) return ExpireColorCode.Yellow;
 
                 return ExpireColorCode.Green;
             }
@@ -399,7 +399,7 @@ namespace GartaTra.Legacy.Models
         /// <summary>
         /// Only type id 116 counts as an amount payment.
         /// </summary>
-        public bool IsAmountPayment => TypeId.Equals(116);
+        public bool IsAmountPayment => TypeId.Equals((int)PaymentTransaction.Payment);
 
         private decimal _maxAmount;
         /// <summary>
@@ -521,17 +521,17 @@ namespace GartaTra.Legacy.Models
 
                             if (partida?.Movimientos?.Movimiento is not null)
                             {
-                                foreach (var q in partida.Movimientos.Movimiento)
+                                foreach (var movimiento in partida.Movimientos.Movimiento)
                                 {
                                     model.Movements.Add(new Movement
                                     {
-                                        OperationDate = q.TimestampOperacion,
-                                        OperationType = q.Operacion,
-                                        BranchOffice = q.Sucursal ?? 0,
-                                        Amount = q.Monto,
-                                        IdOperation = q.IdOperacion,
-                                        MovementType = q.Tipo,
-                                        EstadoPrenda = q.EstadoPrenda
+                                        OperationDate = movimiento.TimestampOperacion,
+                                        OperationType = movimiento.Operacion,
+                                        BranchOffice = movimiento.Sucursal ?? 0,
+                                        Amount = movimiento.Monto,
+                                        IdOperation = movimiento.IdOperacion,
+                                        MovementType = movimiento.Tipo,
+                                        EstadoPrenda = movimiento.EstadoPrenda
                                     });
                                 }
                             }
@@ -540,21 +540,21 @@ namespace GartaTra.Legacy.Models
                             {
 
                                 // Skips operations the service marks as not applicable.
-                                foreach (var q in partida.OperacionesDisponibles.OperacionDisponible.Where(q => q.Aplicable))
+                                foreach (var operacion in partida.OperacionesDisponibles.OperacionDisponible.Where(q => q.Aplicable))
                                 {
                                     model.AvailableOperations.Add(new Operation
                                     {
                                         Folio = model.Folio,
-                                        Name = q.NombreOperacion,
-                                        TypeId = q.IdOperacion,
-                                        Type = q.NombreOperacion
+                                        Name = operacion.NombreOperacion,
+                                        TypeId = operacion.IdOperacion,
+                                        Type = operacion.NombreOperacion
                                     });
 
                                     model.Operations.Add(new Operation
                                     {
                                         Folio = model.Folio,
-                                        Type = q.NombreOperacion,
-                                        TypeId = q.IdOperacion
+                                        Type = operacion.NombreOperacion,
+                                        TypeId = operacion.IdOperacion
                                     });
                                 }
 
@@ -564,7 +564,7 @@ namespace GartaTra.Legacy.Models
                                     Folio = model.Folio,
                                     Type = string.Empty,
                                     Name = string.Empty,
-                                    TypeId = 1018,
+                                    TypeId = (int)PaymentTransaction.CertificadoNoExhibicion,
                                     IsCNE = false,
                                     IsLoaded = true
                                 });
@@ -573,7 +573,7 @@ namespace GartaTra.Legacy.Models
                                 model.Operations.Add(new Operation
                                 {
                                     Folio = model.Folio,
-                                    TypeId = 1018,
+                                    TypeId = (int)PaymentTransaction.CertificadoNoExhibicion,
                                     IsCNE = false,
                                     Type = string.Empty,
                                     IsLoaded = true
@@ -662,43 +662,43 @@ namespace GartaTra.Legacy.Models
                     SaleAmount = model.Excess?.SaleAmount
                 };
 
-                foreach (Movement q in model.Movements)
+                foreach (Movement movement in model.Movements)
                 {
                     Movements.Add(new MovementPersistence
                     {
-                        OperationDate = q.OperationDate,
-                        OperationType = q.OperationType,
-                        BranchOffice = q.BranchOffice,
-                        Amount = q.Amount,
-                        IdOperation = q.IdOperation,
-                        MovementType = q.MovementType
+                        OperationDate = movement.OperationDate,
+                        OperationType = movement.OperationType,
+                        BranchOffice = movement.BranchOffice,
+                        Amount = movement.Amount,
+                        IdOperation = movement.IdOperation,
+                        MovementType = movement.MovementType
                     });
                 }
 
-                foreach (Operation t in model.AvailableOperations)
+                foreach (Operation operation in model.AvailableOperations)
                 {
                     AvailableOperations.Add(new OperationAvialablePersistence
                     {
-                        Folio = t.Folio,
-                        Type = t.Type,
-                        OperationName = t.Name,
-                        Amount = t.Amount,
-                        TypeId = t.TypeId,
-                        IsLoaded = t.IsLoaded,
-                        IsLastOperation = t.IsLastOperation
+                        Folio = operation.Folio,
+                        Type = operation.Type,
+                        OperationName = operation.Name,
+                        Amount = operation.Amount,
+                        TypeId = operation.TypeId,
+                        IsLoaded = operation.IsLoaded,
+                        IsLastOperation = operation.IsLastOperation
                     });
                 }
 
-                foreach (Operation x in model.Operations)
+                foreach (Operation operation in model.Operations)
                 {
                     Operations.Add(new OperationPersistence
                     {
-                        Folio = x.Folio,
-                        Type = x.Type,
-                        OperationName = x.Name,
-                        Amount = x.Amount,
-                        TypeId = x.TypeId,
-                        IsLastOperation = x.IsLastOperation
+                        Folio = operation.Folio,
+                        Type = operation.Type,
+                        OperationName = operation.Name,
+                        Amount = operation.Amount,
+                        TypeId = operation.TypeId,
+                        IsLastOperation = operation.IsLastOperation
                     });
                 }
 
