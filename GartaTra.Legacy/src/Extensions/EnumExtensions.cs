@@ -99,16 +99,16 @@ namespace GartaTra.Legacy.Extensions
         }
 
         /// <summary>
-        /// Uses the amount of the operation matching tipoPartida; if that is zero or missing, falls
+        /// Uses the amount of the operation matching operationType; if that is zero or missing, falls
         /// back to the first positive amount, e.g. types [A:0, B:120] asking for A gives 120.
         /// </summary>
-        private static decimal GetToExpireOrActiveAmount(List<Operation> operations, string tipoPartida)
+        private static decimal GetToExpireOrActiveAmount(List<Operation> operations, string operationType)
         {
             decimal amount = default;
 
             if (operations.Any())
             {
-                var operation = operations.FirstOrDefault(item => item.Type == tipoPartida);
+                var operation = operations.FirstOrDefault(item => item.Type == operationType);
 
                 if (operation != null)
                     amount = operation.Amount;

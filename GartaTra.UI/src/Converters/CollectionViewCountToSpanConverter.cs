@@ -29,11 +29,11 @@ public class CollectionViewCountToSpanConverter : Microsoft.Maui.Controls.IValue
             {
                 // The parameter sets the column count for a non-empty list; a null parameter
                 // throws here and is caught below, leaving one column.
-                if (int.TryParse(parameter.ToString(), out int forwardValue) && forwardValue > 0)
+                if (int.TryParse(parameter.ToString(), out int columns) && columns > 0)
                 {
                     // An empty list always gets one column, so a placeholder spans the full width;
                     // for example count 5 with parameter "2" gives 2.
-                    spanValue = valueCount == 0 ? 1 : forwardValue;
+                    spanValue = valueCount == 0 ? 1 : columns;
                 }
             }
         }

@@ -32,34 +32,34 @@ namespace GartaTra.UI.ItemTemplates
 
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            var balance = this.BindingContext as GartaTra.Legacy.Models.PartidasModel;
+            var pawn = this.BindingContext as GartaTra.Legacy.Models.PartidasModel;
 
             // Only payment, interest and storage lines with at least one operation expand in
             // place. Every other line goes to SelectedCommand. The binding context must be a
             // non-null PartidasModel with non-null AvailableOperations.
-            bool b =
-                (balance.Type == Domain.Enums.Pawns.BalanceType.Abono ||
-                 balance.Type == Domain.Enums.Pawns.BalanceType.Interes ||
-                 balance.Type == Domain.Enums.Pawns.BalanceType.PagoAlmacenaje) &&
-                balance.AvailableOperations.Any();
+            bool expandsInPlace =
+                (pawn.Type == Domain.Enums.Pawns.BalanceType.Abono ||
+                 pawn.Type == Domain.Enums.Pawns.BalanceType.Interes ||
+                 pawn.Type == Domain.Enums.Pawns.BalanceType.PagoAlmacenaje) &&
+                pawn.AvailableOperations.Any();
 
-            if (b)
+            if (expandsInPlace)
             {
 
-                balance.IsSelected = !balance.IsSelected;
+                pawn.IsSelected = !pawn.IsSelected;
 
                 // Closing a line unchecks all its options, so no choice stays selected while
                 // hidden.
-                if (balance.IsSelected == false)
+                if (pawn.IsSelected == false)
                 {
-                    foreach (var opt in balance.AvailableOperations)
+                    foreach (var operation in pawn.AvailableOperations)
                     {
-                        opt.IsChecked = false;
+                        operation.IsChecked = false;
                     }
                 }
             }
             else {
-                SelectedCommand?.Execute(balance);
+                SelectedCommand?.Execute(pawn);
             }
         }
 

@@ -55,7 +55,6 @@ public class ChipView : ContentView
 
     private void OnPaintSurface(object sender, SKPaintSurfaceEventArgs e)
     {
-        var info = e.Info;
         var canvas = e.Surface.Canvas;
 
         canvas.Clear();
@@ -64,8 +63,7 @@ public class ChipView : ContentView
         // 3, 14 becomes a 42px font.
         var fontSize = 0f;
 
-        var currentDevice = DeviceDisplay.MainDisplayInfo;
-        var density = currentDevice.Density;
+        var density = DeviceDisplay.MainDisplayInfo.Density;
         fontSize = (float)density * 14;
 
         var textPaint = new SKPaint

@@ -89,11 +89,11 @@ public partial class LottieRefreshView : ContentView
         var currentScale = Math.Min(Math.Max((e.Offset + 50) / 100, 0.5), 1);
         // Moves the indicator from 40 above its spot down to its resting spot as the pull grows
         // from 0 to 40.
-        var currentMargin = Math.Min(Math.Max(e.Offset - 40, -40), 0);
+        var currentTranslationY = Math.Min(Math.Max(e.Offset - 40, -40), 0);
         
         LottieAnimation.Opacity = currentOpacity;
         LottieAnimation.Scale = currentScale;
-        LottieAnimation.TranslationY = currentMargin;
+        LottieAnimation.TranslationY = currentTranslationY;
         LottieAnimation.IsAnimationEnabled = true;
     }
     

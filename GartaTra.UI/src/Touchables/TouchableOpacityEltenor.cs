@@ -77,10 +77,10 @@ typeof(TouchableOpacityEltenor),
     private void MergeStyles()
     {
         if (Style is null) return;
-        var resource = Style.Setters.FirstOrDefault(x => x.Property == VisualStateManager.VisualStateGroupsProperty);
+        var visualStatesSetter = Style.Setters.FirstOrDefault(x => x.Property == VisualStateManager.VisualStateGroupsProperty);
         // A style that already defines visual state groups is left as it is, so its own states win
         // over the default ones.
-        if (resource is not null) return;
+        if (visualStatesSetter is not null) return;
         Style.Setters.Add(new Setter
         {
             Property = VisualStateManager.VisualStateGroupsProperty,

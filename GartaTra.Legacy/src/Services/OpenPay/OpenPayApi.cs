@@ -67,11 +67,11 @@ namespace GartaTra.Legacy.Services.OpenPay
 
         public async Task<(bool, ErrorRequestOpenPay)> UpdateCard(string id, string cardId, string cvv)
         {
-            var (chargeOpenPay, error) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.UpdateCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId, new CardOpenPayUpdate() { Cvv = cvv }));
+            var (updatedCard, error) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.UpdateCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId, new CardOpenPayUpdate() { Cvv = cvv }));
 
             // Success is inferred from a non-null response body; an empty body counts as failure
             // even without an error.
-            if (chargeOpenPay != null)
+            if (updatedCard != null)
             {
                 return (true, null);
             }
@@ -91,7 +91,7 @@ namespace GartaTra.Legacy.Services.OpenPay
 
         public async Task<(bool, ErrorRequestOpenPay)> DeleteCard(string id, string cardId)
         {
-            var (statusCode, errorRequestOpenPay) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.DeleteCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId));
+            var (_, errorRequestOpenPay) = await ExecuteRequest<object, ErrorRequestOpenPay>(Definitions.DeleteCard("YOUR_OPENPAY_MERCHANT_ID", id, cardId));
 
             // Success here depends only on the absence of an error, since the delete response
             // carries no body to check.

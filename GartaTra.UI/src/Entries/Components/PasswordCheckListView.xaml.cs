@@ -26,7 +26,7 @@ public partial class PasswordCheckListView
 		set => SetValue(HelpIconSourceProperty, value);
 	}
 
-	public static readonly BindableProperty PasswordToValidateProperty = BindableProperty.Create(nameof(PasswordToValidate), typeof(string), typeof(PasswordCheckListView), string.Empty, propertyChanged: PasswordToValidateChagend);
+	public static readonly BindableProperty PasswordToValidateProperty = BindableProperty.Create(nameof(PasswordToValidate), typeof(string), typeof(PasswordCheckListView), string.Empty, propertyChanged: PasswordToValidateChanged);
 	public string PasswordToValidate
 	{
 		get => (string)GetValue(PasswordToValidateProperty);
@@ -77,33 +77,33 @@ public partial class PasswordCheckListView
 		InitializeComponent();
 	}
 
-	private static void PasswordToValidateChagend(BindableObject bindable, object oldValue, object newValue)
+	private static void PasswordToValidateChanged(BindableObject bindable, object oldValue, object newValue)
 	{
-		if (bindable is PasswordCheckListView pd)
+		if (bindable is PasswordCheckListView view)
 		{
 			// A null or empty password unticks every rule, so IsValidPassword becomes false.
 			if (newValue is string password && !string.IsNullOrEmpty(password))
 			{
 				// Needs 8 or more characters: "Abc123!x" (8) ticks, "Abc12!x" (7) does not.
-				pd._minCharsChip.IsCheck = pd.TextCompliesWith("(?=^.{8,}$)", password);
+				view._minCharsChip.IsCheck = view.TextCompliesWith("(?=^.{8,}$)", password);
 				// Without RegexOptions.ECMAScript, \d also matches non-ASCII Unicode digits.
-				pd._hasNumberChip.IsCheck = pd.TextCompliesWith("(?=.*\\d)", password);
+				view._hasNumberChip.IsCheck = view.TextCompliesWith("(?=.*\\d)", password);
 				// Only ASCII A–Z count; an accented capital such as "É" does not.
-				pd._hasUpperCharsChip.IsCheck = pd.TextCompliesWith("(?=.*[A-Z])", password);
+				view._hasUpperCharsChip.IsCheck = view.TextCompliesWith("(?=.*[A-Z])", password);
 				// Only the listed ASCII punctuation counts; a space or a non-ASCII symbol does
 				// not.
-				pd._hasEspecialCharChip.IsCheck = pd.TextCompliesWith("(?=.*[\\^\\$\\*\\.\\[\\]\\{\\}\\(\\)\\?\"!@#%&/\\\\,;><':;|_~`=+\\-])", password);
+				view._hasEspecialCharChip.IsCheck = view.TextCompliesWith("(?=.*[\\^\\$\\*\\.\\[\\]\\{\\}\\(\\)\\?\"!@#%&/\\\\,;><':;|_~`=+\\-])", password);
 			}
 			else
 			{
-				pd._minCharsChip.IsCheck = false;
-				pd._hasNumberChip.IsCheck = false;
-				pd._hasUpperCharsChip.IsCheck = false;
-				pd._hasEspecialCharChip.IsCheck = false;
+				view._minCharsChip.IsCheck = false;
+				view._hasNumberChip.IsCheck = false;
+				view._hasUpperCharsChip.IsCheck = false;
+				view._hasEspecialCharChip.IsCheck = false;
 			}
 
 			// Must run after the four chips are set, because it reads their IsCheck values.
-			pd.IsValidPassword = pd.CheckIfThePasswordCorrect();
+			view.IsValidPassword = view.CheckIfThePasswordCorrect();
 		}
 	}
 

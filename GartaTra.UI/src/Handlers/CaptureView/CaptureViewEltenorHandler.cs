@@ -67,7 +67,7 @@ namespace GartaTra.UI.Handlers.CaptureView
             // can share a name.
             var nameImage = $"recibo_oxxo_{DateTime.Now:hhmmss}_{DateTime.Now:ddMMyy}";
 
-            Stream fos;
+            Stream stream;
 
             // API 29+ writes through MediaStore into DCIM/GartaTra; older versions write a file
             // directly in the public DCIM folder.
@@ -82,7 +82,7 @@ namespace GartaTra.UI.Handlers.CaptureView
                 contentValues.Put(Android.Provider.MediaStore.IMediaColumns.RelativePath, "DCIM/GartaTra");
 
                 var imageUri = resolver.Insert(Android.Provider.MediaStore.Images.Media.ExternalContentUri, contentValues);
-                fos = resolver.OpenOutputStream(imageUri);
+                stream = resolver.OpenOutputStream(imageUri);
             }
             else
             {
@@ -93,13 +93,13 @@ namespace GartaTra.UI.Handlers.CaptureView
                 }
                 // OpenOrCreate does not truncate, so an existing longer file with the same name
                 // keeps trailing bytes.
-                fos = new FileStream(System.IO.Path.Combine(directory, nameImage + ".png"), FileMode.OpenOrCreate);
+                stream = new FileStream(System.IO.Path.Combine(directory, nameImage + ".png"), FileMode.OpenOrCreate);
             }
 
             // PNG is lossless, so the quality value of 100 has no effect.
-            var resultSave = bitmap.Compress(CompressFormat.Png, 100, fos);
-            fos.Flush();
-            fos.Close();
+            var resultSave = bitmap.Compress(CompressFormat.Png, 100, stream);
+            stream.Flush();
+            stream.Close();
 
             return resultSave;
         }

@@ -24,19 +24,19 @@ namespace GartaTra.UI.Handlers.Inputs
         /// </summary>
         protected override MauiPicker CreatePlatformView()
         {
-            var nativeEntry = base.CreatePlatformView();
+            var nativePicker = base.CreatePlatformView();
 
-            nativeEntry.Background = null;
+            nativePicker.Background = null;
            
             using (var gdTransparent = new Android.Graphics.Drawables.GradientDrawable())
             {
                 gdTransparent.SetColor(Android.Graphics.Color.Transparent);
 
-                nativeEntry.SetBackground(gdTransparent);
-                nativeEntry.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Android.Graphics.Color.Transparent);
+                nativePicker.SetBackground(gdTransparent);
+                nativePicker.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Android.Graphics.Color.Transparent);
             }
 
-            return nativeEntry;
+            return nativePicker;
         }
     }
 }

@@ -75,20 +75,20 @@ namespace GartaTra.UI.Handlers.Plainer
                 }
                 else if (VirtualView.Keyboard == Keyboard.Numeric)
                 {
-                    var sourceInputType = PlatformView;
+                    var editText = PlatformView;
                     
-                    var primer = InputTypes.NumberFlagDecimal | InputTypes.ClassNumber;
-                    var segundoTipo = InputTypes.NumberFlagSigned | primer;
+                    var decimalInputType = InputTypes.NumberFlagDecimal | InputTypes.ClassNumber;
+                    var signedDecimalInputType = InputTypes.NumberFlagSigned | decimalInputType;
 
                     // A decimal-number input gains the signed flag and a listener allowing digits,
                     // '.' and '-'.
-                    if(sourceInputType.InputType == primer)
+                    if(editText.InputType == decimalInputType)
                     {
-                        sourceInputType.InputType = segundoTipo;
-                        sourceInputType.KeyListener = DigitsKeyListener.GetInstance("0123456789.-");
-                    } else if (sourceInputType.InputType == segundoTipo)
+                        editText.InputType = signedDecimalInputType;
+                        editText.KeyListener = DigitsKeyListener.GetInstance("0123456789.-");
+                    } else if (editText.InputType == signedDecimalInputType)
                     {
-                        sourceInputType.InputType = segundoTipo;
+                        editText.InputType = signedDecimalInputType;
                     }
                 }
             }

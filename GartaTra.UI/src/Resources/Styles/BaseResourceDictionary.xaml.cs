@@ -101,10 +101,10 @@ namespace GartaTra.UI.Resources.Styles
 			foreach (var key in resourceDictionary.Keys)
 			{
 				if (BasedOn.TryGetValue(key, out var child)
-					&& child is Style handlerOverrideValue
+					&& child is Style basedOnStyle
 					&& resourceDictionary[key] is Style value)
 				{
-					value.BaseOn(handlerOverrideValue);
+					value.BaseOn(basedOnStyle);
 				}
 			}
 		}
