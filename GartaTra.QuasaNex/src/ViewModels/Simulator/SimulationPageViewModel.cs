@@ -262,7 +262,7 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
     /// Each entry gets a leading bullet and three trailing spaces. For example, ["A","B"] gives "•A
     /// •B   ", and an empty list gives "".
     /// </summary>
-    private string SetDescription(List<string> showedParameters)
+    private string BuildDescription(List<string> showedParameters)
     {
         string parametrosMostrados = "";
 
@@ -284,7 +284,7 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
         // The "Usado" entry is hidden from the on-screen description only. The template, the model
         // and the analytics still receive the full list.
         _showedParameters = _parameters.AsEnumerable().Where(x => x != "Usado").ToList();
-        ItemDescription = SetDescription(_showedParameters);
+        ItemDescription = BuildDescription(_showedParameters);
         _model = new PropertyModel()
         {
             PropertyOne = _parameters[0],
@@ -501,25 +501,24 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
             try
             {
                 AvaluoRequest request = await CrearPeticionAvaluo();
-                var (aforo, errorResponse) = (await apiManager.GetAvaluos(request));
-                AppraisalResponse moreInfo = aforo;
-                if (errorResponse != null)
+                var (appraisal, appraisalError) = await apiManager.GetAvaluos(request);
+                if (appraisalError != null)
                 {
                     HandleAlertError(AppResources.LoadingErrorCatalog);
                     return;
                 }
-                if (moreInfo != null)
+                if (appraisal != null)
                 {
-                    decimal? value = moreInfo?.CurrentValues?.Appraisal?.Appraisal;
-                    var request2 = await CrearPeticionAvaluo(value.GetValueOrDefault());
-                    var (responseOffert, errorResponse2) = await apiManager.GetOfertas(request2);
+                    decimal? value = appraisal?.CurrentValues?.Appraisal?.Appraisal;
+                    var offersRequest = await CrearPeticionAvaluo(value.GetValueOrDefault());
+                    var (offers, offersError) = await apiManager.GetOfertas(offersRequest);
                     // Unlike the first call, this one does not return on an error. If an offer
                     // also came back it is still applied after the alert.
-                    if (errorResponse2 != null)
+                    if (offersError != null)
                     {
                         HandleAlertError(AppResources.LoadingErrorCatalog);
                     }
-                    if (responseOffert != null)
+                    if (offers != null)
                     {
                         // The offer fields are bindable properties, so they are set on the main
                         // thread while the lookup itself runs on a pool thread. Each decimal is
@@ -532,17 +531,17 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
                                 // First() throws when Offers is an empty list. The inner catch
                                 // then logs the exception, and Amount, MonthlyInterest and
                                 // TotalPay keep their previous values.
-                                Amount = (int)(responseOffert?.Offers?.First()?.OfferRecommendation?.BaseOffer?.LoanAmount?.BaseAmount ?? 0.0m);
-                                MonthlyInterest = (int)(responseOffert?.Offers?.First()?.OfferRecommendation?.BaseOffer?.MonthlyInterest ?? 0.0m);
-                                TotalPay = (int)(responseOffert?.Offers?.First()?.OfferRecommendation?.BaseOffer?.TotalPay ?? 0.0m);
+                                Amount = (int)(offers?.Offers?.First()?.OfferRecommendation?.BaseOffer?.LoanAmount?.BaseAmount ?? 0.0m);
+                                MonthlyInterest = (int)(offers?.Offers?.First()?.OfferRecommendation?.BaseOffer?.MonthlyInterest ?? 0.0m);
+                                TotalPay = (int)(offers?.Offers?.First()?.OfferRecommendation?.BaseOffer?.TotalPay ?? 0.0m);
                                 // _invoice stays empty when the offer carries no folio.
                                 // OnNavigatedTo then runs the whole lookup again on the next
                                 // visit.
-                                _invoice = responseOffert?.Folio ?? string.Empty;
+                                _invoice = offers?.Folio ?? string.Empty;
                             }
-                            catch (Exception anylizerEx)
+                            catch (Exception exception)
                             {
-                                LogReporter.Report(anylizerEx);
+                                LogReporter.Report(exception);
                             }
                         });
                     }
@@ -707,7 +706,7 @@ public partial class SimulationPageViewModel : BasePageViewModel, ISimulationPag
     public override void OnApplyFirstParameters(IParameters parameters)
     {
         base.OnApplyFirstParameters(parameters);
-        var parametersDictionary = (Dictionary<string, object>)((GartaTra.Domain.Parameters.BaseParameter)parameters).Parameters;
+        var parametersDictionary = ((GartaTra.Domain.Parameters.BaseParameter)parameters).Parameters;
         _type = (ElectronicsType)parametersDictionary["ScreenType"];
         _category = (string)parametersDictionary["Category"];
         _catalogId = (string)parametersDictionary["CatalogId"];

@@ -103,17 +103,16 @@ public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPayment
                      // one loan type.
                      int idLoan = 0;
                      var request = await CreateAppraisalRequest(contractType.ToString(), _salePrice, "Sucursal");
-                     var (tupleData, tupleError) = await apiManager.GetAvaluos(request);
-                     var getAppraisal = tupleData;
+                     var (appraisal, appraisalError) = await apiManager.GetAvaluos(request);
                      // A failed call for one contract type shows an alert and moves to the next,
                      // so one type can still load while the other is empty.
-                     if (tupleError != null)
+                     if (appraisalError != null)
                      {
                          HandleAlertError(AppResources.LoadingErrorCatalog);
                          continue;
                      }
 
-                     if (getAppraisal is null)
+                     if (appraisal is null)
                      {
                          continue;
                      }
@@ -121,20 +120,20 @@ public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPayment
                      // The offers request uses the authorized loan when present, else the
                      // reference value, else zero, and is sent on the "Web" channel while the
                      // appraisal went on "Sucursal".
-                     var request2 = await CreateAppraisalRequest(contractType.ToString(), (getAppraisal.CurrentValues?.AuthorizedLoan is not null ? (decimal?)getAppraisal.CurrentValues.AuthorizedLoan.Value : getAppraisal.CurrentValues?.ReferenceValue?.Value) ?? 0, "Web");
-                     var (getOffers, tupleError2) = await apiManager.GetOfertas(request2);
-                     if (tupleError2 != null)
+                     var offersRequest = await CreateAppraisalRequest(contractType.ToString(), (appraisal.CurrentValues?.AuthorizedLoan is not null ? appraisal.CurrentValues.AuthorizedLoan.Value : appraisal.CurrentValues?.ReferenceValue?.Value) ?? 0, "Web");
+                     var (offersResponse, offersError) = await apiManager.GetOfertas(offersRequest);
+                     if (offersError != null)
                      {
                          HandleAlertError(AppResources.LoadingErrorCatalog);
                          continue;
                      }
 
-                     if (getOffers is not null && getOffers.Offers is not null)
+                     if (offersResponse is not null && offersResponse.Offers is not null)
                      {
                          // Credit keeps the first five offers; loan captation drops the first
                          // offer and keeps the next eleven. With fifteen offers returned,
                          // captation yields offers two to twelve and credit yields one to five.
-                         var offers = getOffers.Offers
+                         var offers = offersResponse.Offers
                              .Skip(contractType == ContractType.Credit ? 0 : 1)
                              .Take(contractType == ContractType.Credit ? 5 : 11)
                              ;
@@ -192,8 +191,8 @@ public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPayment
                 IdCliente = User.MembershipInfo.IdClient,
                 Calificacion = new Legacy.Services.Models.Calificacion
                 {
-                    Aforo = (decimal)User.MembershipInfo.MidasRating,
-                    SobreAforo = (decimal)User.MembershipInfo.OverCapacity
+                    Aforo = User.MembershipInfo.MidasRating,
+                    SobreAforo = User.MembershipInfo.OverCapacity
                 }
             };
         }
@@ -247,7 +246,7 @@ public partial class PaymentCarSchemePageViewModel : BasePageViewModel, IPayment
             ArticleIcon = "\ue916";
             // The branch is sent as the asset id in every request, so parameters must be applied
             // before navigation triggers the fetch; any other origin leaves it at zero.
-            _branch = 4;
+            _branch = (int)PawnShopBranch.MotorVehicles;
         }
     }
 

@@ -192,7 +192,7 @@ public partial class PaymentSchemePageViewModel : BasePageViewModel, IPaymentSch
                 // flagged as selected.
                 var isSelected = true;
 
-                List<Domain.Enums.Simulator.ContractType> departments = new()
+                List<Domain.Enums.Simulator.ContractType> contractTypes = new()
                 {
                     Refrendo,
                     Empenio
@@ -201,17 +201,15 @@ public partial class PaymentSchemePageViewModel : BasePageViewModel, IPaymentSch
                 // Ids run across both contract types so each plan has a unique Id for selection
                 // matching.
                 var index = 0;
-                foreach (var contractType in departments)
+                foreach (var contractType in contractTypes)
                 {
                     var appraisalRequest = await CreateAppraisalRequest(contractType.ToString(), _cost);
-                    var (response, error) = await apiManager.GetAvaluos(appraisalRequest);
+                    var (appraisalResponse, error) = await apiManager.GetAvaluos(appraisalRequest);
                     if (error != null)
                     {
                         HandleAlertError(AppResources.LoadingErrorCatalog);
                         continue;
                     }
-
-                    var appraisalResponse = response;
 
                     if (appraisalResponse.CurrentValues != null)
                     {
@@ -222,23 +220,19 @@ public partial class PaymentSchemePageViewModel : BasePageViewModel, IPaymentSch
                            await CreateAppraisalRequest(contractType.ToString(),
                            appraisalResponse.CurrentValues.AuthorizedLoan == null ? appraisalResponse.CurrentValues.ReferenceValue?.Value ?? 0 : appraisalResponse.CurrentValues.AuthorizedLoan.Value ?? 0);
 
-                        // The second tuple element is the error; a non-null value means the call
-                        // failed.
-                        var (result, contractOfferResponse) = await apiManager.GetOfertas(appraisalRequestOffers);
+                        var (offersResponse, offersError) = await apiManager.GetOfertas(appraisalRequestOffers);
 
-                        if (contractOfferResponse != null)
+                        if (offersError != null)
                         {
                             HandleAlertError(AppResources.LoadingErrorCatalog);
                             continue;
                         }
 
-                        var contractOfferResponseResult = result;
-
-                        if (contractOfferResponseResult != null && contractOfferResponseResult.Offers != null)
+                        if (offersResponse != null && offersResponse.Offers != null)
                         {
                             try
                             {
-                                foreach (var offer in contractOfferResponseResult.Offers)
+                                foreach (var offer in offersResponse.Offers)
                                 {
                                     if (offer.OfferRecommendation?.BaseOffer != null)
                                     {
@@ -311,8 +305,8 @@ public partial class PaymentSchemePageViewModel : BasePageViewModel, IPaymentSch
                 IdCliente = user.MembershipInfo.IdClient,
                 Calificacion = new Calificacion
                 {
-                    Aforo = (decimal)user.MembershipInfo.MidasRating,
-                    SobreAforo = (decimal)user.MembershipInfo.OverCapacity
+                    Aforo = user.MembershipInfo.MidasRating,
+                    SobreAforo = user.MembershipInfo.OverCapacity
                 }
             };
         }
