@@ -133,10 +133,9 @@ public static class AppUpdateCheckerService
       return;
     }
 
-    // A true result means the notice is due, not that it was already shown.
-    var inAppWasDisplayed = InAppWasDisplayed(settingsRemoteConfig.InApp.DisplayAfterDays, versionTracking.CurrentVersion, long.Parse(versionTracking.CurrentBuild));
+    var inAppNoticeDue = IsInAppNoticeDue(settingsRemoteConfig.InApp.DisplayAfterDays, versionTracking.CurrentVersion, long.Parse(versionTracking.CurrentBuild));
 
-    if (inAppWasDisplayed)
+    if (inAppNoticeDue)
     {
       if (MopupService.Instance.PopupStack.All(x => x is not InAppNewVersionNotificationModal))
       {
@@ -180,7 +179,7 @@ public static class AppUpdateCheckerService
     Preferences.Set(NotificationWasDisplayedInCurrentVersion, serializedNotificationWasDisplayedInCurrentVersion);
   }
 
-  private static bool InAppWasDisplayed(int displayAfterDays, string version, long build)
+  private static bool IsInAppNoticeDue(int displayAfterDays, string version, long build)
   {
     var settingsInAppDisplayed = Preferences.Get(InAppWasDisplayedThisMonth, JsonConvert.SerializeObject(new InAppDisplayed()));
 
@@ -189,9 +188,7 @@ public static class AppUpdateCheckerService
     // Whole days only: with displayAfterDays 30, a gap of 29 days 23 hours counts as 29 and is not
     // due. The installed version must also differ from the stored one, or the build must be
     // higher.
-    var wasDisplayed = (DateTime.Now - inAppDisplayed.DateDisplayed).Days >= displayAfterDays && (inAppDisplayed.Version != version || build > inAppDisplayed.Build);
-
-    return wasDisplayed;
+    return (DateTime.Now - inAppDisplayed.DateDisplayed).Days >= displayAfterDays && (inAppDisplayed.Version != version || build > inAppDisplayed.Build);
   }
 
   private static void SetInAppToPreferences(string version, long build, DateTime? dateTime = default)

@@ -78,9 +78,9 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
         if (!string.IsNullOrEmpty(UserName))
             return;
 
-        var (success, email) = await _userSessionUseCases.GetUsername();
+        var (success, userName) = await _userSessionUseCases.GetUsername();
         if (success)
-            UserName = email;
+            UserName = userName;
     }
 
     public async Task LoadMessageIfRememberEmail()
@@ -138,14 +138,14 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
 
                 // A type outside these three throws KeyNotFoundException, which is caught and
                 // logged.
-                var getBalanceType = new Dictionary<TypeLoadPawns, BalanceType>
+                var balanceTypes = new Dictionary<TypeLoadPawns, BalanceType>
                 {
                     { TypeLoadPawns.Active, BalanceType.Active },
                     { TypeLoadPawns.Due,  BalanceType.Due },
                     { TypeLoadPawns.Expired,  BalanceType.Expired },
                 };
 
-                var balanceType = getBalanceType[type];
+                var balanceType = balanceTypes[type];
                 var (list, _, pagination) = await _pawnRepository.GetListPawns(balanceType, numberRecords: 10, page: 1);
                 // A null pagination is treated as a single page, so only the first page is
                 // counted.
@@ -162,7 +162,7 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
                 var tasks = new List<Task>();
                 for (int page = 2; page <= totalPages; page++)
                 {
-                    tasks.Add(GetOperationsForPageAsync(balanceType, page));
+                    tasks.Add(CountPawnsOnPageAsync(balanceType, page));
                 }
 
                 await Task.WhenAll(tasks);
@@ -281,7 +281,7 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
     #endregion
 
     #region CountValues
-    private async Task<int> GetOperationsForPageAsync(BalanceType balanceType, int page)
+    private async Task<int> CountPawnsOnPageAsync(BalanceType balanceType, int page)
     {
         var (itemsPawns, _, _) = await _pawnRepository.GetListPawns(balanceType, numberRecords: 10, page: page);
         // A null page result counts as zero records.
@@ -330,13 +330,13 @@ public partial class DashboardPageViewModel : BasePageViewModel, IDashboardPageV
                 if (Preferences.ContainsKey("AzureToken"))
                     tokenAzure = Preferences.Get("AzureToken", string.Empty);
 
-                var (successNDC, vallueNoCredential) = await _userSessionUseCases.GetNoCredential();
+                var (hasNoCredential, noCredential) = await _userSessionUseCases.GetNoCredential();
                 var idClient = await _userSessionUseCases.GetIdClient();
-                if (successNDC && idClient.status)
+                if (hasNoCredential && idClient.status)
                 {
                     var tokenRegister = await DependencyService
                         .Get<IApiManager>()
-                        .TokenRegistration(idClient.value, tokenFirebase, tokenAzure, vallueNoCredential);
+                        .TokenRegistration(idClient.value, tokenFirebase, tokenAzure, noCredential);
 
                     // The session flag is set only when the backend returned data, so a failed
                     // registration is retried on the next Load.

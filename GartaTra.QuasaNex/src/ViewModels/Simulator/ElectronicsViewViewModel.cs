@@ -99,19 +99,19 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
             return ExecuteTaskSafely(async () =>
             {
                 // SelectedElectronicType is a plain int from the view; the cast does not check it,
-                // so a value outside the enum yields no match in GetAbbreviation and the generic
+                // so a value outside the enum yields no match in TrySetAbbreviation and the generic
                 // alert.
                 ScreenType = (ElectronicsType)SelectedElectronicType;
-                var idClientResult = await _userSessionUseCases.GetIdClient();
+                var (hasClient, idClient) = await _userSessionUseCases.GetIdClient();
 
                 // Navigation needs both a client id and an abbreviation matched from the loaded
                 // registry; failing either shows the generic alert.
-                if (idClientResult.Item1 && GetAbbreviation())
+                if (hasClient && TrySetAbbreviation())
                 {
                     ReportAnalytics("simulador_empeno", new Dictionary<string, object?>()
                     {
-                        { "step", GetAction() },
-                        { "user_id", idClientResult.Item2 ?? string.Empty },
+                        { "step", GetElectronicsTypeTitle() },
+                        { "user_id", idClient ?? string.Empty },
                         { "screen_name", Title ?? string.Empty }
                     });
 
@@ -142,7 +142,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
         /// Matches by exact, case-sensitive comparison of the registry description with the enum's
         /// description; the first match wins, so duplicate descriptions use the earliest entry.
         /// </summary>
-        private bool GetAbbreviation()
+        private bool TrySetAbbreviation()
         {
             foreach (var registry in RegistryElectronics)
             {
@@ -159,7 +159,7 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
         /// Maps the selected type to its localized title for the analytics step; an unlisted value
         /// gives an empty string.
         /// </summary>
-        private string GetAction()
+        private string GetElectronicsTypeTitle()
         {
             string result = string.Empty;
             switch (ScreenType)
