@@ -287,8 +287,8 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
                         return;
                     }
 
-                    (CoinCatalogRange? responseTypesBase, GenericErrorResponse? errorNullable) = await apiManager.GetCatalogMonedasTipos();
-                    if (errorNullable != null)
+                    (CoinCatalogRange? coinTypes, GenericErrorResponse? coinTypesError) = await apiManager.GetCatalogMonedasTipos();
+                    if (coinTypesError != null)
                     {
                         await MainThread.InvokeOnMainThreadAsync(() =>
                         {
@@ -297,13 +297,13 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
                         });
                         return;
                     }
-                    if (responseTypesBase != null && responseTypesBase.Registries != null)
+                    if (coinTypes != null && coinTypes.Registries != null)
                     {
                         await MainThread.InvokeOnMainThreadAsync(() =>
                         {
                             IsValidCoinType = true;
                             ErrorCoinType = string.Empty;
-                            foreach (var registry in responseTypesBase.Registries)
+                            foreach (var registry in coinTypes.Registries)
                             {
                                 if (registry.ExpPrendaria is null) continue;
                                 Coins.Add(new Coin
@@ -454,8 +454,8 @@ namespace GartaTra.QuasaNex.ViewModels.Simulator
             {
                 // Only whole-digit text is accepted as typed; anything else non-empty is reverted
                 // to the previous value, e.g. "12a" goes back to "12".
-                Regex validForEntryDoubleReg = new Regex(@"(^\d+$)", RegexOptions.None, TimeSpan.FromMilliseconds(100));
-                if (validForEntryDoubleReg.IsMatch(newValue))
+                Regex digitsOnlyRegex = new Regex(@"(^\d+$)", RegexOptions.None, TimeSpan.FromMilliseconds(100));
+                if (digitsOnlyRegex.IsMatch(newValue))
                 {
                     CheckValidQuantity(newValue);
                     if (OpenPaymentSchemeCommand is null) return;

@@ -179,16 +179,16 @@ public partial class WatchBrandViewViewModel : BasePageViewModel, IWatchBrandVie
     }
 
     [RelayCommand]
-    private void ChooseWatch(WatchWrapper? obj)
+    private void ChooseWatch(WatchWrapper? watch)
     {
         // A null or missing item gives -1, so every watch is deselected.
-        var index = Watches.IndexOf(obj!);
+        var index = Watches.IndexOf(watch!);
         for (var i = 0; i < Watches.Count; i++)
         {
             Watches[i].IsSelected = index == i;
         }
 
-        this.SelectedWatch = obj;
+        this.SelectedWatch = watch;
     }
 
     /// <summary>
@@ -375,17 +375,17 @@ public partial class WatchBrandViewViewModel : BasePageViewModel, IWatchBrandVie
             {
                 // Photos are paired with watches by image location. A watch with no matching
                 // photo, or with a null image, keeps its current image.
-                WatchPhotoRegistry? iWatch = imageWatches.
+                WatchPhotoRegistry? photo = imageWatches.
                     FirstOrDefault(w => w.LocationWatchImage == watch.ImageLocation);
                 
                 
-                if (iWatch?.WatchImage != null)
+                if (photo?.WatchImage != null)
                 {
                     // Image is bound to the view, so it is assigned on the main thread. WatchImage
                     // is expected to hold Base64 data.
                     await MainThread.InvokeOnMainThreadAsync(() =>
                         watch.Image = ImageSource.FromStream(() =>
-                            new MemoryStream(Convert.FromBase64String(iWatch.WatchImage))));
+                            new MemoryStream(Convert.FromBase64String(photo.WatchImage))));
                 }
             }
         }
@@ -411,17 +411,17 @@ public partial class WatchBrandViewViewModel : BasePageViewModel, IWatchBrandVie
         if (model.Contains(" "))
         {
             var words = model.Split(' ');
-            foreach (var m in words)
+            foreach (var word in words)
             {
-                (Watch? secundResponse, GenericErrorResponse? secundError) =
-                    await this.apiManager.GetCatalogReloj(brand, m);
+                (Watch? wordResponse, GenericErrorResponse? wordError) =
+                    await this.apiManager.GetCatalogReloj(brand, word);
 
-                if (secundError is null && secundResponse is not null)
+                if (wordError is null && wordResponse is not null)
                 {
-                    if (secundResponse.Registries is not null &&
-                        secundResponse.Registries.Length != 0)
+                    if (wordResponse.Registries is not null &&
+                        wordResponse.Registries.Length != 0)
                     {
-                        return secundResponse.Registries;
+                        return wordResponse.Registries;
                     }
                 }
             }

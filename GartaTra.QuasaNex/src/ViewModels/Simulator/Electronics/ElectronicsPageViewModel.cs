@@ -541,12 +541,11 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
     {
         try
         {
-            (ElectronicsSimulatorPropertiesData? response, GenericErrorResponse? error) request = (null, null);
             // Lists are cleared on the main thread before the request, because the
             // ObservableCollections are bound to pickers and must not change from the worker
             // thread.
             await MainThread.InvokeOnMainThreadAsync(() => { ClearLists(value); });
-            request = await GetElectronicService(value);
+            var (response, error) = await GetElectronicService(value);
             // The final step of each screen type is loaded only for its call to
             // GetElectronicService; its result is never put into a list, so Laptops stop at 6,
             // Screens and Tablets at 5, Phones and Consoles at 4, matching CanOpenSimulation.
@@ -557,14 +556,14 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             // An error response or an empty registry list marks the step as failed and shows the
             // catalog error under that picker; a null response with no error falls through and
             // leaves the list empty.
-            if (request.error != null || request.response?.Registries.Count == 0)
+            if (error != null || response?.Registries.Count == 0)
             {
                 await MainThread.InvokeOnMainThreadAsync(() => { SetError(value); });
                 return;
             }
 
-            if (request.response?.Registries.Count > 0)
-                await MainThread.InvokeOnMainThreadAsync(() => { FillList(value, ToCatalogData(request.response)); });
+            if (response?.Registries.Count > 0)
+                await MainThread.InvokeOnMainThreadAsync(() => { FillList(value, ToCatalogData(response)); });
         }
         catch (Exception e)
         {
