@@ -58,29 +58,29 @@ namespace GartaTra.QuasaNex
 
         void AppShellLoaded(object sender, EventArgs e)
         {
-            if (sender is AppShell SAppShell)
+            if (sender is AppShell shell)
             {
-                SAppShell.Window.SubscribeToSafeAreaChanges(safeArea =>
+                shell.Window.SubscribeToSafeAreaChanges(safeArea =>
                 {
                     Thickness topSafeArea = new(0, safeArea.Top, 0, 0);
 
-                    SAppShell.tabBarHome.Padding = topSafeArea;
-                    SAppShell.tabProfile.Padding = topSafeArea;
-                    SAppShell.tabPawns.Padding = topSafeArea;
+                    shell.tabBarHome.Padding = topSafeArea;
+                    shell.tabProfile.Padding = topSafeArea;
+                    shell.tabPawns.Padding = topSafeArea;
 
                     // Only Android pads the bottom bar; other platforms keep the host's default
                     // inset.
                     if (DeviceInfo.Current.Platform == DevicePlatform.Android)
-                        SAppShell.mainHostTabBar.Padding = new Thickness(0, 0, 0, safeArea.Bottom);
+                        shell.mainHostTabBar.Padding = new Thickness(0, 0, 0, safeArea.Bottom);
                 });
             }
         }
 
         void ClickItemTabBar(object sender, EventArgs e)
         {
-            if (sender is View TabView)
+            if (sender is View tabView)
             {
-                if (TabView.BindingContext is BaseShellItem shellItem)
+                if (tabView.BindingContext is BaseShellItem shellItem)
                 {
                     MainThread.BeginInvokeOnMainThread(async () =>
                     {

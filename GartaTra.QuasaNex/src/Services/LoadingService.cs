@@ -14,7 +14,7 @@ public class LoadingService : ILoadingService
   /// <summary>
   /// One popup instance is reused by every Show call.
   /// </summary>
-  private readonly LoadingPopup _currentPage = new LoadingPopup();
+  private readonly LoadingPopup _loadingPopup = new LoadingPopup();
 
   public bool IsLoading { get; set; }
 
@@ -29,8 +29,8 @@ public class LoadingService : ILoadingService
       IsLoading = true;
       // A task started while another's loading is still up (a page that loads on appearing, opened
       // from one that loads) shares the popup already on the stack.
-      if (!MopupService.Instance.PopupStack.Contains(_currentPage))
-        await MopupService.Instance.PushAsync(_currentPage, true);
+      if (!MopupService.Instance.PopupStack.Contains(_loadingPopup))
+        await MopupService.Instance.PushAsync(_loadingPopup, true);
       return this;
     });
   }
@@ -41,9 +41,9 @@ public class LoadingService : ILoadingService
     // later on the main thread, so IsLoading stays true after this returns.
     MainThread.BeginInvokeOnMainThread(async () =>
     {
-      if (_currentPage is not null && MopupService.Instance.PopupStack.Contains(_currentPage))
+      if (_loadingPopup is not null && MopupService.Instance.PopupStack.Contains(_loadingPopup))
       {
-        await MopupService.Instance.RemovePageAsync(_currentPage, true);
+        await MopupService.Instance.RemovePageAsync(_loadingPopup, true);
       }
 
       IsLoading = false;

@@ -19,7 +19,7 @@ public partial class SuccessSimulationPage : PageRootEltenor
 {
     ScrollView mainView;
     LabelEltenor contentRemindLbl, contentBodyLbl, contentBody2Lbl;
-    ButtonEltenor buttonOne, buttonTwo;
+    ButtonEltenor primaryButton, secondaryButton;
 
     public SuccessSimulationPage(ISuccessSimulationPageViewModel successSimulationPageViewModel)
     {
@@ -43,8 +43,8 @@ public partial class SuccessSimulationPage : PageRootEltenor
             return;
 
         var visible = e.ScrollY <= 50;
-        buttonOne.IsVisible = buttonTwo.IsVisible = visible;
-        buttonOne.HeightRequest = buttonTwo.HeightRequest = visible ? 48 : 0;
+        primaryButton.IsVisible = secondaryButton.IsVisible = visible;
+        primaryButton.HeightRequest = secondaryButton.HeightRequest = visible ? 48 : 0;
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ public partial class SuccessSimulationPage : PageRootEltenor
     /// Builds the whole page in code; the attribute tells the compiler every listed field is
     /// assigned here, so callers need no null checks after this runs.
     /// </summary>
-    [MemberNotNull(nameof(mainView), nameof(contentRemindLbl), nameof(contentBodyLbl), nameof(contentBody2Lbl), nameof(buttonOne), nameof(buttonTwo))]
+    [MemberNotNull(nameof(mainView), nameof(contentRemindLbl), nameof(contentBodyLbl), nameof(contentBody2Lbl), nameof(primaryButton), nameof(secondaryButton))]
     void InitializeComponent()
     {
         Resources = new ResourceDictionary { MergedDictionaries = { new ButtonStyles(), new LabelStyles() } };
@@ -329,15 +329,15 @@ public partial class SuccessSimulationPage : PageRootEltenor
         mainView.SetValue(Grid.RowProperty, 0);
         mainView.Scrolled += ScrollViewScrolled;
 
-        buttonOne = new ButtonEltenor
+        primaryButton = new ButtonEltenor
         {
             Style = (Style)GetStaticResource("PrimaryButtonStyleWithState"),
             HeightRequest = 48,
         };
-        buttonOne.SetBinding(ButtonBaseEltenor.TextProperty, "AcceptText");
-        buttonOne.SetBinding(TouchableEltenor.CommandProperty, "PrimaryCommand");
+        primaryButton.SetBinding(ButtonBaseEltenor.TextProperty, "AcceptText");
+        primaryButton.SetBinding(TouchableEltenor.CommandProperty, "PrimaryCommand");
 
-        buttonTwo = new ButtonEltenor
+        secondaryButton = new ButtonEltenor
         {
             HeightRequest = 48,
             Style = (Style)GetStaticResource("TransparentButtonStyle"),
@@ -345,13 +345,13 @@ public partial class SuccessSimulationPage : PageRootEltenor
             Stroke = (Color)GetStaticResource("PrimaryHue"),
             StrokeThickness = 1,
         };
-        buttonTwo.SetBinding(IsVisibleProperty, "HideButton");
-        buttonTwo.SetValue(ButtonBaseEltenor.TextProperty, AppResources.SimulateAnotherItemTitle);
-        buttonTwo.SetBinding(TouchableEltenor.CommandProperty, "SecondaryCommand");
+        secondaryButton.SetBinding(IsVisibleProperty, "HideButton");
+        secondaryButton.SetValue(ButtonBaseEltenor.TextProperty, AppResources.SimulateAnotherItemTitle);
+        secondaryButton.SetBinding(TouchableEltenor.CommandProperty, "SecondaryCommand");
 
         StackLayout footerLayout = new ()
         {
-            Children = { buttonOne, buttonTwo },
+            Children = { primaryButton, secondaryButton },
             Padding = new Thickness(0, 8, 0, 0),
             Spacing = 16,
             VerticalOptions = LayoutOptions.End,
