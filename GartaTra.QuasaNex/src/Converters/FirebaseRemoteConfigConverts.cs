@@ -27,8 +27,7 @@ namespace GartaTra.QuasaNex.Converters
                 {
                     // The string goes straight to Color.FromArgb, so a value in a format it cannot
                     // parse is not caught here.
-                    var color = Microsoft.Maui.Graphics.Color.FromArgb((string)reader.Value);
-                    return color;
+                    return Microsoft.Maui.Graphics.Color.FromArgb((string)reader.Value);
                 }
                 return Color.FromArgb("#000000");
             }

@@ -55,9 +55,9 @@ public class CheckoutService : ICheckoutService
       {
         if (currentOperation.IsChecked)
         {
-          // An over-limit amount on a type-116 operation stops the update here, so no total
-          // message is sent.
-          if (currentOperation.Amount > currentOperation.MaxAmount && currentOperation.TypeId == 116)
+          // An over-limit amount on an amount payment (type 116) stops the update here, so no
+          // total message is sent.
+          if (currentOperation.Amount > currentOperation.MaxAmount && currentOperation.IsAmountPayment)
           {
             return;
           }
@@ -94,7 +94,7 @@ public class CheckoutService : ICheckoutService
       {
         if (operation.IsChecked)
         {
-          if (operation.Amount > operation.MaxAmount && operation.TypeId == 116)
+          if (operation.Amount > operation.MaxAmount && operation.IsAmountPayment)
           {
             return;
           }

@@ -45,8 +45,7 @@ public static class ContentfulService
       var asset = await client.GetAsset(assetId);
 
       // The asset's file URL has no scheme, so https is added in front.
-      var val = "https:" + asset.File.Url;
-      return val;
+      return "https:" + asset.File.Url;
     }
     catch (Exception ex)
     {

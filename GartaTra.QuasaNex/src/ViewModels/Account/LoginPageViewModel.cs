@@ -71,7 +71,7 @@ public partial class LoginPageViewModel : BasePageViewModel, ILoginPageViewModel
     private static bool _onboardingShown;
 
     /// <summary>
-    /// OnboardingModal's caller is not in the repo. Its slides are among the texts that announce a
+    /// Nothing else opens OnboardingModal. Its slides are among the texts that announce a
     /// new version (NewVersionNotificationRemoteConfig), so it shows once, on the first start after
     /// an update; a first install gets no version notice, as in AppUpdateCheckerService.
     /// </summary>

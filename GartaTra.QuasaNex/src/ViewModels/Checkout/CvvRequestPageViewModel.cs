@@ -132,9 +132,7 @@ public partial class CvvRequestPageViewModel
             var idOpenpay = Card?.IdOpenpay;
             var cardCvvValue = CardCvvValue?.Value;
 
-            (bool Success, string ErrorCvvUpdate) resultCvv = await DependencyService.Get<IPaymentCardUseCases>().UpdateCvvCard(idOpenpay, cardCvvValue);
-
-            (bool success, string errorCvvUpdate) = resultCvv;
+            (bool success, string errorCvvUpdate) = await DependencyService.Get<IPaymentCardUseCases>().UpdateCvvCard(idOpenpay, cardCvvValue);
 
             if (!success)
             {

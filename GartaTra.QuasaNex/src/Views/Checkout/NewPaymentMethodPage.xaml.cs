@@ -18,8 +18,7 @@ public partial class NewPaymentMethodPage : PageRootEltenor
     {
         // Resolves once the page script returns; the result is whatever string the script's
         // function produces.
-        var result = await BayonetWebView.EvaluateJavaScriptAsync("getBayonetToken();");
-        return result;
+        return await BayonetWebView.EvaluateJavaScriptAsync("getBayonetToken();");
     }
 
     protected override void OnAppearing()
@@ -36,7 +35,7 @@ public partial class NewPaymentMethodPage : PageRootEltenor
             {
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    BayonetWebView.Source = BayonetWebView.Source = (new BayonetHtmlWebSource("YOUR_BAYONET_API_KEY")).HtmlWebViewSource; ;
+                    BayonetWebView.Source = new BayonetHtmlWebSource("YOUR_BAYONET_API_KEY").HtmlWebViewSource;
                     vm.GetBayonetFingerprint = GetBayonetFingerprint;
                 });
             }
