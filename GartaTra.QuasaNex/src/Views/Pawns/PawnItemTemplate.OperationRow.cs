@@ -56,19 +56,19 @@ public partial class PawnItemTemplate : Grid
         // FindByName resolves "pawn" once, when the row is built; a null result leaves the command
         // bindings without a source.
         var pawn = FindByName("pawn");
-        var eventToCommandBehavior1 = new EventToCommandBehavior();
-        eventToCommandBehavior1.SetBinding(EventToCommandBehavior.CommandProperty, new Binding {
+        var checkedChangedBehavior = new EventToCommandBehavior();
+        checkedChangedBehavior.SetBinding(EventToCommandBehavior.CommandProperty, new Binding {
             Source = pawn,
             Path = "AddRemoveOperationCommand"
         });
         // The parameter is the pawn view's BindingContext, not this row's item.
-        eventToCommandBehavior1.SetBinding(EventToCommandBehavior.CommandParameterProperty, new Binding {
+        checkedChangedBehavior.SetBinding(EventToCommandBehavior.CommandParameterProperty, new Binding {
             Source = pawn,
             Path = "BindingContext"
         });
         // CheckedChanged fires on both select and clear, so the command runs for each change.
-        eventToCommandBehavior1.SetValue(EventToCommandBehavior.EventNameProperty, "CheckedChanged");
-        radioButton.Behaviors.Add(eventToCommandBehavior1);
+        checkedChangedBehavior.SetValue(EventToCommandBehavior.EventNameProperty, "CheckedChanged");
+        radioButton.Behaviors.Add(checkedChangedBehavior);
         grid.Children.Add(radioButton);
         label.Style = (Style)FindStaticResource("StandarHueMediumLabelStyle");
         label.SetBinding(Label.TextProperty, new Binding { 
@@ -76,15 +76,15 @@ public partial class PawnItemTemplate : Grid
             Path = "Amount"
         });
         label.VerticalOptions = LayoutOptions.Center;
-        var dataTrigger1 = new DataTrigger(typeof(LabelEltenor));
-        dataTrigger1.Binding = new Binding { 
+        var checkedTrigger = new DataTrigger(typeof(LabelEltenor));
+        checkedTrigger.Binding = new Binding { 
             Path = "IsChecked"
         };
         // Compared as a string, so the bound bool is matched through its "True" text form.
-        dataTrigger1.Value = "True";
-        dataTrigger1.Setters.Add(new Setter { Property = Label.TextColorProperty,
+        checkedTrigger.Value = "True";
+        checkedTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty,
          Value = FindStaticResource("InfoMedium") });
-        label.Triggers.Add(dataTrigger1);
+        label.Triggers.Add(checkedTrigger);
         grid.Children.Add(label);
         return grid;
     }
