@@ -1,5 +1,6 @@
 using CommunityToolkit.Maui.Core;
 using GartaTra.QuasaNex.Helpers;
+using GartaTra.QuasaNex.ViewModels.Checkout;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Domain.Models.Firebase.RemoteConfig.Views;
 using GartaTra.UI.Extensions;
@@ -9,8 +10,12 @@ namespace GartaTra.QuasaNex.Views.Checkout.ContentViews;
 
 public partial class CashPaymentContentView : ContentView
 {
+    /// <summary>
+    /// Code-behind for the cash-at-store payment section: its remote texts and the analytics of its expanders.
+    /// </summary>
     public CashPaymentContentView()
     {
+        // Must run first so XAML-named elements exist before use.
         InitializeComponent();
         // A constructor cannot await, so this returns at its first await and the labels show their
         // XAML text until the remote values arrive.
