@@ -162,6 +162,17 @@ public class SimulatorTests
         Assert.Contains(folio, success);
         phone.App.Tap("Simular otra prenda");
         phone.App.WaitFor("page SimulatorPage");
+        // A new brand clears every later choice, a laptop's condition too, so there is no offer yet.
+        phone.App.Tap("laptopsTab");
+        phone.App.Tap("Continuar");
+        phone.App.Pick("¿Cuál es la marca?", "Dell");
+        phone.App.Pick("¿Cuál es el modelo?", "Inspiron 15");
+        phone.App.Pick("Versión", "Core i5");
+        phone.App.Pick("Capacidad", "512 GB");
+        phone.App.Pick("Memoria RAM", "16 GB");
+        phone.App.Pick("¿Cuál es la marca?", "Apple");
+        phone.App.Tap("Continuar");
+        Assert.Contains("page ElectronicsPage", phone.App.Screen());
     }
 
     [Fact]

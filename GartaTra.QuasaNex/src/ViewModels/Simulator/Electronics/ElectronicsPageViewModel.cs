@@ -259,6 +259,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             IsFourthPropertyVisible = false;
             FifthItemSelected = null;
             IsFifthPropertyVisible = false;
+            SixthItemSelected = null;
             await SetListPicker(2);
             // Can-execute is re-evaluated after the reload, since the step that completes a
             // simulation may just have been cleared.
@@ -278,6 +279,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             IsFourthPropertyVisible = false;
             FifthItemSelected = null;
             IsFifthPropertyVisible = false;
+            SixthItemSelected = null;
             await SetListPicker(3);
             OpenSimulationCommand.NotifyCanExecuteChanged();
         });
@@ -293,6 +295,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
             IsFourthPropertyVisible = false;
             FifthItemSelected = null;
             IsFifthPropertyVisible = false;
+            SixthItemSelected = null;
             await SetListPicker(4);
             OpenSimulationCommand.NotifyCanExecuteChanged();
         });
@@ -310,6 +313,7 @@ public partial class ElectronicsPageViewModel : BasePageViewModel, IElectronicsP
         {
             FifthItemSelected = null;
             IsFifthPropertyVisible = false;
+            SixthItemSelected = null;
             if ((ScreenType == ElectronicsType.Screens) || (ScreenType == ElectronicsType.Tablets) ||
                 (ScreenType == ElectronicsType.Laptops))
                 await SetListPicker(5);
