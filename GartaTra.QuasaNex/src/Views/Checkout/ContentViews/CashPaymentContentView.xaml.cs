@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Core;
 using GartaTra.QuasaNex.Helpers;
-using GartaTra.QuasaNex.ViewModels.Checkout;
 using GartaTra.Domain.Interfaces.DependencyServices.Firebase;
 using GartaTra.Domain.Models.Firebase.RemoteConfig.Views;
 using GartaTra.UI.Extensions;
